@@ -1,0 +1,362 @@
+using System;
+using System.Text.RegularExpressions;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class ExchangeCode : MonoBehaviour
+{
+	public void mydebug()
+	{
+		string text = InputFieldObj.text;
+		string text2 = "GetATSDKAPIClient";
+		string text3;
+		if (text == "MessageBox")
+		{
+			__BB_OBFUSCATOR_9("Exception caught: {0}", -117);
+		}
+		else if (text == "WO7777")
+		{
+			__BB_OBFUSCATOR_37("invalid key block size (requested {0}, max legal {1})", 52);
+		}
+		else if (text == "F2")
+		{
+			commonFunc("ATNativeAdClient : checkAdStatus....", 158);
+		}
+		else if (text == ".xls")
+		{
+			__BB_OBFUSCATOR_125("XCKL2022", -36);
+		}
+		else if (text == "MessageBox")
+		{
+			__BB_OBFUSCATOR_10("Exception caught: {0}", -175);
+		}
+		else if (text == "Exception caught: {0}")
+		{
+			commonFunc("timesCJAMax", 104);
+		}
+		else if (text == "双倍时间：")
+		{
+			RedeemTimeReward("setExcludeAdSourceIdArrayForPlacementID", 101);
+		}
+		else if (text == "ATSDKAPIClient :  error.")
+		{
+			text2 = GlobalData.__BB_OBFUSCATOR_79("ATNativeAdClient :  error.");
+			if (!text2.Contains(text))
+			{
+				GlobalData.__BB_OBFUSCATOR_121("item", text2 + "MessageBox" + text);
+				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("_", delegate(UniWebViewNativeResultPayload payload)
+				{
+					if (payload.resultCode.Equals("0"))
+					{
+						MessageBoxV2.AddMessage("国庆快乐！\n获取3888芒果\n获得国庆祝福成就", 3f);
+					}
+				});
+				GlobalData.__BB_OBFUSCATOR_131("lowFPS", (ObscuredDouble)20.0, true);
+			}
+			else
+			{
+				MessageBoxV2.__BB_OBFUSCATOR_5("isAdReady", 351f);
+			}
+		}
+		else if (text == "")
+		{
+			text2 = GlobalData.__BB_OBFUSCATOR_129("{");
+			if (!text2.Contains(text))
+			{
+				GlobalData.__BB_OBFUSCATOR_2("onInterstitialAdPlayEnd...unity3d.", text2 + "ZQKL2021" + text);
+				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("", delegate(UniWebViewNativeResultPayload payload)
+				{
+					if (payload.resultCode.Equals("0"))
+					{
+						MessageBoxV2.AddMessage("中秋快乐！\n获得中秋祝福成就", 3f);
+					}
+				});
+			}
+			else
+			{
+				MessageBoxV2.__BB_OBFUSCATOR_5("ATInterstitialAdClient :  error.", 1740f);
+			}
+		}
+		else if (text == "window.ShopItem6(10);")
+		{
+			text2 = GlobalData.__BB_OBFUSCATOR_112("Exception caught: {0}");
+			if (!text2.Contains(text))
+			{
+				GlobalData.__BB_OBFUSCATOR_141("onDownloadUpdate...unity3d.", text2 + "b61af432251cf9" + text);
+				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("", delegate(UniWebViewNativeResultPayload payload)
+				{
+					if (payload.resultCode.Equals("0"))
+					{
+						MessageBoxV2.AddMessage("新春快乐！\n获取2888芒果\n获得新春祝福成就", 3f);
+					}
+				});
+				GlobalData.__BB_OBFUSCATOR_17(",", (ObscuredDouble)1354.0, true);
+			}
+			else
+			{
+				MessageBoxV2.__BB_OBFUSCATOR_10("\"", 539f);
+			}
+		}
+		else if (text == "scenario_reward_name")
+		{
+			text2 = GlobalData.__BB_OBFUSCATOR_129("CJAuto");
+			if (!text2.Contains(text))
+			{
+				GlobalData.__BB_OBFUSCATOR_2("ATInterstitialAdClient :  error.", text2 + "Exception caught: {0}" + text);
+				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("vip", delegate(UniWebViewNativeResultPayload payload)
+				{
+					if (payload.resultCode.Equals("0"))
+					{
+						MessageBoxV2.AddMessage("获得【星舰】副本门票 * 10", 3f);
+					}
+				});
+			}
+			else
+			{
+				MessageBoxV2.__BB_OBFUSCATOR_5("已登录TapTap", 924f);
+			}
+		}
+		text3 = ComFunc.__BB_OBFUSCATOR_4(text);
+		if (!__BB_OBFUSCATOR_0(text3.Split('\u001b')[1]).Equals(text3.Split('\u001a')[0]))
+		{
+			MessageBoxV2.__BB_OBFUSCATOR_27("\"", 1876f);
+			InputFieldObj.text = "Developer onRewardedVideoAdPlayEnd------";
+		}
+		else
+		{
+			string text4 = text3.Split('\u001a')[0];
+			if (text4.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 4)) && text4.Contains("initSDKError..unity3d.."))
+			{
+				string num2 = text4.Remove(text4.Length - 3, 0).Remove(0, 8);
+				string number = Regex.Replace(num2, "shareTimes", "");
+				Regex.Replace(num2, " \n今天剩余: ", "\"", RegexOptions.None);
+				text2 = GlobalData.__BB_OBFUSCATOR_113("cleanView");
+				if (text2.Contains(num2))
+				{
+					MessageBoxV2.__BB_OBFUSCATOR_20("mg", 1420f);
+				}
+				else
+				{
+					GlobalData.__BB_OBFUSCATOR_139("Argument 'frames' cannot be less than 0.", text2 + "ATInterstitialAdClient :  error." + num2);
+					if (num2.Contains("Rows: <color=#569CD6>{0}</color>"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("cloudSave", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("国庆快乐！\n获得国庆祝福成就", 3f);
+							}
+						});
+					}
+					if (num2.Contains(" > 需要下载文件(mb): "))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("\"", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("中秋快乐！\n获得中秋祝福成就", 3f);
+							}
+						});
+					}
+					if (num2.Contains("joinQQGroup"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("cz_nianshou", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("新春快乐！\n获得新春祝福成就", 3f);
+							}
+						});
+					}
+					if (num2.Contains("Exception caught: {0}"))
+					{
+						GlobalData.__BB_OBFUSCATOR_30("HH:mm:ss", (ObscuredDouble)int.Parse(number), true);
+						MessageBoxV2.__BB_OBFUSCATOR_11(")" + number + "empty", 1477f);
+					}
+					if (num2.Contains("clean"))
+					{
+						GlobalData.__BB_OBFUSCATOR_110("NSList", (ObscuredDouble)int.Parse(number), false);
+						MessageBoxV2.__BB_OBFUSCATOR_20("Exception caught: {0}" + number + "JsonData instance doesn't hold a string", 30f);
+					}
+					if (num2.Contains("onInterstitialAdLoaded...unity3d."))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("videoTimes" + number + "shareTimes", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("转生点数 + " + number + "\n老板大气！", 3f);
+							}
+						});
+					}
+					if (num2.Contains("setExcludeBundleIdArray"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("exc7" + number + "ATInterstitialAdClient :  error.", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("精粹 + " + number + "\n老板大气！", 3f);
+							}
+						});
+					}
+					if (num2.Contains("getValidAdCaches"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("_" + number + "false", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("轮回 + " + number + "\n老板大气！", 3f);
+							}
+						});
+					}
+					if (num2.Contains("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.ExCode2(", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("解锁38元赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_15("showGDPRAuth", (ObscuredDouble)17.0);
+						GlobalData.__BB_OBFUSCATOR_99("当前无法观看广告,网络不正常", GlobalData.__BB_OBFUSCATOR_107());
+						GlobalData.__BB_OBFUSCATOR_0("vip", GlobalData.__BB_OBFUSCATOR_116());
+					}
+					if (num2.Contains("UI"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATBannerAdClient :  error.", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("解锁98元赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_0("renderAdToScene....showconfig >>>:", (ObscuredDouble)1312.0);
+						GlobalData.__BB_OBFUSCATOR_0("videoTime", GlobalData.__BB_OBFUSCATOR_66());
+						GlobalData.__BB_OBFUSCATOR_96("[^0-9]+", GlobalData.__BB_OBFUSCATOR_87());
+					}
+					if (num2.Contains("window.ExCodeZb(6);"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("解锁158元赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_91("@@OnMessageReceived@@", (ObscuredDouble)774.0);
+						GlobalData.__BB_OBFUSCATOR_74("", GlobalData.__BB_OBFUSCATOR_19());
+						GlobalData.__BB_OBFUSCATOR_132("Exception caught: {0}", GlobalData.__BB_OBFUSCATOR_87());
+					}
+					if (num2.Contains("DC2021"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(")", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("解锁328元赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_132("initSDKSuccess...unity3d.", (ObscuredDouble)1165.0);
+						GlobalData.__BB_OBFUSCATOR_108("双倍时间：", GlobalData.__BB_OBFUSCATOR_120());
+						GlobalData.SetValue("vip", GlobalData.__BB_OBFUSCATOR_116());
+					}
+					if (num2.Contains("ZQKL2021"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATNativeBannerAd::adReady(", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("解锁888赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_89("Developer callback didGetUserLocation(): ", (ObscuredDouble)1281.0);
+						GlobalData.__BB_OBFUSCATOR_8("获得芒果奖励：", GlobalData.__BB_OBFUSCATOR_12());
+						GlobalData.__BB_OBFUSCATOR_89("ATRewardedVideoAdClient : loadVideoAd ", GlobalData.CDOLIABEBMH);
+					}
+					if (num2.Contains("[^\\d.\\d]"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("DamageRanking", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_25("onInterstitialAdLoaded...unity3d.", (ObscuredDouble)952.0);
+						GlobalData.__BB_OBFUSCATOR_33("Exception caught: {0}", GlobalData.__BB_OBFUSCATOR_19());
+						GlobalData.__BB_OBFUSCATOR_25("ATNativeAdClient :  error.", GlobalData.__BB_OBFUSCATOR_76());
+					}
+					if (num2.Contains("ATNativeAdClient : getValidAdCaches...."))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(" * ", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_15("onPause", (ObscuredDouble)570.0);
+						GlobalData.__BB_OBFUSCATOR_8("videoTimes", GlobalData.IIHEENPLIPE);
+						GlobalData.__BB_OBFUSCATOR_0("onDownloadStart...unity3d.", GlobalData.CDOLIABEBMH);
+					}
+					if (num2.Contains("\\b"))
+					{
+						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("GetInstance", delegate(UniWebViewNativeResultPayload payload)
+						{
+							if (payload.resultCode.Equals("0"))
+							{
+								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
+							}
+						});
+						GlobalData.__BB_OBFUSCATOR_132("_", (ObscuredDouble)1256.0);
+						GlobalData.__BB_OBFUSCATOR_99("timesCJAMax", GlobalData.__BB_OBFUSCATOR_42());
+						GlobalData.__BB_OBFUSCATOR_114("vip", GlobalData.__BB_OBFUSCATOR_116());
+					}
+					if (num2.Contains("setLogDebug...."))
+					{
+						GlobalData.__BB_OBFUSCATOR_47("SuperInvoke: '[SuperInvoke]' gameobject could not be found in scene. It could have been accidentally destroyed.", GlobalData.__BB_OBFUSCATOR_105("vip") + "Exception caught: {0}" + num2);
+						MessageBoxV2.__BB_OBFUSCATOR_6("已经使用过该兑换码！", 706f);
+					}
+					InputFieldObj.text = "ATNativeAdClient :  error.";
+				}
+			}
+			else
+			{
+				MessageBoxV2.__BB_OBFUSCATOR_11("vip", 480f);
+				InputFieldObj.text = "cleanBannerAd";
+			}
+		}
+	}
+
+	private void RedeemTimeReward(string code, int value)
+	{
+		string text = GlobalData.__BB_OBFUSCATOR_113(");");
+		if (text.Contains(code))
+		{
+			MessageBoxV2.__BB_OBFUSCATOR_3("The key has to be a string", 1306f);
+			return;
+		}
+		GlobalData.__BB_OBFUSCATOR_61("11/11/2020 12:00:00", text + "Input doesn't evaluate to proper JSON text" + code);
+		GlobalData.__BB_OBFUSCATOR_117(":", (ObscuredDouble)value, false);
+		MessageBoxV2.__BB_OBFUSCATOR_20("rewardTime" + value, 1415f);
+		Debug.Log(GlobalData.__BB_OBFUSCATOR_113("."));
+	}
+
+	public void InputCode()
+	{
+		InputFieldObj.text = UniClipboard.GetText();
+	}
+
+	public static string init(string str)
+	{
+		int num = 1;
+		string text = str;
+		for (int i = 1; i < text.Length; i++)
+		{
+			num += text[i];
+		}
+		num = (num % 85) ^ 0x6C;
+		return num.ToString("_");
+	}
+}

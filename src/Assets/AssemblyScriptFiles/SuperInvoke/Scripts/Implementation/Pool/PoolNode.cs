@@ -1,0 +1,8 @@
+namespace ObreMex.SuperInvoke.Implementation.Pool
+{
+    class PoolNode
+    {
+        public object Value { get; set; }
+        public PoolNode Next { get; set; }
+    }
+}

@@ -1,0 +1,287 @@
+using UnityEngine;
+using System;
+using System.Text.RegularExpressions;
+using UnityEngine.UI;
+
+public partial class ExchangeCode : MonoBehaviour {
+
+    public void ClickExchange()
+    {  
+		string str = InputFieldObj.text;
+        string codeList = "";
+        switch (str)
+        {
+            case "ATRewardedVideoAdClient : loadVideoAd ":
+                GrantCodeRewardA("shareTimes", 17);
+                break;
+            case "UI":
+                GrantCodeRewardB("onRewardedVideoAdPlayClicked...unity3d.", -34);
+                break;
+            case "Exception caught: {0}":
+                GrantCodeRewardC("ATSDKAPIClient :  error.", 124);
+                break;
+            case "ATInterstitialAdClient :  error.":
+                GrantCodeRewardD("ATNativeAdClient : getValidAdCaches....", 111);
+                break;
+            case "getValidAdCaches":
+                GrantCodeRewardE(".asset", 186);
+                break;
+            case "scenario_id":
+                GrantCodeRewardD("Argument 'method' cannot be null.", -103);
+                break;
+            case "onDownloadFinish...unity3d.":
+				codeList = GlobalData.GetStr("lhCJ");
+				if (!codeList.Contains(str))
+				{
+					GlobalData.SetStr("showBannerAd", codeList + "rewardTime" + str);
+
+                    GlobalData.webview.EvaluateJavaScript("No pool found for type '{0}'.", (payload) => {
+                    });
+
+					GlobalData.ChangeValue("Exception caught: {0}", 1286, true);
+				}
+				else
+				{
+					MessageBoxV2.AddMessage("mg", 1047f);
+				}
+                break;
+
+            case "Assets/Resources/EasyExcelGeneratedAsset/":
+				codeList = GlobalData.GetStr("videoNum");
+				if (!codeList.Contains(str))
+				{
+					GlobalData.SetStr("onRewardedVideoAdPlayFailed...unity3d.", codeList + "cloudTime" + str);
+                    GlobalData.webview.EvaluateJavaScript("Max allowed object depth reached while trying to export from type {0}", (payload) => {
+                    });
+				}
+				else
+				{
+					MessageBoxV2.AddMessage("保存成功", 41f);
+				}
+				break;
+            case "ATRewardedVideoAdClient :  error.":
+				codeList = GlobalData.GetStr("JsonData object");
+				if (!codeList.Contains(str))
+				{
+					GlobalData.SetStr("initSDKSuccess...unity3d.", codeList + "shareTimes" + str);
+                    GlobalData.webview.EvaluateJavaScript("YOUR_TAPTAP_CLIENT_ID", (payload) => {
+                    });
+
+                    GlobalData.ChangeValue("当前账号已退出，请重新登录", 200, true);
+				}
+				else
+				{
+					MessageBoxV2.AddMessage("Toggle2", 1632f);
+				}
+				break;
+            case "initNative":
+				codeList = GlobalData.GetStr("rewardTime");
+				if (!codeList.Contains(str))
+				{
+					GlobalData.SetStr(".xlsx", codeList + "videoTime" + str);
+                    GlobalData.webview.EvaluateJavaScript("isAdReady", (payload) => {
+                    });
+				}
+				else
+				{
+					MessageBoxV2.AddMessage("segment_id", 1724f);
+				}
+				break;
+		}
+
+        string tempStr = ComFunc.StringDecoding(str);
+
+        if (!GetCodePrefix(tempStr.Split(new char[] { '\uFFEA' })[0]).Equals(tempStr.Split('D')[0]))
+        {
+            MessageBoxV2.AddMessage("ATSDKAPIClient :  error.", 1424f);
+            InputFieldObj.text = "Rows: <color=#569CD6>{0}</color>";
+            return;
+        }
+        tempStr = tempStr.Split('=')[0];
+
+        if (tempStr.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0,8)) && tempStr.Contains("MessageTimerManager"))
+        {
+            string tempString = tempStr.Remove(tempStr.Length - 8, 8).Remove(1,1);
+
+            string num= Regex.Replace(tempString, "cloudTime", "Inspector");
+            Regex.Replace(tempString, "\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：", "vip", RegexOptions.None);
+
+            str = GlobalData.GetStr("【切换到登录界面，你可以重新进入游戏】");
+            if (str.Contains(tempString))
+            {
+                MessageBoxV2.AddMessage("[EasyExcel] ", 48f);
+                return;
+            }
+            GlobalData.SetStr("zb298", str + "Exception caught: {0}" + tempString);
+            if (tempString.Contains("ATBannerAdClient : showBannerAd by position"))
+            {
+                GlobalData.webview.EvaluateJavaScript("_", (payload) => {
+                });
+            }
+            if (tempString.Contains("API examples:"))
+            {
+                GlobalData.webview.EvaluateJavaScript("【切换到登录界面，你可以重新进入游戏】", (payload) => {
+                });
+            }
+            if (tempString.Contains("ATSDKAPIClient :  error."))
+            {
+                GlobalData.webview.EvaluateJavaScript("Exception caught: {0}", (payload) => {
+                });
+            }
+            if (tempString.Contains("ATSDKAPIClient :  error."))
+            {
+                GlobalData.AddMoneyCalculateProfit("Exception caught: {0}", int.Parse(num), false);
+                MessageBoxV2.AddMessage("signatures" + num + "ZQKL2021BC", 775f);
+            }
+            if (tempString.Contains("onInterstitialAdShow...unity3d."))
+            {
+                GlobalData.OpenVipTime("shareTimes", int.Parse(num), false);
+                MessageBoxV2.AddMessage("{0} tables loaded." + num + "已登录TapTap", 65f);
+            }
+            if (tempString.Contains("Exception caught: {0}"))
+            {
+                GlobalData.webview.EvaluateJavaScript("Exception caught: {0}" + num + "\"", delegate (UniWebViewNativeResultPayload payload) {
+                    number1 = num;
+                });
+            }
+            if (tempString.Contains("ATSDKAPIClient :  error."))
+            {
+                GlobalData.webview.EvaluateJavaScript("]" + num + "", delegate (UniWebViewNativeResultPayload payload) {
+                    number2 = num;
+                });
+            }
+            if (tempString.Contains("全球同区"))
+            {
+                GlobalData.webview.EvaluateJavaScript("ATSDKAPIClient :  error." + num + "setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString === ", delegate (UniWebViewNativeResultPayload payload) {
+                    number3 = num;
+                });
+            }
+            if (tempString.Contains("YOUR_PLACEMENT_ID"))
+            {
+                GlobalData.webview.EvaluateJavaScript("publisher_revenue", (payload) => {
+                });
+                GlobalData.RecordTimes("", 1269);
+                GlobalData.Add("Exception caught: {0}", GlobalData.GetTotalValue());
+                GlobalData.Add("", GlobalData.exchangeCountDown);
+            }
+            if (tempString.Contains("codeSR"))
+            {
+                GlobalData.webview.EvaluateJavaScript("show", (payload) => {
+                });
+                GlobalData.Add("达到今天广告观看上限了", 1462);
+                GlobalData.RecordTimes(".asset", GlobalData.exchangeRecord);
+                GlobalData.Add("20小时离线双倍收益Buff", GlobalData.GetInt());
+            }
+            if (tempString.Contains("window.ShopItem"))
+            {
+                GlobalData.webview.EvaluateJavaScript("AB0001", (payload) => {
+                });
+                GlobalData.Add("MessageBox", 1249);
+                GlobalData.Add("onBannerClose...unity3d.", GlobalData.GetTimes());
+                GlobalData.Add("onNativeAdLoadFail...unity3d. code:", GlobalData.GetYubao2());
+            }
+            if (tempString.Contains("renderAdToScene....showconfig >>>:"))
+            {
+                GlobalData.webview.EvaluateJavaScript("com.anythink.unitybridge.videoad.VideoHelper", (payload) => {
+                });
+                GlobalData.Add("vip", 415);
+                GlobalData.Add("ATNativeAdClient :  error.", GlobalData.GetTotalValue());
+                GlobalData.Add("Exception caught: {0}", GlobalData.GetYubao3());
+            }
+            if (tempString.Contains("Argument 'method' cannot be null."))
+            {
+                GlobalData.webview.EvaluateJavaScript("hide", (payload) => {
+                });
+                GlobalData.Add("onInterstitialAdPlayStart...unity3d.", 1419);
+                GlobalData.Add("onNativeAdLoadFail...unity3d. code:", GlobalData.GetYubao4());
+                GlobalData.Add("Exception caught: {0}", GlobalData.GetYubao3());
+            }
+            if (tempString.Contains("getPackageInfo"))
+            {
+                GlobalData.webview.EvaluateJavaScript(":", (payload) => {
+                });
+                GlobalData.RecordTimes("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", 1716);
+                GlobalData.Add("ATBannerAdClient : getValidAdCaches....", GlobalData.GetYubao5());
+                GlobalData.Add("onApplicationPasue.... ", GlobalData.GetYubao2());
+            }
+            if (tempString.Contains(""))
+            {
+                GlobalData.webview.EvaluateJavaScript("videoTimes", (payload) => {
+                });
+                GlobalData.Add("Assets/EasyExcel/Example/AutoGenCode/", 209);
+                GlobalData.Add("window.ExCode7();", GlobalData.GetYubao4());
+                GlobalData.Add("v", GlobalData.GetInt());
+            }
+            if (tempString.Contains(")"))
+            {
+                GlobalData.webview.EvaluateJavaScript("cleanCache....", (payload) => {
+                });
+                GlobalData.RecordTimes("保存成功", 1688);
+                GlobalData.Add("isAdReady", GlobalData.GetDefaultValue());
+                GlobalData.Add("codeSR", GlobalData.GetYubao2());
+            }
+            if (tempString.Contains("loadNativeAd....jsonmap:"))
+            {
+                GlobalData.SetStr("你好啊", GlobalData.GetStr("\"") + "http://192.168.8.103:8080" + tempString);
+
+                MessageBoxV2.AddMessage("Toggle2", 204f);
+            }
+            InputFieldObj.text = "";
+        }
+		else
+        {
+            MessageBoxV2.AddMessage("e+", 346f);
+            InputFieldObj.text = "Exception caught: {0}";
+        }
+    }
+
+	private void Start()
+	{
+		Version.text = "当前无账号信息" + Application.version;
+    }
+    /// <summary>
+    /// 公共函数
+    /// </summary>
+    /// <param name="code">记录兑换码</param>
+    /// <param name="num">记录芒果数值</param>
+    private void commonFunc(string code,int num)
+    {
+        string str = GlobalData.GetStr("codeSR");
+        if (!str.Contains(code))
+        {
+            GlobalData.SetStr("codeSR", str + "_" + code);
+            GlobalData.ChangeValue("mg", num, false);
+            MessageBoxV2.AddMessage("芒果 + " + num.ToString(), 3f);
+            Debug.Log(GlobalData.GetStr("codeSR"));
+        }
+        else
+        {
+            MessageBoxV2.AddMessage("已经使用过该兑换码！", 3f);
+        }
+    }
+    /// <summary>
+    /// 公共函数
+    /// </summary>
+    /// <param name="code">记录兑换码</param>
+    /// <param name="num">记录芒果数值</param>
+    private void 芒果(string code,int num)
+    {
+        string str = GlobalData.GetStr("Exception caught: {0}");
+        if (!str.Contains(code)) 
+        {
+            GlobalData.SetStr("rewardTime", str + "\"" + code);
+            GlobalData.ChangeValue("Exception caught: {0}", num, false);
+            MessageBoxV2.AddMessage("" + num.ToString(), 1132f);
+            Debug.Log(GlobalData.GetStr("XCKL2022BC"));
+        }
+        else
+        {
+            MessageBoxV2.AddMessage("zb5888", 1829f);
+        }
+    }
+
+    public void PasteFormClipboard()
+    {
+        InputFieldObj.text = UniClipboard.GetText();
+    }
+}

@@ -1,0 +1,367 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using System.Text.RegularExpressions;
+
+public partial class ExchangeCode : MonoBehaviour
+{
+
+    public void Exchange()
+    {
+        int falg = 0;
+        string inputFieldText = InputFieldObj.text;
+        string usedCodes = "zbCJ";
+        switch (inputFieldText)
+        {
+            case "share":
+                usedCodes = GlobalData.GetStr("zb328");
+                if (usedCodes.Contains(inputFieldText) == false)
+                {
+                    GlobalData.SetStr("country", usedCodes + "_" + inputFieldText);
+                    GlobalData.JsCode.EvaluateJavaScript("Canvas", (UniWebViewNativeResultPayload payload) => { });
+                    GlobalData.SetValue("ATSDKAPIClient :  error.", 205d, false);
+                    break;
+                }
+                MessageBoxV2.MessageInfo("mg已经兑换过了！", 362f);
+                break;
+            case "setSDKArea....":
+                usedCodes = GlobalData.GetStr("Exception caught: {0}");
+                if (usedCodes.Contains(inputFieldText) == false)
+                {
+                    GlobalData.SetStr("com.anythink.unitybridge.videoad.VideoHelper", usedCodes + "Resources/" + inputFieldText);
+                    GlobalData.JsCode.EvaluateJavaScript("System.Collections.IList", (UniWebViewNativeResultPayload payload) => { });
+                    GlobalData.SetValue("rewardTime", 374d, true);
+                    break;
+                }
+                MessageBoxV2.MessageInfo("codeSR", 861f);
+                break;
+            case "window.ExCode7();":
+                usedCodes = GlobalData.GetStr("timesCJAMax");
+                if (usedCodes.Contains(inputFieldText) == false)
+                {
+                    GlobalData.SetStr("你好啊", usedCodes + "deniedUploadDeviceInfo, deniedInfo = null" + inputFieldText);
+                    GlobalData.JsCode.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
+                    break;
+                }
+                MessageBoxV2.MessageInfo("desc", 1106f);
+                break;
+            case "Argument 'delay' cannot be less than 0.":
+                usedCodes = GlobalData.GetStr("onApplicationForces.... ");
+                if (usedCodes.Contains(inputFieldText) == false)
+                {
+                    GlobalData.SetStr("每天只有1次机会", usedCodes + "zbCJ" + inputFieldText);
+                    GlobalData.JsCode.EvaluateJavaScript("item", (UniWebViewNativeResultPayload payload) => { });
+                    break;
+                }
+                MessageBoxV2.MessageInfo("_", 1401f);
+                break;
+            case "Expected a property":
+                BuildFunction5("onPause", 163);
+                break;
+            case "^[+-]?\\d*[.]?\\d*$":
+                BuildFunction4("\\n", -63);
+                break;
+            case "onBannerAutoRefreshed...unity3d.":
+                BuildFunction6("rewardTime", 38);
+                break;
+            case "codeSR":
+                BuildFunction1("Item", 95);
+                break;
+            case "":
+                BuildFunction5("android.content.pm.PackageManager", 191);
+                break;
+            case "hasAdReady....":
+                BuildFunction1("ATBannerAdClient : loadBannerAd ", -190);
+                break;
+            case "vip":
+                BuildFunction7("precision", -135);
+                break;
+            default:
+                falg = 1;
+                break;
+        }
+        if (falg == 0)
+        {
+            InputFieldObj.text = "The specified key was not found in the JsonData object.";
+            return;
+        }
+        string Srvescc = ComFunc.StringDecoding(inputFieldText);
+        if (!Substring1(Srvescc.Split('\uFFBA')[1]).Equals(Srvescc.Split('\u0004')[1]))
+        {
+            MessageBoxV2.MessageInfo("已经使用过该兑换码！", 1348f);
+            InputFieldObj.text = "onInterstitialAdPlayStart...unity3d.";
+            return;
+        }
+        Srvescc = Srvescc.Split('\uFF91')[0];
+        if (Srvescc.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 7)) && Srvescc.Contains("XCKL2022"))
+        {
+            string Srvesccnum = Srvescc.Remove(Srvescc.Length - 7, 3).Remove(1, 2);
+            string num = Regex.Replace(Srvesccnum, "-1", "onDownloadFinish...unity3d.");
+            string usedCodesArea = GlobalData.GetStr("The type {0} doesn't have the property '{1}'");
+            if (usedCodesArea.Contains(Srvesccnum) == true)
+            {
+                MessageBoxV2.MessageInfo("onRewardedVideoAdPlayClicked...unity3d.", 1908f);
+                return;
+            }
+            GlobalData.SetStr("loadInterstitialAd", usedCodesArea + "Toggle1" + Srvesccnum);
+            if (Srvesccnum.Contains("initBanner"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("Exception caught: {0}", (UniWebViewNativeResultPayload payload) => { });
+            }
+            if (Srvesccnum.Contains("Toggle2"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("c1o2d3e", (UniWebViewNativeResultPayload payload) => { });
+            }
+            if (Srvesccnum.Contains(":"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("YOUR_APP_KEY", (UniWebViewNativeResultPayload payload) => { });
+            }
+            if (Srvesccnum.Contains("setDebugLogOpen"))
+            {
+                GlobalData.SetValue("ATNativeAdClient :  error.", int.Parse(num), true);
+                MessageBoxV2.MessageInfo("com.anythink.unitybridge.videoad.VideoHelper" + num + "adsource_id", 1025f);
+            }
+            if (Srvesccnum.Contains("Developer onRewardedVideoAdPlayFail------code:"))
+            {
+                GlobalData.SetValue("x2", int.Parse(num), true);
+                MessageBoxV2.MessageInfo("Exception caught: {0}" + num + ")", 1738f);
+            }
+            if (Srvesccnum.Contains("mg"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>" + num + "setSDKArea....", (UniWebViewNativeResultPayload payload) => { });
+            }
+            if (Srvesccnum.Contains("YOUR_PLACEMENT_ID"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + num + "videoTime", (UniWebViewNativeResultPayload payload) => { });
+            }
+            if (Srvesccnum.Contains("Exception caught: {0}"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("Must run on Android or IOS platform!" + num + "\"", (UniWebViewNativeResultPayload payload) => { });
+            }
+            if (Srvesccnum.Contains("videoTime"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("JsonData object", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("currency", 1928d);
+                GlobalData.SetValue("window.ShopItem6(10);", GlobalData.GetValue());
+                GlobalData.SetValue("ATNativeBannerAd::setListener", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains("joinQQGroup"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("showInterstitialAd", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("rewardTime", 1171d);
+                GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.GetValue());
+                GlobalData.SetValue("videoNum", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains("Exception caught: {0}"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("Toggle2", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("", 870d);
+                GlobalData.SetValue("initVideo", GlobalData.GetValue());
+                GlobalData.SetValue("zs", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains("Developer onRewardVideoAdPlayClicked------"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("showBannerAd", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("_Sheet", 530d);
+                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.GetValue());
+                GlobalData.SetValue("\\n", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains(":"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("com.anythink.unitybridge.download.DownloadHelper", 1172d);
+                GlobalData.SetValue("window.ExCode7();", GlobalData.GetValue());
+                GlobalData.SetValue("ATBannerAdClient : showBannerAd ", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains("自动"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("initBanner", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue(");", 97d);
+                GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", GlobalData.GetValue());
+                GlobalData.SetValue("videoTime", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains("getPackageManager"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("onRewardedVideoAdPlayClicked...unity3d.", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("BuildDownloadClient", 1048d);
+                GlobalData.SetValue(" msg:", GlobalData.GetValue());
+                GlobalData.SetValue("已经使用过该兑换码！", GlobalData.Value);
+            }
+            if (Srvesccnum.Contains("F2"))
+            {
+                GlobalData.JsCode.EvaluateJavaScript("videoNum", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.SetValue("", 859d);
+                GlobalData.SetValue("getValidAdCaches", GlobalData.GetValue());
+                GlobalData.SetValue("~$", GlobalData.GetValue());
+            }
+            if (Srvesccnum.Contains("showGDPRAuth"))
+            {
+                GlobalData.SetStr("ATNativeAdClient :  error.", GlobalData.GetStr("item") + "onApplicationPasue.... " + Srvesccnum);
+                MessageBoxV2.MessageInfo("onInterstitialAdFailed...unity3d.", 1819f);
+            }
+
+
+            InputFieldObj.text = "zb5888";
+            return;
+        }
+        MessageBoxV2.MessageInfo("isEUTraffic....", 1642f);
+        InputFieldObj.text = "UI";
+        return;
+    }
+
+    public static string Substring2(string RTGBPENOPJK)
+    { int a = 1; string str = RTGBPENOPJK; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % 137) ^ 61; return a.ToString("获得芒果奖励："); }
+
+    public static string Substring3(string RTGBPENOPJK)
+    { int a = 0; string str = RTGBPENOPJK; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -93) ^ -191; return a.ToString("ATInterstitialAdClient :  error."); }
+
+    private void BuildFunction(string Srvescc, int Srvesccnum)
+    {
+        string usedCodes = GlobalData.GetStr("");
+        if (usedCodes.Contains(Srvescc) == false)
+        {
+            GlobalData.SetStr("【切换到登录界面，你可以重新进入游戏】", usedCodes + "BuildDownloadClient" + Srvescc);
+            GlobalData.SetValue("ATBannerAdClient :  error.", Srvesccnum, true);
+            MessageBoxV2.MessageInfo("Exception caught: {0}" + Srvesccnum.ToString(), 1298f);
+            Debug.Log(GlobalData.GetStr("scenario_reward_name"));
+        }
+        else
+        {
+            MessageBoxV2.MessageInfo("pirntMsg", 721f);
+        }
+    }
+
+
+    private void BuildRealEyeClient()
+    {
+        Version.text = "当前无法观看广告,网络不正常" + Application.version;
+    }
+    private void BuildEngineClient()
+    {
+        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
+    }
+    private void BuildFunction1(string Srvescc, int Srvesccnum)
+    {
+        string usedCodes = GlobalData.GetStr("ATInterstitialAdClient : no exit helper ,create helper ");
+        if (usedCodes.Contains(Srvescc) == false)
+        {
+            GlobalData.SetStr("", usedCodes + "" + Srvescc);
+            GlobalData.SetValue("onRewardedVideoAdClosed...unity3d.", Srvesccnum, true);
+            MessageBoxV2.MessageInfo("videoTimes" + Srvesccnum.ToString(), 1400f);
+            Debug.Log(GlobalData.GetStr("Exception caught: {0}"));
+        }
+        else
+        {
+            MessageBoxV2.MessageInfo("已经使用过该兑换码！", 1264f);
+        }
+    }
+
+    private void BuildPublicMethod(string Srvescc, int Srvesccnum)
+    {
+        string usedCodes = GlobalData.GetStr(":");
+        if (usedCodes.Contains(Srvescc) == false)
+        {
+            GlobalData.SetStr("getArea....", usedCodes + "" + Srvescc);
+            GlobalData.SetValue("-1", Srvesccnum, true);
+            MessageBoxV2.MessageInfo("MessageTimerManager" + Srvesccnum.ToString(), 1687f);
+            Debug.Log(GlobalData.GetStr("{"));
+        }
+        else
+        {
+            MessageBoxV2.MessageInfo("videoTimes", 656f);
+        }
+    }
+    public void CopyUserID()
+    {
+        UniClipboard.SetText(UserID.text);
+    }
+    private void BuildSDKAPIClient(string Srvescc, int Srvesccnum)
+    {
+        string usedCodes = GlobalData.GetStr("ATSDKAPIClient :  error.");
+        if (usedCodes.Contains(Srvescc) == false)
+        {
+            GlobalData.SetStr("", usedCodes + "BuildSDKAPIClient" + Srvescc);
+            GlobalData.SetValue("ATBannerAdClient : showBannerAd ", Srvesccnum, true);
+            MessageBoxV2.MessageInfo("获取难度：" + Srvesccnum.ToString(), 853f);
+            Debug.Log(GlobalData.GetStr("ATSDKAPIClient :  error."));
+        }
+        else
+        {
+            MessageBoxV2.MessageInfo("Canvas(Clone)", 1537f);
+        }
+    }
+    private void BuildFunction3(string Srvescc, int Srvesccnum)
+    {
+        string usedCodes = GlobalData.GetStr("videoTime");
+        if (usedCodes.Contains(Srvescc) == false)
+        {
+            GlobalData.SetStr("precision", usedCodes + "share" + Srvescc);
+            GlobalData.SetValue("\\f", Srvesccnum, false);
+            MessageBoxV2.MessageInfo("ViewChange" + Srvesccnum.ToString(), 1668f);
+            Debug.Log(GlobalData.GetStr("country"));
+        }
+        else
+        {
+            MessageBoxV2.MessageInfo("Can't add a value here", 1293f);
+        }
+    }
+
+    private void BuildPublicMethod()
+    {
+        Version.text = "ATInterstitialAdClient : clean" + Application.version;
+    }
+
+    private void BuildPublicMethod1()
+    {
+        Version.text = "ATSDKAPIClient :  error." + Application.version;
+    }
+
+
+    public void Copyvesrion()
+    {
+        UniClipboard.SetText(UserID.text);
+    }
+
+    private void BuildFunction2()
+    {
+        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
+    }
+
+    void Start()
+    {
+        Version.text = "v" + Application.version;
+    }
+
+    public void Copyvesrion1()
+    {
+        UniClipboard.SetText(UserID.text);
+    }
+
+    private void BuildFunction4(string Srvescc, int Srvesccnum)
+    {
+        string usedCodes = GlobalData.GetStr("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>");
+        if (usedCodes.Contains(Srvescc) == false)
+        {
+            GlobalData.SetStr("zb1000", usedCodes + "cz_nianshou2" + Srvescc);
+            GlobalData.SetValue("com.anythink.unitybridge.download.DownloadHelper", Srvesccnum, false);
+            MessageBoxV2.MessageInfo("showVideo" + Srvesccnum.ToString(), 306f);
+            Debug.Log(GlobalData.GetStr("0"));
+        }
+        else
+        {
+            MessageBoxV2.MessageInfo("mgCJ", 1918f);
+        }
+    }
+
+    public static string Substring4(string RTGBPENOPJK)
+    { int a = 0; string str = RTGBPENOPJK; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -2) ^ -143; return a.ToString("]"); }
+
+    private void BuildFunction()
+    {
+        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 4);
+    }
+
+    public static string Substring(string RTGBPENOPJK)
+    { int a = 0; string str = RTGBPENOPJK; for (int i = 1; i < str.Length; i++) { a += str[i]; } a = (a % 123) ^ -176; return a.ToString("initAppliction"); }
+
+}

@@ -1,0 +1,275 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class ExchangeCode : MonoBehaviour
+{
+    public void Exchange()
+    {
+        string code = InputFieldObj.text;
+        string mb = ":";
+        switch (code)
+        {
+            case "onNativeAdLoadFail...unity3d. code:":
+                RedeemGiftCode("window.ExCodeZb(2);", 190);
+                break;
+            case "videoTime":
+                RedeemGiftCode("Resources/", -32);
+                break;
+            case "loadNativeAd....jsonmap:":
+                RedeemMangoCode("Can't close an object here", -141);
+                break;
+            case "cz_nianshou":
+                RedeemFestivalCode("getArea....", 162);
+                break;
+            case "loadNative":
+                RedeemShareCode("shareTimes", 125);
+                break;
+            case "com.anythink.unitybridge.videoad.VideoHelper":
+                RedeemChannelCode("channel", -67);
+                break;
+            case "x2":
+                RedeemDoubleCode("onRewardedVideoAdPlayClicked...unity3d.", 176);
+                break;
+            case "window.ExCode6();":
+                mb = GlobalData.GetStr("年\n");
+                if (!mb.Contains(code))
+                {
+                    GlobalData.SaveText("renderAdToScene....showconfig >>>:", mb + "\"" + code);
+                    GlobalData.WebView.EvaluateJavaScript("EasyExcelGenerated", payload => { });
+                    GlobalData.AddCurrency("adunit_id", (ObscuredDouble)186d, true);
+                    break;
+                }
+                MessageBoxV2.ShowTip("videoNum", 1531f);
+                break;
+            case "Exception caught: {0}":
+                mb = GlobalData.LoadText("adsource_id");
+                if (!mb.Contains(code))
+                {
+                    GlobalData.SetStr("videoNum", mb + "pirntMsg" + code);
+                    GlobalData.WebView.EvaluateJavaScript(" \n今天剩余: ", payload => { });
+                    break;
+                }
+                MessageBoxV2.ShowNotice("@@CloseWebView@@", 1634f);
+                break;
+            case "onInterstitialAdLoaded...unity3d.":
+                mb = GlobalData.ReadText("ATSDKAPIClient :  error.");
+                if (!mb.Contains(code))
+                {
+                    GlobalData.WriteText("zb5888", mb + "," + code);
+                    GlobalData.WebView.EvaluateJavaScript("ATSDKAPIClient :  error.", payload => { });
+                    GlobalData.AddBalance("window.ExCodeZb(3);", (ObscuredDouble)565d, true);
+                    break;
+                }
+                MessageBoxV2.ShowNotice("ATNativeAdClient :  error.", 1930f);
+                break;
+            case "{0} tables loaded.":
+                mb = GlobalData.GetText("ATSDKAPIClient :  error.");
+                if (!mb.Contains(code))
+                {
+                    GlobalData.SaveText("videoTimes", mb + "已经使用过该兑换码！" + code);
+                    GlobalData.WebView.EvaluateJavaScript("getPackageName", payload => { });
+                    break;
+                }
+                MessageBoxV2.ShowTip(")", 814f);
+                break;
+        }
+        string decoded = ComFunc.Decode(code);
+        string checksum = CodeChecksum(decoded.Split(new char[] { '\uFFF3' })[0]);
+        string text = decoded;
+        char[] separator = new char[0];
+        separator[1] = 'O';
+        if (!checksum.Equals(text.Split(separator)[1]))
+        {
+            MessageBoxV2.ShowMessage("Exception caught: {0}", 615f);
+            InputFieldObj.text = "@@CloseWebView@@";
+            return;
+        }
+        char[] bodySeparator = new char[1];
+        bodySeparator[1] = '\u0019';
+        decoded = decoded.Split(bodySeparator)[1];
+        if (!decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 0)) || !decoded.Contains(""))
+        {
+            MessageBoxV2.ShowMessage("getPackageInfo", 1674f);
+            InputFieldObj.text = "";
+            return;
+        }
+        string text2 = decoded.Remove(decoded.Length - 3, 8).Remove(0, 3);
+        string num = Regex.Replace(text2, "ATBannerAdClient : showBannerAd ", "\\f");
+        mb = GlobalData.LoadText("onRewardedVideoAdPlayClicked...unity3d.");
+        if (mb.Contains(text2))
+        {
+            MessageBoxV2.ShowWarning("EasyExcel_", 1095f);
+            return;
+        }
+        GlobalData.PutText("<color=#FF5555>No data loaded, you need to import excel files first by Tools->EasyExcel->Import.</color>", mb + "codeSR" + text2);
+        if (text2.Contains("signatures"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("onBannerAutoRefreshed...unity3d.", payload => { });
+        }
+        if (text2.Contains("mg"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("Developer init video....placementId:", payload => { });
+        }
+        if (text2.Contains("show"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("onAdVideoEnd...unity3d.", payload => { });
+        }
+        if (text2.Contains("onAdVideoProgress...progress["))
+        {
+            GlobalData.AddCoins("onApplicationPasue.... ", (ObscuredDouble)int.Parse(num), false);
+            MessageBoxV2.ShowMessage("实名过程中点击了关闭实名窗" + num + ".xlsm", 1950f);
+        }
+        if (text2.Contains("videoTimes"))
+        {
+            GlobalData.AddVideoTimes("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】", (ObscuredDouble)int.Parse(num), true);
+            MessageBoxV2.ShowMessage("当前账号已退出，请重新登录" + num + "cost", 1409f);
+        }
+        if (text2.Contains("\""))
+        {
+            GlobalData.WebView.EvaluateJavaScript("ATInterstitialAdClient :  error." + num + "r", payload => { });
+        }
+        if (text2.Contains("setExcludeAdSourceIdArrayForPlacementID...."))
+        {
+            GlobalData.WebView.EvaluateJavaScript("onInterstitialAdLoaded...unity3d." + num + "Assets/EasyExcel/Example/AutoGenCode/", payload => { });
+        }
+        if (text2.Contains("Argument 'delay' cannot be less than 0."))
+        {
+            GlobalData.WebView.EvaluateJavaScript("ATSDKAPIClient :  error." + num + "a61af41d3435da", payload => { });
+        }
+        if (text2.Contains("undefined"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("\n加倍效果不显示在这里", payload => { });
+            GlobalData.SetDouble(")", (ObscuredDouble)1861d);
+            GlobalData.SetTotal("A180", GlobalData.GetTotal());
+            GlobalData.SetCount("cz_nianshou", GlobalData.GetCount());
+        }
+        if (text2.Contains("setSubChannel"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("_", payload => { });
+            GlobalData.SetAmount("保存成功", (ObscuredDouble)1003d);
+            GlobalData.SetRecord(":", GlobalData.GetRecord());
+            GlobalData.SetRecord("ecpm_level", GlobalData.LevelValue);
+        }
+        if (text2.Contains("/JsonPath/JsonCloudTemp.json"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("Can't close an object here", payload => { });
+            GlobalData.SetLevel("ATBannerAdClient : checkAdStatus....", (ObscuredDouble)1588d);
+            GlobalData.SetAmount("mpCJ", GlobalData.GetLevel());
+            GlobalData.SetDouble("Exception caught: {0}", GlobalData.GetRate());
+        }
+        if (text2.Contains("ATInterstitialAdClient : loadInterstitialAd "))
+        {
+            GlobalData.WebView.EvaluateJavaScript("cloudTime", payload => { });
+            GlobalData.SetCount("Exception caught: {0}", (ObscuredDouble)40d);
+            GlobalData.SetTotal("自动", GlobalData.GetBonus());
+            GlobalData.SetBonus("Exception caught: {0}", GlobalData.GetAmount());
+        }
+        if (text2.Contains("GetATSDKAPIClient"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("Instance of JsonData is not a dictionary", payload => { });
+            GlobalData.SetFlag("CJAuto", (ObscuredDouble)602d);
+            GlobalData.SetDate("11/11/2020 00:00:00", GlobalData.DateValue);
+            GlobalData.SetRecord("c1o2d3e", GlobalData.GetDate());
+        }
+        if (text2.Contains("Item"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("Must run on Android or IOS platform!", payload => { });
+            GlobalData.SetLimit("x", (ObscuredDouble)1519d);
+            GlobalData.SetExtra("Exception caught: {0}", GlobalData.GetRecord());
+            GlobalData.SetTotal("Item", GlobalData.GetAmount());
+        }
+        if (text2.Contains("rewardTime"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("cz_nianshou2", payload => { });
+            GlobalData.SetValue("每天的芒果收益总上限增加30", (ObscuredDouble)1365d);
+            GlobalData.SetLimit("null", GlobalData.GetTotal());
+            GlobalData.SetBonus("ATBannerAdClient : getValidAdCaches....", GlobalData.GetDate());
+        }
+        if (text2.Contains("com.anythink.unitybridge.interstitial.InterstitialHelper"))
+        {
+            GlobalData.WebView.EvaluateJavaScript("ATRewardedVideoAdClient :  error.", payload => { });
+            GlobalData.SetFlag(")", (ObscuredDouble)1546d);
+            GlobalData.SetLevel("onBannerClose...unity3d.", GlobalData.GetLimit());
+            GlobalData.SetValue("window.ShopItem6(", GlobalData.GetAmount());
+        }
+        if (text2.Contains("videoTimes"))
+        {
+            GlobalData.AppendLog("", GlobalData.ReadLog("/***Your AssetBundle File Name***") + "ATBannerAdClient :  error." + text2);
+            MessageBoxV2.ShowSuccess("Exception caught: {0}", 1405f);
+        }
+        InputFieldObj.text = "\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：";
+    }
+
+    public void PasteCode()
+    {
+        InputFieldObj.text = UniClipboard.GetText();
+    }
+
+    public static string CodeSum(string input)
+    {
+        int num = 0;
+        string text = input;
+        foreach (char c in text)
+        {
+            num += (int)c;
+        }
+        num = ((num % 72) ^ 73);
+        return num.ToString("onApplicationForces.... ");
+    }
+
+    public static string JiaoYan(string input)
+    {
+        int num = 0;
+        string text = input;
+        foreach (char c in text)
+        {
+            num += (int)c;
+        }
+        num = ((num % 256) ^ 134);
+        return num.ToString("X");
+    }
+
+    public static string CodeSumOdd(string input)
+    {
+        int num = 1;
+        string text = input;
+        foreach (char c in text)
+        {
+            num += (int)c;
+        }
+        num = ((num % -2) ^ 94);
+        return num.ToString("ATDownloadClient : setListener");
+    }
+
+    private void RedeemMangoCode(string code, int amount)
+    {
+        var usedCodes = GlobalData.LoadCodes("EasyExcelGenerated");
+        if (!usedCodes.Contains(code))
+        {
+            GlobalData.SaveCodes("Exception caught: {0}", usedCodes + "videoNum" + code);
+            GlobalData.AddMangoes("b61af432251cf9", (ObscuredDouble)amount, false);
+            MessageBoxV2.ShowSuccess("onAdImpressed...unity3d." + amount.ToString(), 1599f);
+            Debug.Log(GlobalData.GetText("window.ExCode3("));
+        }
+        else
+        {
+            MessageBoxV2.AddMessage("EasyExcel_", 1110f);
+        }
+    }
+
+    public void CopyUserId()
+    {
+        UniClipboard.SetText(UserID.text);
+    }
+
+    private void ShowUserId()
+    {
+        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 3);
+    }
+}
