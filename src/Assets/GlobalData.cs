@@ -52,10 +52,13 @@ public class GlobalData
         public static string sex = "";
         public static string nickname = "";
         public static string headimgurl = "";
+        public static string userName = "";
 	}
 
 	//是否拥有结算信息
 	public static ArrayList jsArray = new ArrayList{"yzdxmx/index.html","xxfz/index.html"};
+	public static ArrayList GGNIGCDOKDD => jsArray;
+	public static int KCEEDIPNAJI = 0;//Main加载的页面
 
 	public static int fhtime =0;
 	public static bool isPause = false;
@@ -69,6 +72,9 @@ public class GlobalData
 
 	public static string zbIp = "http://127.0.0.1:3000";
 	public static string url = "http://203.0.113.1:3000";
+	public static string ServerUrl => url;
+	public static string CBFCDDCHAIG => url + "/loginData";
+	public static bool FMLKPEHAILA = false;//调试：加载本地地址
 	public static ObscuredString appIdTT = "YOUR_TAPTAP_APP_ID";//taptap
 	public static ObscuredString channelGP = "";//GooglePlay
     public static ObscuredString channelTG = "";//TapTap
@@ -78,6 +84,25 @@ public class GlobalData
     public static ObscuredDouble videoNumIcon = 5;//
 
     public static UniWebView nowWebView;
+    public static UniWebView EPBPIAGHHOJ { get => nowWebView; set => nowWebView = value; }
+    public static UniWebView WebView { get => nowWebView; set => nowWebView = value; }
+    public static UniWebView webView { get => nowWebView; set => nowWebView = value; }
+
+    //视频
+    public static ObscuredDouble CDOLIABEBMH = 5;//每天视频次数
+    public static ObscuredDouble IIHEENPLIPE = 100;//视频叠加次数上限
+    public static ObscuredDouble HKNBPELFBKM = 10;//视频基础芒果
+    public static ObscuredDouble VideoNum => CDOLIABEBMH;
+    public static ObscuredDouble VideoTimes => IIHEENPLIPE;
+    public static bool AKLLFKFPOEJ = false;//视频奖励
+    public static bool DBOMMAIMGBP = false;//视频关闭
+    public static bool KAPMDMHIBGL = false;//分享奖励
+    public static bool CMDLFCGNHMK = false;//双倍时间奖励
+
+    //游戏说明
+    public static string FDIGPINDEJE = "观看视频获得芒果，芒果可在游戏里兑换道具。";
+    public static string JAKIHKKDEOD = "玩家交流群";
+    public static string HIIMMEFJGHP = "欢迎加入玩家交流群";
 
     public static Dictionary<string,ObscuredDouble> dictionary = new Dictionary<string, ObscuredDouble>
     {
@@ -122,6 +147,8 @@ public class GlobalData
 
 
     };
+    public static Dictionary<string,ObscuredDouble> piValue { get => dictionary; set => dictionary = value; }
+    public static Dictionary<string,string> piStr { get => dictionaryStr; set => dictionaryStr = value; }
     public static Dictionary<string,string> dictionaryStr = new Dictionary<string, string>
     {
         {"codeSR",""},
@@ -131,6 +158,7 @@ public class GlobalData
     };
 
     public static bool codeOpen = false;
+    public static bool NEFACDNBBGH { get => codeOpen; set => codeOpen = value; }
 
     /*广告开关*/
     public static bool AdOpen =false;//総开关

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 using LitJson;
-using Gg.ReferencePool;
 using System;
 
 public class CommonDialog : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler

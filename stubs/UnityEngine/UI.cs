@@ -1,0 +1,75 @@
+// Stand-in for Unity's UI components the scripts use (UnityEngine.UI), its events (UnityEngine.Events),
+// pointer handlers (UnityEngine.EventSystems) and scene manager namespace. Not Unity's code: state only.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        public readonly List<string> triggers = new List<string>();
+        public void SetTrigger(string name) => triggers.Add(name);
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color { get; set; } = new Color(1, 1, 1, 1);
+    }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; } = "";
+    }
+
+    public class Image : Graphic { }
+
+    public class Button : Behaviour
+    {
+        public class ButtonClickedEvent : Events.UnityEvent { }
+        public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
+        public bool interactable { get; set; } = true;
+
+        internal override Component Copy()
+        {
+            var copy = (Button)base.Copy();
+            copy.onClick = new ButtonClickedEvent();
+            return copy;
+        }
+    }
+
+    public class InputField : Behaviour
+    {
+        public string text { get; set; } = "";
+    }
+
+    public class Toggle : Behaviour
+    {
+        public bool isOn { get; set; }
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) => listeners.Add(call);
+        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData { }
+    public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager { }
+}
