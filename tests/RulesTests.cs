@@ -69,11 +69,7 @@ public class ComFuncTests
 
 public class GlobalDataTests
 {
-    public GlobalDataTests()
-    {
-        Setup.FreshData();
-        GlobalData.codeOpen = false;
-    }
+    public GlobalDataTests() => Setup.FreshData();
 
     [Fact]
     public void ChangeValueMultipliesEarnedMangoesByCodeOpenAndNianshou()

@@ -35,6 +35,15 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>Unloads the scene and drops pending timers and coroutines, as loading a new scene does.</summary>
+        public static void Reset()
+        {
+            foreach (var go in scene.ToArray()) Object.Destroy(go);
+            timers.Clear();
+            coroutines.Clear();
+            posted.Clear();
+        }
+
         /// <summary>Runs one frame of dt seconds.</summary>
         public static void Tick(float dt = 0.02f)
         {
