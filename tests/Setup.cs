@@ -35,6 +35,7 @@ public static class Setup
         GlobalData.dictionary = new Dictionary<string, ObscuredDouble>(values);
         GlobalData.dictionaryStr = new Dictionary<string, string>(strings);
         GlobalData.codeOpen = false;
+        MessageBoxV2.messageList.Clear();
         return dir;
     }
 
