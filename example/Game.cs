@@ -105,6 +105,11 @@ public class Game
         account.Logout = Add<Button>("Logout", a);
 
         var userId = Add<Text>("UserID", panels);
+        var exchange = Node("ExchangeCode", panels).AddComponent<ExchangeCode>();
+        exchange.InputFieldObj = Add<InputField>("CodeInput", exchange.transform);
+        exchange.UserID = userId;
+        exchange.Version = Add<Text>("Version", exchange.transform);
+
         var explain = Node("GameExplain", panels).AddComponent<GameExplain>();
         explain.UserID = userId;
         explain.GameExplainText = Add<Text>("ExplainText", explain.transform);

@@ -256,6 +256,11 @@ public class ComFunc
         }
         return result;
     }
+
+    public static string Decode(string value) => StringDecoding(value);
+    public static string DecodeExchangeCode(string value) => StringDecoding(value);
+    public static string JiaMiString(string value) => StringDecoding(value);
+    public static string __BB_OBFUSCATOR_4(string value) => StringDecoding(value);
     #endregion
     
     #region 质数验证

@@ -205,7 +205,7 @@ public partial class ExchangeCode : MonoBehaviour
         InputFieldObj.text = "jc";
     }
 
-    private void ShowUserId()
+    private void ShowUserId2()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 0);
     }

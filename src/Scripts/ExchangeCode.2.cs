@@ -155,7 +155,7 @@ public void OnBtnPaste()
         InputFieldObj.text = UniClipboard.GetText();
     }
 
-    void ShowUserId()
+    void ShowUserId3()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 7);
     }

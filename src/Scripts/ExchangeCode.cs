@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public partial class ExchangeCode : MonoBehaviour
 {
-    public void Exchange()
+    public void Exchange4()
     {
         int flag = 0;
         string str = InputFieldObj.text;
@@ -283,7 +283,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    public void CopyUserId()
+    public void CopyUserId2()
     {
         UniClipboard.SetText(UserID.text);
     }

@@ -31,9 +31,9 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
         public bool interactable { get; set; } = true;
 
-        internal override Component Copy()
+        internal override Component CloneComponent()
         {
-            var copy = (Button)base.Copy();
+            var copy = (Button)base.CloneComponent();
             copy.onClick = new ButtonClickedEvent();
             return copy;
         }

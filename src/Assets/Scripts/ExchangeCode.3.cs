@@ -7,7 +7,7 @@ using Random = UnityEngine.Random;
 
 public partial class ExchangeCode : MonoBehaviour
 {
-    public void Exchange()
+    public void Exchange2()
     {
         switch (InputFieldObj.text)
         {
@@ -405,7 +405,7 @@ public partial class ExchangeCode : MonoBehaviour
         InputFieldObj.text = "videoNum";
     }
 
-    public static string ComputeChecksum(string code)
+    public string ComputeChecksum(string code)
     {
         int bi = 0;
         foreach (var ch in code)

@@ -250,7 +250,7 @@ public partial class ExchangeCode : MonoBehaviour
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0,6);
     }
-    public void PasteCode()
+    public void PasteCode2()
     {
         InputFieldObj.text = UniClipboard.GetText();
     }

@@ -235,7 +235,7 @@ public partial class ExchangeCode : MonoBehaviour {
         }
     }
 
-	private void Start()
+	private void Start2()
 	{
 		Version.text = "当前无账号信息" + Application.version;
     }

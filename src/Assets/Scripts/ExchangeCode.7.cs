@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 public partial class ExchangeCode : MonoBehaviour
 {
 
-    public void Exchange()
+    public void Exchange3()
     {
         int falg = 0;
         string inputFieldText = InputFieldObj.text;
@@ -327,7 +327,7 @@ public partial class ExchangeCode : MonoBehaviour
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
     }
 
-    void Start()
+    void Start3()
     {
         Version.text = "v" + Application.version;
     }

@@ -13,6 +13,7 @@ public partial class ExchangeCode : MonoBehaviour
     {
         string code = InputFieldObj.text;
         string mb = ":";
+        bool matched = true;
         switch (code)
         {
             case "onNativeAdLoadFail...unity3d. code:":
@@ -78,19 +79,23 @@ public partial class ExchangeCode : MonoBehaviour
                 }
                 MessageBoxV2.ShowTip(")", 814f);
                 break;
+            default:
+                matched = false;
+                break;
         }
+        if (matched) return;
         string decoded = ComFunc.Decode(code);
         string checksum = CodeChecksum(decoded.Split(new char[] { '\uFFF3' })[0]);
         string text = decoded;
-        char[] separator = new char[0];
+        char[] separator = new char[2];
         separator[1] = 'O';
-        if (!checksum.Equals(text.Split(separator)[1]))
+        if (!checksum.Equals(text.Split(separator).ElementAtOrDefault(1)))
         {
             MessageBoxV2.ShowMessage("Exception caught: {0}", 615f);
             InputFieldObj.text = "@@CloseWebView@@";
             return;
         }
-        char[] bodySeparator = new char[1];
+        char[] bodySeparator = new char[2];
         bodySeparator[1] = '\u0019';
         decoded = decoded.Split(bodySeparator)[1];
         if (!decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 0)) || !decoded.Contains(""))
@@ -99,7 +104,7 @@ public partial class ExchangeCode : MonoBehaviour
             InputFieldObj.text = "";
             return;
         }
-        string text2 = decoded.Remove(decoded.Length - 3, 8).Remove(0, 3);
+        string text2 = decoded.Remove(decoded.Length - 3, 3).Remove(0, 3);
         string num = Regex.Replace(text2, "ATBannerAdClient : showBannerAd ", "\\f");
         mb = GlobalData.LoadText("onRewardedVideoAdPlayClicked...unity3d.");
         if (mb.Contains(text2))
@@ -271,5 +276,149 @@ public partial class ExchangeCode : MonoBehaviour
     private void ShowUserId()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 3);
+    }
+
+    // 其它写法的兑换码：记录兑换码，加芒果
+    private void RedeemGiftCode(string code, int num) => commonFunc(code, num);
+    private void RedeemFestivalCode(string code, int num) => commonFunc(code, num);
+    private void RedeemShareCode(string code, int num) => commonFunc(code, num);
+    private void RedeemChannelCode(string code, int num) => commonFunc(code, num);
+    private void RedeemDoubleCode(string code, int num) => commonFunc(code, num);
+    private void BuildFunction5(string code, int num) => commonFunc(code, num);
+    private void BuildFunction6(string code, int num) => commonFunc(code, num);
+    private void BuildFunction7(string code, int num) => commonFunc(code, num);
+    private void CallCode(string code, int num) => commonFunc(code, num);
+    private void EvaluateCode(string code, int num) => commonFunc(code, num);
+    private void ExecuteCode(string code, int num) => commonFunc(code, num);
+    private void Execute1(string code, int num) => commonFunc(code, num);
+    private void Execute2(string code, int num) => commonFunc(code, num);
+    private void Execute3(string code, int num) => commonFunc(code, num);
+    private void Execute4(string code, int num) => commonFunc(code, num);
+    private void Execute5(string code, int num) => commonFunc(code, num);
+    private void Execute7(string code, int num) => commonFunc(code, num);
+    private void GrantCodeRewardA(string code, int num) => commonFunc(code, num);
+    private void GrantCodeRewardB(string code, int num) => commonFunc(code, num);
+    private void GrantCodeRewardC(string code, int num) => commonFunc(code, num);
+    private void GrantCodeRewardD(string code, int num) => commonFunc(code, num);
+    private void GrantCodeRewardE(string code, int num) => commonFunc(code, num);
+    private void InitMaxSDK(string code, int num) => commonFunc(code, num);
+    private void InitMaxAdSDK(string code, int num) => commonFunc(code, num);
+    private void InitVolleyAdSDK(string code, int num) => commonFunc(code, num);
+    private void RunScreenPreset(string code, int num) => commonFunc(code, num);
+    private void RunIdPreset(string code, int num) => commonFunc(code, num);
+    private void RunAdStatusPreset(string code, int num) => commonFunc(code, num);
+    private void RunQuotePreset(string code, int num) => commonFunc(code, num);
+    private void RunRewardPreset(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_10(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_11(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_39(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_44(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_52(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_55(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_60(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_65(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_87(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_90(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_91(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_104(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_115(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_117(string code, int num) => commonFunc(code, num);
+    private void __BB_OBFUSCATOR_125(string code, int num) => commonFunc(code, num);
+
+    // 其它写法的校验码
+    public static string GetChecksum(string input) => JiaoYan(input);
+    public static string GetCheckCode(string input) => JiaoYan(input);
+    public static string GetCodePrefix(string input) => JiaoYan(input);
+    public static string ComputeCodeSign(string input) => JiaoYan(input);
+    public static string Substring1(string input) => JiaoYan(input);
+    public static string __BB_OBFUSCATOR_25(string input) => JiaoYan(input);
+    public static string __BB_OBFUSCATOR_61(string input) => JiaoYan(input);
+    public static string __BB_OBFUSCATOR_101(string input) => JiaoYan(input);
+    public static string __BB_OBFUSCATOR_105(string input) => JiaoYan(input);
+    public static string __BB_OBFUSCATOR_120(string input) => JiaoYan(input);
+    public static string __BB_OBFUSCATOR_126(string input) => JiaoYan(input);
+
+    // 其它写法的提示
+    private void ShowAlert(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowHint(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowInfo(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowNotice(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowPrompt(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowToast(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowWarning(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void ShowCodeInfo(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void PrintMsg(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+    private void PrintTip(string message, float duration) => MessageBoxV2.AddMessage(message, duration);
+
+    // executeJs 执行完毕时的回调
+    Action<UniWebViewNativeResultPayload> GetGAID = payload => { };
+    Action<UniWebViewNativeResultPayload> GetPackageName = payload => { };
+    Action<UniWebViewNativeResultPayload> UnZipFinsih = payload => { };
+    Action<UniWebViewNativeResultPayload> OnAutoResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnBannerHelperResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnBraceResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnJsonResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnLineResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnListResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnNetworkResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnSeparatorResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnShareResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnVideoResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnZbResult = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCodeSaved = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCodeStored = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCodeRecorded = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCodeWritten = payload => { };
+    Action<UniWebViewNativeResultPayload> OnDeviceChecked = payload => { };
+    Action<UniWebViewNativeResultPayload> OnMarkerChecked = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCloudAccessGranted = payload => { };
+    Action<UniWebViewNativeResultPayload> OnRewardApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnInterstitialApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnQuoteApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnErrorApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnRowsApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCommaApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnCloudTimeApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnExchangeThreeApplied = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult1 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult2 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult3 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult4 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult5 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult6 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult7 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult8 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult9 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult10 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult11 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult12 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult13 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult14 = payload => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult15 = payload => { };
+    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult1 = (payload, num) => { };
+    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult2 = (payload, num) => { };
+    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult3 = (payload, num) => { };
+    Action<string, string> OnFind = (data, tag) => { };
+    string number1, number2, number3;
+
+    class ad
+    {
+        public string num;
+        public Action<UniWebViewNativeResultPayload> gp = payload => { }, gq = payload => { }, gr = payload => { };
+    }
+    class ae
+    {
+        public static ae gs = new ae();
+        public Action<UniWebViewNativeResultPayload> hi = payload => { }, hj = payload => { }, hk = payload => { }, hl = payload => { }, hm = payload => { }, hn = payload => { }, ho = payload => { }, hp = payload => { }, hq = payload => { }, hr = payload => { }, hs = payload => { }, ht = payload => { }, hv = payload => { }, hw = payload => { }, hx = payload => { };
+    }
+    class gengxin
+    {
+        public string num;
+        public Action<UniWebViewNativeResultPayload> OnSendResult = payload => { }, OnQueryResult = payload => { }, OnCheckResult = payload => { };
+    }
+    class RewardPack
+    {
+        public string num;
+        public Action<UniWebViewNativeResultPayload> OnShareResult = payload => { }, OnVipResult = payload => { }, OnCodeUsedResult = payload => { };
     }
 }

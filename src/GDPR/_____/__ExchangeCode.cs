@@ -259,7 +259,7 @@ public partial class ExchangeCode : MonoBehaviour
         return;
     }
 
-    private void Version1()
+    private void Version2()
     {
         Version.text = "setSDKArea...." + Application.version;
     }
