@@ -68,7 +68,7 @@ public class Game
         var mainView = Node("MainView", c).transform;
         var panels = Node("Panels", c).transform;
         var shop = Node("Shop", mainView).transform;
-        Node("item0", shop);
+        var videoItem = Node("item0", shop);
         var shopItem = Node("shopItemM", shop).transform;
         Add<Text>("Desc", shopItem);
         Add<Text>("Name", shopItem);
@@ -87,7 +87,9 @@ public class Game
         Set(main, "ProgressView", Node("ProgressView", login));
         Set(main, "MG", Add<Text>("MG", mainView));
         Set(main, "VideoDescText", Add<Text>("VideoDesc", mainView));
-        Set(main, "VideoBtn", Add<Button>("VideoBtn", mainView));
+        var videoBtn = Add<Button>("VideoBtn", mainView);
+        videoBtn.onClick.AddListener(() => main.OnBtnBuy1(videoItem));
+        Set(main, "VideoBtn", videoBtn);
         Set(main, "WXLoginBtn", Node("WXLoginBtn", login));
         Set(main, "QQLoginBtn", Node("QQLoginBtn", login));
         Set(main, "rewardTime", Add<Text>("RewardTime", mainView));

@@ -47,8 +47,11 @@ public class GameTests
         Assert.False(game.Find("VideoBtn").GetComponent<Button>().interactable);
         Assert.True(ATRewardedVideo.Instance.hasAdReady(game.Main.placementId));
 
+        game.Click("VideoBtn");
+        Assert.Equal(4, Value("videoNum"));
         GlobalData.SetValue("videoTime", 0);
-        game.Click("Main", "OnBtnBuy1", "item0");
+        game.Frame();
+        game.Click("VideoBtn");
         game.Wait(0.5f);
         Assert.Equal(10 + 11, Value("mg"));
         Assert.Equal(2, Value("videoTimes"));
