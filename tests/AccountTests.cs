@@ -71,7 +71,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void CloudSaveUploadsValuesAndThePageAndReadsThemBack()
+    public async System.Threading.Tasks.Task CloudSaveUploadsValuesAndThePageAndReadsThemBack()
     {
         var game = SignedIn();
         game.Click("Account", "BtnLeanCloud", "false");
@@ -88,7 +88,7 @@ public class AccountTests
         game.Click("Account", "BtnLeanCloud", "true");
         game.Click("Account", "BtnLeanCloud", "true");
         Assert.True(game.WaitUntil(() => game.Toasts.Count(t => t == "云端存档上传成功") == 2));
-        Assert.Single(TapGameSave.GetCurrentUserGameSaves().Result);
+        Assert.Single(await TapGameSave.GetCurrentUserGameSaves());
 
         GlobalData.SetValue("mg", 1);
         GlobalData.SetValue("cz_nianshou1", 70);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop: the host (example/, tests) drives frames with Engine.Tick or Engine.Wait.
+// Stand-in for Unity's player loop: the host (example/, tests) drives frames with Engine.Tick.
 // Not Unity's code: Start before the first Update, Update and OnGUI each frame, Invoke and coroutines,
 // and await continuations brought back to the loop thread, as the scripts expect of Unity.
 using System;
@@ -68,29 +68,6 @@ namespace UnityEngine
             foreach (var mb in live) mb.Send("Update");
             foreach (var mb in live) mb.Send("OnGUI");
             Drain();
-        }
-
-        /// <summary>Runs frames for the given seconds of engine time, letting real work (HTTP, tasks) finish between them.</summary>
-        public static void Wait(float seconds, float dt = 0.1f)
-        {
-            for (float t = 0; t < seconds; t += dt)
-            {
-                Tick(dt);
-                Thread.Sleep(1);
-            }
-        }
-
-        /// <summary>Runs frames until the condition holds or timeout real seconds have passed.</summary>
-        public static bool WaitUntil(Func<bool> condition, float timeout = 10f)
-        {
-            var end = DateTime.UtcNow.AddSeconds(timeout);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end) return false;
-                Tick();
-                Thread.Sleep(2);
-            }
-            return true;
         }
 
         /// <summary>Sends a message to every active component that has the method, as Unity does for OnApplicationFocus.</summary>
