@@ -10,7 +10,7 @@ namespace AnyThinkAds.Api
         const int OutsideEU = 2;
 
         public static bool logDebug;
-        public static string appId, appKey;
+        public static string appId;
         public static int gdprLevel = EJIKHDFLNAM;
 
         public static void setLogDebug(bool on) => logDebug = on;
@@ -18,7 +18,6 @@ namespace AnyThinkAds.Api
         public static void initSDK(string id, string key)
         {
             appId = id;
-            appKey = key;
             if (logDebug) Debug.Log("ATSDKAPI initSDK appId:" + id);
         }
 

@@ -18,17 +18,12 @@ namespace DG.Tweening
         public Tween OnComplete(TweenCallback action) { onComplete = action; return this; }
     }
 
-    public class Tweener : Tween
-    {
-        internal Tweener(float duration, System.Action finish) : base(duration, finish) { }
-    }
-
     public static class ShortcutExtensions
     {
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
-            new Tweener(duration, () => target.localScale = endValue);
+        public static Tween DOScale(this Transform target, Vector3 endValue, float duration) =>
+            new Tween(duration, () => target.localScale = endValue);
 
-        public static Tweener DOFade(this UnityEngine.UI.Image target, float endAlpha, float duration) =>
-            new Tweener(duration, () => { var c = target.color; target.color = new Color(c.r, c.g, c.b, endAlpha); });
+        public static Tween DOFade(this UnityEngine.UI.Image target, float endAlpha, float duration) =>
+            new Tween(duration, () => { var c = target.color; target.color = new Color(c.r, c.g, c.b, endAlpha); });
     }
 }

@@ -23,20 +23,11 @@ public class UniWebViewMessage
 {
     public string RawMessage;
     public string Path;
-    public Dictionary<string, string> Args = new Dictionary<string, string>();
 
     public UniWebViewMessage(string raw)
     {
         RawMessage = raw;
-        var rest = raw.Substring(raw.IndexOf("://", StringComparison.Ordinal) + 3);
-        var parts = rest.Split(new[] { '?' }, 2);
-        Path = Uri.UnescapeDataString(parts[0]);
-        if (parts.Length > 1)
-            foreach (var pair in parts[1].Split('&').Where(p => p != ""))
-            {
-                var kv = pair.Split(new[] { '=' }, 2);
-                Args[Uri.UnescapeDataString(kv[0])] = kv.Length > 1 ? Uri.UnescapeDataString(kv[1]) : "";
-            }
+        Path = Uri.UnescapeDataString(raw.Substring(raw.IndexOf("://", StringComparison.Ordinal) + 3).Split('?')[0]);
     }
 }
 
@@ -90,7 +81,6 @@ public class UniWebView : MonoBehaviour
         engine.SetValue("window", engine.Global);
         engine.SetValue("location", new Location(this));
         engine.SetValue("localStorage", new LocalStorage());
-        engine.SetValue("console", new JsConsole());
         foreach (Match m in Regex.Matches(html, @"<script\b([^>]*)>(.*?)</script>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
         {
             var src = Regex.Match(m.Groups[1].Value, @"src\s*=\s*[""']([^""']+)[""']", RegexOptions.IgnoreCase);
@@ -189,12 +179,5 @@ public class UniWebView : MonoBehaviour
 
         public string getItem(string key) => Read().TryGetValue(key, out var value) ? value : null;
         public void setItem(string key, JsValue value) { var items = Read(); items[key] = TypeConverter.ToString(value); Write(items); }
-        public void removeItem(string key) { var items = Read(); items.Remove(key); Write(items); }
-        public void clear() => Write(new Dictionary<string, string>());
-    }
-
-    public class JsConsole
-    {
-        public void log(params JsValue[] values) => Debug.Log(string.Join(" ", values.Select(v => TypeConverter.ToString(v))));
     }
 }
