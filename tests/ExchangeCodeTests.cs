@@ -66,6 +66,7 @@ public class ExchangeCodeTests
     {
         var screen = Screen(out var game);
         Assert.Equal(SystemInfo.deviceUniqueIdentifier.Substring(0, 6), screen.UserID.text);
+        Assert.Equal("v" + Application.version, screen.Version.text);
 
         UniClipboard.SetText("x2");
         screen.PasteCode();

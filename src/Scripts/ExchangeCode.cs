@@ -291,5 +291,6 @@ public partial class ExchangeCode : MonoBehaviour
     void Start()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 8);
+        Start3();
     }
 }
