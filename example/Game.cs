@@ -123,7 +123,12 @@ public class Game
         foreach (var name in new[] { "Index", "Name", "Num" }) Add<Text>(name, list.player.transform);
 
         var view = Node("ViewChange", panels).AddComponent<ViewChange>();
-        foreach (var i in Enumerable.Range(1, 5)) Set(view, "Toggle" + i, Add<Toggle>("Toggle" + i, view.transform));
+        foreach (var i in Enumerable.Range(1, 5))
+        {
+            var toggle = Add<Toggle>("Toggle" + i, view.transform);
+            toggle.onValueChanged.AddListener(_ => view.isToggleOn(toggle.name));
+            Set(view, toggle.name, toggle);
+        }
 
         var delay = Node("DelayButton", panels);
         delay.AddComponent<Button>();
@@ -195,6 +200,12 @@ public class Game
             if (button.enabled && button.interactable) button.onClick.Invoke();
             return;
         }
+        var toggle = target.GetComponent<Toggle>();
+        if (string.IsNullOrEmpty(method) && toggle != null)
+        {
+            if (toggle.enabled) toggle.isOn = !toggle.isOn;
+            return;
+        }
         foreach (var component in target.GetComponents<MonoBehaviour>())
         {
             var m = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
@@ -211,6 +222,15 @@ public class Game
         throw new Exception(objectName + " has no method " + method);
     }
 
+    /// <summary>Prints the text of every active Text and InputField under the object, one per line.</summary>
+    static void PrintTexts(Transform t)
+    {
+        if (!t.gameObject.activeSelf) return;
+        foreach (var text in t.gameObject.GetComponents<Text>()) Console.WriteLine(t.name + ": " + text.text);
+        foreach (var input in t.gameObject.GetComponents<InputField>()) Console.WriteLine(t.name + ": " + input.text);
+        for (int i = 0; i < t.childCount; i++) PrintTexts(t.GetChild(i));
+    }
+
     public void Command(string line)
     {
         var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -220,7 +240,7 @@ public class Game
         {
             case "click": var rest = (Arg(2) ?? "").Split(' ', 2); Click(Arg(1), rest[0], rest.Length > 1 ? rest[1] : null); break;
             case "type": Find(Arg(1)).GetComponent<InputField>().text = Arg(2) ?? ""; break;
-            case "text": Console.WriteLine(Arg(1) + ": " + Find(Arg(1)).GetComponent<Text>().text); break;
+            case "text": PrintTexts(Find(Arg(1)).transform); break;
             case "wait": Wait(float.Parse(Arg(1))); break;
             case "focus": Engine.Broadcast("OnApplicationFocus", bool.Parse(Arg(1))); break;
             case "mouse": if (Arg(2) == "up") Input.pressedButtons.Remove(int.Parse(Arg(1))); else Input.pressedButtons.Add(int.Parse(Arg(1))); break;

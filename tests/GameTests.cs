@@ -105,15 +105,11 @@ public class GameTests
     public void ViewTogglesPlaceTheWebViewAndThePageCanHideIt()
     {
         var game = Setup.StartGame();
-        var view = game.Find("ViewChange").GetComponent<ViewChange>();
-        view.Toggle1.isOn = true;
-        view.isToggleOn("Toggle1");
-        view.Toggle2.isOn = true;
-        view.isToggleOn("Toggle2");
+        game.Click("Toggle1");
+        game.Click("Toggle2");
         Assert.Equal(1, Value("isLHScreen"));
         Assert.Equal(15, Application.targetFrameRate);
-        view.Toggle2.isOn = false;
-        view.isToggleOn("Toggle2");
+        game.Click("Toggle2");
         Assert.Equal(60, Application.targetFrameRate);
 
         game.Main.OnOpenUrl();

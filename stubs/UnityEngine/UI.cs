@@ -46,7 +46,10 @@ namespace UnityEngine.UI
 
     public class Toggle : Behaviour
     {
-        public bool isOn { get; set; }
+        public class ToggleEvent : Events.UnityEvent<bool> { }
+        public ToggleEvent onValueChanged { get; } = new ToggleEvent();
+        bool value;
+        public bool isOn { get => value; set { if (this.value == value) return; this.value = value; onValueChanged.Invoke(value); } }
     }
 }
 
@@ -59,6 +62,15 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+    }
+
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+        public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
     }
 }
 
