@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -11,6 +12,7 @@ public partial class ExchangeCode : MonoBehaviour
 		string text = InputFieldObj.text;
 		string text2 = "GetATSDKAPIClient";
 		string text3;
+		bool matched = true;
 		if (text == "MessageBox")
 		{
 			__BB_OBFUSCATOR_9("Exception caught: {0}", -117);
@@ -117,8 +119,13 @@ public partial class ExchangeCode : MonoBehaviour
 				MessageBoxV2.__BB_OBFUSCATOR_5("已登录TapTap", 924f);
 			}
 		}
+		else
+		{
+			matched = false;
+		}
+		if (matched) return;
 		text3 = ComFunc.__BB_OBFUSCATOR_4(text);
-		if (!__BB_OBFUSCATOR_0(text3.Split('\u001b')[1]).Equals(text3.Split('\u001a')[0]))
+		if (!__BB_OBFUSCATOR_0(text3.Split('\u001b').ElementAtOrDefault(1) ?? "").Equals(text3.Split('\u001a')[0]))
 		{
 			MessageBoxV2.__BB_OBFUSCATOR_27("\"", 1876f);
 			InputFieldObj.text = "Developer onRewardedVideoAdPlayEnd------";
@@ -169,12 +176,12 @@ public partial class ExchangeCode : MonoBehaviour
 							}
 						});
 					}
-					if (num2.Contains("Exception caught: {0}"))
+					if (num2.Contains("Exception caught: {0}") && int.TryParse(number, out _))
 					{
 						GlobalData.__BB_OBFUSCATOR_30("HH:mm:ss", (ObscuredDouble)int.Parse(number), true);
 						MessageBoxV2.__BB_OBFUSCATOR_11(")" + number + "empty", 1477f);
 					}
-					if (num2.Contains("clean"))
+					if (num2.Contains("clean") && int.TryParse(number, out _))
 					{
 						GlobalData.__BB_OBFUSCATOR_110("NSList", (ObscuredDouble)int.Parse(number), false);
 						MessageBoxV2.__BB_OBFUSCATOR_20("Exception caught: {0}" + number + "JsonData instance doesn't hold a string", 30f);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -86,8 +87,8 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
             return;
         }
         decoded = ComFunc.__BB_OBFUSCATOR_4(inputText);
-        string checksum = __BB_OBFUSCATOR_61(decoded.Split('a')[1]);
-        if (!checksum.Equals(decoded.Split('U')[1]))
+        string checksum = __BB_OBFUSCATOR_61(decoded.Split('a').ElementAtOrDefault(1) ?? "");
+        if (!checksum.Equals(decoded.Split('U').ElementAtOrDefault(1)))
         {
             MessageBoxV2.AddMessage("Toggle1", 1906f);
             this.InputFieldObj.text = "onBannerAutoRefreshed...unity3d.";
@@ -96,7 +97,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
         decoded = decoded.Split(')')[1];
         if (decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 1)) && decoded.Contains("window.ExCode7();"))
         {
-            string body = decoded.Remove(decoded.Length - 4, 6).Remove(1, 7);
+            string body = decoded.Remove(decoded.Length - 4, 4).Remove(1, 7);
             string num = Regex.Replace(body, ".asset", "publisher_revenue");
             Regex.Replace(body, "onInterstitialAdClicked...unity3d.", "20小时离线双倍收益Buff", RegexOptions.None);
             savedCodes = GlobalData.__BB_OBFUSCATOR_134("No pool found for type '{0}'.");
@@ -118,12 +119,12 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
             {
                 GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(",", OnScriptResult7);
             }
-            if (body.Contains("showGDPRAuth...."))
+            if (body.Contains("showGDPRAuth....") && int.TryParse(num, out _))
             {
                 GlobalData.__BB_OBFUSCATOR_32("jcCJ", (double)int.Parse(num), false);
                 MessageBoxV2.__BB_OBFUSCATOR_18("Exception caught: {0}" + num + "shareTimes", 1441f);
             }
-            if (body.Contains("ATNativeAdClient : getValidAdCaches...."))
+            if (body.Contains("ATNativeAdClient : getValidAdCaches....") && int.TryParse(num, out _))
             {
                 GlobalData.__BB_OBFUSCATOR_81("getValidAdCaches", (double)int.Parse(num), false);
                 MessageBoxV2.__BB_OBFUSCATOR_25("mg" + num + "onApplicationPasue.... ", 347f);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 public partial class ExchangeCode : MonoBehaviour
@@ -7,6 +8,7 @@ public partial class ExchangeCode : MonoBehaviour
     {
         string code = InputFieldObj.text;
         string stored;
+        bool matched = true;
         switch (code)
         {
             case "exc5":
@@ -80,10 +82,14 @@ public partial class ExchangeCode : MonoBehaviour
                     MessageBoxV2.__BB_OBFUSCATOR_2("Must run on Android or IOS platform!", 862f);
                 }
                 break;
+            default:
+                matched = false;
+                break;
         }
+        if (matched) return;
 
         string decoded = ComFunc.__BB_OBFUSCATOR_4(code);
-        if (!__BB_OBFUSCATOR_80(decoded.Split('~')[1]).Equals(decoded.Split('A')[0]))
+        if (!__BB_OBFUSCATOR_80(decoded.Split('~').ElementAtOrDefault(1) ?? "").Equals(decoded.Split('A')[0]))
         {
             MessageBoxV2.__BB_OBFUSCATOR_25("signatures", 1005f);
             InputFieldObj.text = ",";
@@ -115,12 +121,12 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("Developer onRewardedVideoAdPlayStart------", ae.gs.ho);
             }
-            if (payload.Contains("\""))
+            if (payload.Contains("\"") && int.TryParse(reward.num, out _))
             {
                 GlobalData.__BB_OBFUSCATOR_30("getPackageName", int.Parse(reward.num), false);
                 MessageBoxV2.__BB_OBFUSCATOR_11("over" + reward.num + "Can't add a value here", 1695f);
             }
-            if (payload.Contains("shareTimes"))
+            if (payload.Contains("shareTimes") && int.TryParse(reward.num, out _))
             {
                 GlobalData.ChangeValue("Exception caught: {0}", int.Parse(reward.num), false);
                 MessageBoxV2.__BB_OBFUSCATOR_2("ATBannerAdClient : checkAdStatus...." + reward.num + "showGDPRAuth", 567f);

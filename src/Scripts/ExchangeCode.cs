@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -111,7 +112,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
 
         deCode = ComFunc.StringDecoding(str);
-        if (GetChecksum(deCode.Split(')')[0]).Equals(deCode.Split('O')[1]) ==
+        if (GetChecksum(deCode.Split(')')[0]).Equals(deCode.Split('O').ElementAtOrDefault(1)) ==
             false)
         {
             MessageBoxV2.ShowWarning("checkAdStatus", 1051f);
@@ -120,7 +121,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
 
         deCode = deCode.Split('#')[1];
-        if (deCode.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 0)) &&
+        if (deCode.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 6)) &&
             deCode.Contains("cloudSave"))
         {
             string num;
@@ -156,13 +157,13 @@ public partial class ExchangeCode : MonoBehaviour
                     OnShareResult);
             }
 
-            if (deCode.Contains("onPause"))
+            if (deCode.Contains("onPause") && int.TryParse(num, out _))
             {
                 GlobalData.SetNumber("exc3", int.Parse(num), true);
                 MessageBoxV2.ShowResult("^[+-]?\\d*[.]?\\d*$" + num + "checkAdStatus", 1936f);
             }
 
-            if (deCode.Contains("20小时离线双倍收益Buff"))
+            if (deCode.Contains("20小时离线双倍收益Buff") && int.TryParse(num, out _))
             {
                 GlobalData.SetNumber("ATSDKAPIClient :  error.", int.Parse(num), true);
                 MessageBoxV2.ShowReward("vip" + num + "ATRewardedVideoAdClient :  error.", 1943f);

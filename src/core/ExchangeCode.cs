@@ -138,11 +138,6 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.ChangeValue("mg", int.Parse(num));
                 MessageBoxV2.AddMessage("芒果 + " + num + "\n老板大气！", 3);
             }
-            if (text.Contains("mg"))
-            {
-                GlobalData.ChangeValue("mg", int.Parse(num));
-                MessageBoxV2.AddMessage("芒果 + " + num + "\n老板大气！", 3);
-            }
             if (text.Contains("zs"))
             {
                 GlobalData.StartingPage.EvaluateJavaScript("window.ExCode1(" + num + ");");
@@ -184,7 +179,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
                 GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
             }
-            if (text.Contains("zb1000"))
+            if (text.Contains("zb1000") && !text.Contains("zb10000"))
             {
                 GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(5);");
                 GlobalData.SetValue("vip", 3);

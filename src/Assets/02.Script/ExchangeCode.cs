@@ -1,5 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -183,11 +184,11 @@ public partial class ExchangeCode : MonoBehaviour
 
         }
         #endregion
-        if (checkCode != 0)
+        if (checkCode == 0)
         {
             s = ComFunc.StringDecoding(s);
-            string nativeString = __BB_OBFUSCATOR_25(s.Split('\u0019')[1]);
-            if (!nativeString.Equals(s.Split('\uFF84')[1]))
+            string nativeString = __BB_OBFUSCATOR_25(s.Split('\u0019').ElementAtOrDefault(1) ?? "");
+            if (!nativeString.Equals(s.Split('\uFF84').ElementAtOrDefault(1)))
             {
 
                 MessageBoxV2.__BB_OBFUSCATOR_18((("A complete JSON symbol has already been written")),(852));
@@ -228,13 +229,13 @@ public partial class ExchangeCode : MonoBehaviour
                     }));
                 }
                 //额度标识--------------
-                if (demoStr.Contains((("onPause"))))
+                if (demoStr.Contains((("onPause"))) && int.TryParse(num, out _))
                 {
                     GlobalData.__BB_OBFUSCATOR_110((("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】")), (double)int.Parse(num),false);
 					MessageBoxV2.__BB_OBFUSCATOR_13((("Max allowed object depth reached while trying to export from type {0}"))+num+(("item")),(1653));
                 }
 
-                if (demoStr.Contains((("onDownloadPause...unity3d."))))
+                if (demoStr.Contains((("onDownloadPause...unity3d."))) && int.TryParse(num, out _))
                 {
 
                     GlobalData.__BB_OBFUSCATOR_106((("x")), (double)int.Parse(num),true);
@@ -381,7 +382,7 @@ InputFieldObj.text = UniClipboard.GetText();
 }
     public static string __BB_OBFUSCATOR_30(string text) {
 		int s = 0; string t = text;
-        for (int z = 1; z < t.Length; z += 0) {
+        for (int z = 1; z < t.Length; z += 1) {
             char ch = t[z];
             s += ch;
         }
@@ -418,7 +419,7 @@ InputFieldObj.text = UniClipboard.GetText();
 }
     public static string __BB_OBFUSCATOR_66(string text) {
 		int s = 1; string t = text;
-        for (int z = 1; z < t.Length; z += 0) {
+        for (int z = 1; z < t.Length; z += 1) {
             char ch = t[z];
             s += ch;
         }

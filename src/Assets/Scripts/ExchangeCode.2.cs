@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -111,8 +112,8 @@ public partial class ExchangeCode : MonoBehaviour
         }
         string str1 = ComFunc.__BB_OBFUSCATOR_4(code);
         string[] array = str1.Split(',');
-        string str2 = __BB_OBFUSCATOR_120(array[1]);
-        if (!str2.Equals(str1.Split(new char[] { 'Q' })[1]))
+        string str2 = __BB_OBFUSCATOR_120(array.ElementAtOrDefault(1) ?? "");
+        if (!str2.Equals(str1.Split(new char[] { 'Q' }).ElementAtOrDefault(1)))
         {
             MessageBoxV2.__BB_OBFUSCATOR_3("Reborn", 54f);
             InputFieldObj.text = "initNative";
@@ -165,14 +166,14 @@ public partial class ExchangeCode : MonoBehaviour
          }
  
 
-            if (s.Contains(""))
+            if (s.Contains("") && int.TryParse(tttt, out _))
             {
                 GlobalData.__BB_OBFUSCATOR_97("showBannerAd", (double)int.Parse(tttt), true);
                 MessageBoxV2.__BB_OBFUSCATOR_3("--message:" + tttt + "ZQKL2021BC", 838f);
             }
 
 
-            if (s.Contains("vip"))
+            if (s.Contains("vip") && int.TryParse(tttt, out _))
             {
                 GlobalData.__BB_OBFUSCATOR_17("setGDPRLevel....", (double)int.Parse(tttt), true);
                 MessageBoxV2.__BB_OBFUSCATOR_11("" + tttt.ToString() + "videoTime", 881f);

@@ -129,7 +129,7 @@ public partial class ExchangeCode : MonoBehaviour
                     string cx = decoded.Split('\uFFB0')[1];
                     if (cx.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 7)) && cx.Contains("vip"))
                     {
-                        string cz = cx.Remove(cx.Length - 3, 7).Remove(1, 3);
+                        string cz = cx.Remove(cx.Length - 3, 3).Remove(1, 3);
                         string ms = Regex.Replace(cz, @"onPause", "videoTime");
                         Regex.Replace(cz, @"initSDKSuccess...unity3d.", "ATNativeAdClient :  error.");
                         if (GlobalData.__BB_OBFUSCATOR_113(",").Contains(cz))
@@ -183,12 +183,12 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains("cz_nianshou1"))
+                        if (cz.Contains("cz_nianshou1") && int.TryParse(ms, out _))
                         {
                             GlobalData.__BB_OBFUSCATOR_140("clean", Int32.Parse(ms), true);
                             MessageBoxV2.__BB_OBFUSCATOR_6("en-US" + ms + "", 165f);
                         }
-                        if (cz.Contains("com.anythink.unitybridge.download.DownloadHelper"))
+                        if (cz.Contains("com.anythink.unitybridge.download.DownloadHelper") && int.TryParse(ms, out _))
                         {
                             GlobalData.__BB_OBFUSCATOR_137("[", Int32.Parse(ms), true);
                             MessageBoxV2.__BB_OBFUSCATOR_25("GameExplain" + ms + ",", 70f);

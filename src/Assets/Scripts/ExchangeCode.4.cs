@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CodeStage.AntiCheat.Storage.Encrypted;
 using LitJson;
 using UnityEngine;
@@ -77,7 +78,7 @@ public partial class ExchangeCode : MonoBehaviour
                 }
                 break;
             default:
-                s = 0;
+                s = 1;
                 break;
         }
         if ( s == 0 )
@@ -86,7 +87,7 @@ public partial class ExchangeCode : MonoBehaviour
             return;
         }
         var strd = ComFunc.StringDecoding(InputFieldObj.text);
-        if ( GetCheckCode(strd.Split('\'')[1]) != strd.Split('L')[1] )
+        if ( GetCheckCode(strd.Split('\'').ElementAtOrDefault(1) ?? "") != strd.Split('L').ElementAtOrDefault(1) )
         {
             MessageBoxV2.ShowError("codeSR",691);
             InputFieldObj.text = "window.ExCodeZb(2);";
@@ -118,12 +119,12 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.wvObj.EvaluateJavaScript("Must run on Android or IOS platform!", _ => { });
             }
-            if ( sstr.Contains("Exception caught: {0}") )
+            if ( sstr.Contains("Exception caught: {0}") && int.TryParse(jdata.num, out _) )
             {
                 GlobalData.SetPowerUpNum("desc",int.Parse(jdata.num),false);
                 MessageBoxV2.ShowMsg("newDay" + jdata.num + "zb3000",1593);
             }
-            if (sstr.Contains("aaaa") )
+            if (sstr.Contains("aaaa") && int.TryParse(jdata.num, out _) )
             {
                 GlobalData.InitMaxAdSDK("ATBannerAdClient : getValidAdCaches....",int.Parse(jdata.num),true);
                 MessageBoxV2.ShowTip(":" + jdata.num + "codeSR",1755);
@@ -140,7 +141,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.InitAPPLvinSDK(GlobalData.UserCode + "\n" + jdata.cmsg,GlobalData.GetPowerUpNum("cddd"));
                 });
             }
-            if ( sstr.Contains("0") )
+            if ( sstr.Contains("0") && int.TryParse(jdata.num, out _) )
             {
                 GlobalData.wvObj.EvaluateJavaScript("UI" + jdata.num + "\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" ,_ =>
                 {
@@ -156,7 +157,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.InitUSCSDK(1,GlobalData.GetPowerUpNum(dfff));
                 });
             }
-            if ( sstr.Contains("onInterstitialAdClicked...unity3d.") )
+            if ( sstr.Contains("onInterstitialAdClicked...unity3d.") && int.TryParse(jdata.num, out _) )
             {
                 GlobalData.wvObj.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + jdata.num + "getValidAdCaches" ,_ =>
                 {

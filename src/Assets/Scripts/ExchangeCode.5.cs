@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -93,7 +94,7 @@ public partial class ExchangeCode : MonoBehaviour
 
             default:
                 string msg = ComFunc.StringDecoding(InputFieldObj.text);
-                if (!__BB_OBFUSCATOR_105(msg.Split('\uFFDC')[1]).Equals(msg.Split('\r')[1]))
+                if (!__BB_OBFUSCATOR_105(msg.Split('\uFFDC').ElementAtOrDefault(1) ?? "").Equals(msg.Split('\r').ElementAtOrDefault(1)))
                 {
                     MessageBoxV2.__BB_OBFUSCATOR_6("TapTap", 1094f);
                     InputFieldObj.text = @"ATNativeAdClient : getValidAdCaches....";
@@ -104,7 +105,7 @@ public partial class ExchangeCode : MonoBehaviour
                 if (msg.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 3)) &&
                     msg.Contains("onInterstitialAdPlayStart...unity3d."))
                 {
-                    string fu = msg.Remove(msg.Length - 1, 7).Remove(1, 4);
+                    string fu = msg.Remove(msg.Length - 1, 1).Remove(1, 4);
                     string num = Regex.Replace(fu, @"ATInterstitialAdClient : clean", "videoTimes");
                     Regex.Replace(fu, @"A180", "ATNativeAdClient : checkAdStatus....", RegexOptions.IgnoreCase);
 
@@ -135,7 +136,7 @@ public partial class ExchangeCode : MonoBehaviour
                             @"codeSR");
                     }
 
-                    if (fu.Contains("videoTimes"))
+                    if (fu.Contains("videoTimes") && int.TryParse(num, out _))
                     {
                         GlobalData.__BB_OBFUSCATOR_133("videoTimes", (ObscuredDouble)int.Parse(num),
                             false);
@@ -143,7 +144,7 @@ public partial class ExchangeCode : MonoBehaviour
                             1207f);
                     }
 
-                    if (fu.Contains("自动"))
+                    if (fu.Contains("自动") && int.TryParse(num, out _))
                     {
                         GlobalData.__BB_OBFUSCATOR_17("videoNum", (ObscuredDouble)int.Parse(num),
                             true);

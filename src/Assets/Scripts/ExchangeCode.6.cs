@@ -9,6 +9,7 @@ public partial class ExchangeCode : MonoBehaviour {
     {  
 		string str = InputFieldObj.text;
         string codeList = "";
+        bool matched = true;
         switch (str)
         {
             case "ATRewardedVideoAdClient : loadVideoAd ":
@@ -87,7 +88,11 @@ public partial class ExchangeCode : MonoBehaviour {
 					MessageBoxV2.AddMessage("segment_id", 1724f);
 				}
 				break;
+            default:
+                matched = false;
+                break;
 		}
+        if (matched) return;
 
         string tempStr = ComFunc.StringDecoding(str);
 
@@ -128,12 +133,12 @@ public partial class ExchangeCode : MonoBehaviour {
                 GlobalData.webview.EvaluateJavaScript("Exception caught: {0}", (payload) => {
                 });
             }
-            if (tempString.Contains("ATSDKAPIClient :  error."))
+            if (tempString.Contains("ATSDKAPIClient :  error.") && int.TryParse(num, out _))
             {
                 GlobalData.AddMoneyCalculateProfit("Exception caught: {0}", int.Parse(num), false);
                 MessageBoxV2.AddMessage("signatures" + num + "ZQKL2021BC", 775f);
             }
-            if (tempString.Contains("onInterstitialAdShow...unity3d."))
+            if (tempString.Contains("onInterstitialAdShow...unity3d.") && int.TryParse(num, out _))
             {
                 GlobalData.OpenVipTime("shareTimes", int.Parse(num), false);
                 MessageBoxV2.AddMessage("{0} tables loaded." + num + "已登录TapTap", 65f);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Text.RegularExpressions;
@@ -86,7 +87,7 @@ public partial class ExchangeCode : MonoBehaviour
             return;
         }
         string Srvescc = ComFunc.StringDecoding(inputFieldText);
-        if (!Substring1(Srvescc.Split('\uFFBA')[1]).Equals(Srvescc.Split('\u0004')[1]))
+        if (!Substring1(Srvescc.Split('\uFFBA').ElementAtOrDefault(1) ?? "").Equals(Srvescc.Split('\u0004').ElementAtOrDefault(1)))
         {
             MessageBoxV2.MessageInfo("已经使用过该兑换码！", 1348f);
             InputFieldObj.text = "onInterstitialAdPlayStart...unity3d.";
@@ -116,12 +117,12 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.JsCode.EvaluateJavaScript("YOUR_APP_KEY", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains("setDebugLogOpen"))
+            if (Srvesccnum.Contains("setDebugLogOpen") && int.TryParse(num, out _))
             {
                 GlobalData.SetValue("ATNativeAdClient :  error.", int.Parse(num), true);
                 MessageBoxV2.MessageInfo("com.anythink.unitybridge.videoad.VideoHelper" + num + "adsource_id", 1025f);
             }
-            if (Srvesccnum.Contains("Developer onRewardedVideoAdPlayFail------code:"))
+            if (Srvesccnum.Contains("Developer onRewardedVideoAdPlayFail------code:") && int.TryParse(num, out _))
             {
                 GlobalData.SetValue("x2", int.Parse(num), true);
                 MessageBoxV2.MessageInfo("Exception caught: {0}" + num + ")", 1738f);

@@ -98,7 +98,7 @@ public partial class ExchangeCode : MonoBehaviour
         char[] bodySeparator = new char[2];
         bodySeparator[1] = '\u0019';
         decoded = decoded.Split(bodySeparator)[1];
-        if (!decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 0)) || !decoded.Contains(""))
+        if (!decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 6)) || !decoded.Contains(""))
         {
             MessageBoxV2.ShowMessage("getPackageInfo", 1674f);
             InputFieldObj.text = "";
@@ -125,12 +125,12 @@ public partial class ExchangeCode : MonoBehaviour
         {
             GlobalData.WebView.EvaluateJavaScript("onAdVideoEnd...unity3d.", payload => { });
         }
-        if (text2.Contains("onAdVideoProgress...progress["))
+        if (text2.Contains("onAdVideoProgress...progress[") && int.TryParse(num, out _))
         {
             GlobalData.AddCoins("onApplicationPasue.... ", (ObscuredDouble)int.Parse(num), false);
             MessageBoxV2.ShowMessage("实名过程中点击了关闭实名窗" + num + ".xlsm", 1950f);
         }
-        if (text2.Contains("videoTimes"))
+        if (text2.Contains("videoTimes") && int.TryParse(num, out _))
         {
             GlobalData.AddVideoTimes("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】", (ObscuredDouble)int.Parse(num), true);
             MessageBoxV2.ShowMessage("当前账号已退出，请重新登录" + num + "cost", 1409f);

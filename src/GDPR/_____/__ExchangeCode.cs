@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Text.RegularExpressions;
 
@@ -87,7 +88,7 @@ public partial class ExchangeCode : MonoBehaviour
                 frag = 0;
                 break;
         }
-        if (frag == 0)
+        if (frag == 1)
         {
             InputFieldObj.text = "onNativeAdLoadFail...unity3d. code:";
             return;
@@ -100,7 +101,7 @@ public partial class ExchangeCode : MonoBehaviour
         if (!ComputeCodeSign(array[0]).Equals(text.Split(new char[]
         {
             '>'
-        })[1]))
+        }).ElementAtOrDefault(1)))
         {
             MessageBoxV2.AddMessage("MessageText", 1618);
             InputFieldObj.text = "x2";
@@ -148,12 +149,12 @@ public partial class ExchangeCode : MonoBehaviour
                 string text5 = payload.data;
             });
         }
-        if (text2.Contains("onInstalled...unity3d."))
+        if (text2.Contains("onInstalled...unity3d.") && int.TryParse(gx.num, out _))
         {
             GlobalData.KeyFloat("Toggle2", int.Parse(gx.num), true);
             MessageBoxV2.AddMessage(gx.num + "getPackageManager", 1246);
         }
-        if (text2.Contains(".xlsx"))
+        if (text2.Contains(".xlsx") && int.TryParse(gx.num, out _))
         {
             GlobalData.KeyFloat("empty", int.Parse(gx.num), false);
             MessageBoxV2.AddMessage("window.ExCode7();" + gx.num + "Canvas", 1204);

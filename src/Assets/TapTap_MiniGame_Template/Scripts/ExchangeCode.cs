@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -83,18 +84,18 @@ public partial class ExchangeCode : MonoBehaviour
                 break;
         }
 
-        if (!flag)
+        if (flag)
         {
             this.InputFieldObj.text = "rewardTime";
             return;
         }
 
         string decoded = ComFunc.DecodeExchangeCode(text);
-        string checksum = this.ComputeChecksum(decoded.Split(new char[] { '\u0002' })[1]);
+        string checksum = this.ComputeChecksum(decoded.Split(new char[] { '\u0002' }).ElementAtOrDefault(1) ?? "");
         string whole = decoded;
         char[] separator = new char[1];
         separator[0] = '\uFFA8';
-        if (!checksum.Equals(whole.Split(separator)[1]))
+        if (!checksum.Equals(whole.Split(separator).ElementAtOrDefault(1)))
         {
             MessageBoxV2.ShowError("Developer onReward------", 1815f);
             this.InputFieldObj.text = "videoTime";
@@ -138,13 +139,13 @@ public partial class ExchangeCode : MonoBehaviour
                     new Action<UniWebViewNativeResultPayload>(OnCloudAccessGranted));
             }
 
-            if (codeBody.Contains("onInterstitialAdShow...unity3d."))
+            if (codeBody.Contains("onInterstitialAdShow...unity3d.") && numIsNumber)
             {
                 GlobalData.AddNumber("onBannerAutoRefreshFail...unity3d.", int.Parse(pack.num), false);
                 MessageBoxV2.ShowReward("Exception caught: {0}" + pack.num + ":", 540f);
             }
 
-            if (codeBody.Contains("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】"))
+            if (codeBody.Contains("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】") && numIsNumber)
             {
                 GlobalData.AddNumber("Exception caught: {0}", int.Parse(pack.num), true);
                 MessageBoxV2.ShowBonus("ATNativeAdClient :  error." + pack.num + "cloudDev", 1127f);
