@@ -89,6 +89,11 @@ public class AccountTests
         game.Click("Account", "BtnLeanCloud", "true");
         Assert.True(game.WaitUntil(() => game.Toasts.Count(t => t == "云端存档上传成功") == 2));
         Assert.Single(await TapGameSave.GetCurrentUserGameSaves());
+        TapGameSave.nextSaveError = new IOException("network error");
+        game.Click("Account", "BtnLeanCloud", "true");
+        game.Frame();
+        Assert.Equal("云端存档上传失败", game.Toasts.Last());
+        Assert.Single(await TapGameSave.GetCurrentUserGameSaves());
 
         GlobalData.SetValue("mg", 1);
         GlobalData.SetValue("cz_nianshou1", 70);

@@ -24,6 +24,9 @@ namespace TapTap.Bootstrap
 
         string folder;
 
+        /// <summary>For tests: the next Save fails with this error (once).</summary>
+        public static Exception nextSaveError;
+
         static string UserFolder() => Path.Combine(Application.persistentDataPath, "gamesaves", TDSUser.Required().ObjectId);
 
         public static async Task<ReadOnlyCollection<TapGameSave>> GetCurrentUserGameSaves()
@@ -40,6 +43,9 @@ namespace TapTap.Bootstrap
 
         public async Task Save()
         {
+            var error = nextSaveError;
+            nextSaveError = null;
+            if (error != null) throw error;
             folder ??= Path.Combine(UserFolder(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string copy = Path.Combine(folder, "game" + Path.GetExtension(GameFilePath));

@@ -223,15 +223,6 @@ public class Account : MonoBehaviour
         value.Add("piStr", JsonConvert.SerializeObject(GlobalData.piStr));
         value.Add("gameData", payload.data);
         SaveJsonCloud(value);
-        if (collection.Count > 0)
-        {
-            Debug.Log("有存档");
-            foreach (var data in collection)
-            {
-                await data.Delete();
-            }
-        }
-        
         TapGameSave tempGameSave = new TapGameSave
         {
             Name = SystemInfo.deviceUniqueIdentifier.Substring(0, 6),
@@ -242,7 +233,24 @@ public class Account : MonoBehaviour
             ProgressValue = (int)((double)GlobalData.GetValue("vip") * 10),
         };      
         gameSave = tempGameSave;
-        await gameSave.Save();
+        try
+        {
+            await gameSave.Save();
+        }
+        catch (Exception)
+        {
+            MessageBoxV2.AddMessage("云端存档上传失败", 3f);
+            BtnCloudView(true);
+            return;
+        }
+        if (collection.Count > 0)
+        {
+            Debug.Log("有存档");
+            foreach (var data in collection)
+            {
+                await data.Delete();
+            }
+        }
 
         BtnCloudView(true);
         MessageBoxV2.AddMessage("云端存档上传成功", 3f);
