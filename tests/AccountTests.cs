@@ -105,6 +105,11 @@ public class AccountTests
         Assert.Equal(40, (double)GlobalData.GetValue("cz_nianshou1"));
         Assert.Equal("2000", Page(game, "JSON.parse(window.GetLocalStorage()).gold"));
         Assert.Equal(300, (double)GlobalData.GetValue("cloudTime"));
+
+        TDSUser.Logout();
+        game.Click("Account", "BtnLeanCloud", "true");
+        game.Frame();
+        Assert.Equal("云端存档获取失败", game.Toasts.Last());
     }
 
     [Fact]

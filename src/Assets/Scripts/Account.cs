@@ -134,7 +134,17 @@ public class Account : MonoBehaviour
             return;
         }
         BtnCloudView(false);
-        var collection = await TapGameSave.GetCurrentUserGameSaves();
+        ReadOnlyCollection<TapGameSave> collection;
+        try
+        {
+            collection = await TapGameSave.GetCurrentUserGameSaves();
+        }
+        catch (Exception)
+        {
+            MessageBoxV2.AddMessage("云端存档获取失败", 3f);
+            BtnCloudView(true);
+            return;
+        }
         TapGameSave gameSave = new TapGameSave();
         if (isSave)
         {
