@@ -106,6 +106,10 @@ public class AccountTests
         Assert.Equal("2000", Page(game, "JSON.parse(window.GetLocalStorage()).gold"));
         Assert.Equal(300, (double)GlobalData.GetValue("cloudTime"));
 
+        GlobalData.SetValue("cloudTime", 0);
+        File.Delete(new System.Uri((await TapGameSave.GetCurrentUserGameSaves())[0].GameFile.Url).LocalPath);
+        game.Click("Account", "BtnLeanCloud", "false");
+        Assert.True(game.WaitUntil(() => game.Toasts.Last() == "云端存档读取失败"));
         TDSUser.Logout();
         game.Click("Account", "BtnLeanCloud", "true");
         game.Frame();

@@ -217,6 +217,11 @@ public class Account : MonoBehaviour
             BtnCloudView(true);
             GlobalData.SetValue("cloudTime",300);      //读档倒计时
         }
+        else
+        {
+            MessageBoxV2.AddMessage("云端存档读取失败", 3f);
+            BtnCloudView(true);
+        }
     }
 
     
