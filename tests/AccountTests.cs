@@ -35,6 +35,9 @@ public class AccountTests
         game.Frame();
         Assert.Contains("账号登录失败，请重新登录", game.Toasts);
         Assert.True(game.Find("AntiAddiction").activeSelf);
+        TDSUser.nextLoginError = new TapException(80000, "network error");
+        game.Click("Main", "TapLogin");
+        Assert.True(game.Find("AntiAddiction").activeSelf);
 
         game.Click("Main", "TapLogin");
         Assert.False(game.Find("AntiAddiction").activeSelf);

@@ -488,9 +488,9 @@ public class Main : MonoBehaviour
                 if (tapException.code == 80002)
                 {
                     MessageBoxV2.AddMessage("账号登录失败，请重新登录", 3f);
-                    AntiAddiction.SetActive(true);
                 }
             }
+            AntiAddiction.SetActive(true);
         }
     }
 
