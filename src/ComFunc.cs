@@ -121,7 +121,7 @@ public class ComFunc
                     {
                         rate = 2;
                     }
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.OfflineReward({value:10,time:" + (timeDiff * rate) + "});", (payload) => {
+                    GlobalData.nowWebView.EvaluateJavaScript("window.OfflineReward({value:10,time:" + (timeDiff * rate) + "});", (payload) => {
                         if (payload.resultCode.Equals("0"))
                         {
                             MessageBoxV2.AddMessage("离线收益时间： " + timeDiff + " 秒"); ;
@@ -256,11 +256,6 @@ public class ComFunc
         }
         return result;
     }
-
-    public static string Decode(string value) => StringDecoding(value);
-    public static string DecodeExchangeCode(string value) => StringDecoding(value);
-    public static string JiaMiString(string value) => StringDecoding(value);
-    public static string __BB_OBFUSCATOR_4(string value) => StringDecoding(value);
     #endregion
     
     #region 质数验证

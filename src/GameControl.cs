@@ -39,7 +39,7 @@ public class GameControl
 
     public static IEnumerator VipCheck()
     {
-		string url = GlobalData.ServerUrl + "/paymentInfo?userID=" + SystemInfo.deviceUniqueIdentifier.Substring(0, 6) + "&product=1002&password=YOUR_PAYMENT_PASSWORD";
+		string url = GlobalData.url + "/paymentInfo?userID=" + SystemInfo.deviceUniqueIdentifier.Substring(0, 6) + "&product=1002&password=YOUR_PAYMENT_PASSWORD";
 		UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
 		if (www.result == UnityWebRequest.Result.ProtocolError || www.result == UnityWebRequest.Result.ConnectionError)
@@ -78,49 +78,49 @@ public class GameControl
 			if (paidVip > vip)
 			{
 				vip = paidVip;
-				GlobalData.SetValue("videoNum", GlobalData.VideoNum);
+				GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
 			}
 			vip = vip == 3.9 ? 3 : vip;
 			GlobalData.SetValue("vip", (ObscuredDouble)vip);
 			if (vip == 1)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(2);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(2);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 2)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(3);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 3)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(5);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(5);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 3.1)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(3.1);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.1);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 3.2)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(3.2);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.2);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 4)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(6);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(6);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 5)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(7);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(7);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 			if (vip == 6)
 			{
-				GlobalData.WebView.EvaluateJavaScript("window.ExCodeZb(8);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.VideoTimes);
+				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(8);", (UniWebViewNativeResultPayload payload) => { });
+				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
 			}
 		}
     }

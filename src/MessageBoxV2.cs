@@ -81,35 +81,6 @@ public class MessageBoxV2
         }
     }
 
-    public static void AddNotice(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void AddTip(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void MessageInfo(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void Show(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowBonus(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowError(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowHint(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowInfo(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowMessage(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowMsg(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowNotice(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowResult(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowReward(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowSuccess(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowTip(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowWarn(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void ShowWarning(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_2(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_3(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_5(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_6(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_10(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_11(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_13(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_18(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_20(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_25(string message, float duration = 3f) => AddMessage(message, duration);
-    public static void __BB_OBFUSCATOR_27(string message, float duration = 3f) => AddMessage(message, duration);
-
     // 加载消息
     private static Text LoadText(float duration)
     {

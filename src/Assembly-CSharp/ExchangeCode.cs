@@ -27,11 +27,11 @@ public partial class ExchangeCode : MonoBehaviour
 		}
 		else if (text == ".xls")
 		{
-			__BB_OBFUSCATOR_125("XCKL2022", -36);
+			commonFunc("XCKL2022", -36);
 		}
 		else if (text == "MessageBox")
 		{
-			__BB_OBFUSCATOR_10("Exception caught: {0}", -175);
+			commonFunc("Exception caught: {0}", -175);
 		}
 		else if (text == "Exception caught: {0}")
 		{
@@ -43,31 +43,31 @@ public partial class ExchangeCode : MonoBehaviour
 		}
 		else if (text == "ATSDKAPIClient :  error.")
 		{
-			text2 = GlobalData.__BB_OBFUSCATOR_79("ATNativeAdClient :  error.");
+			text2 = GlobalData.GetStr("ATNativeAdClient :  error.");
 			if (!text2.Contains(text))
 			{
-				GlobalData.__BB_OBFUSCATOR_121("item", text2 + "MessageBox" + text);
-				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("_", delegate(UniWebViewNativeResultPayload payload)
+				GlobalData.SetStr("item", text2 + "MessageBox" + text);
+				GlobalData.nowWebView.EvaluateJavaScript("_", delegate(UniWebViewNativeResultPayload payload)
 				{
 					if (payload.resultCode.Equals("0"))
 					{
 						MessageBoxV2.AddMessage("国庆快乐！\n获取3888芒果\n获得国庆祝福成就", 3f);
 					}
 				});
-				GlobalData.__BB_OBFUSCATOR_131("lowFPS", (ObscuredDouble)20.0, true);
+				GlobalData.ChangeValue("lowFPS", (ObscuredDouble)20.0, true);
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_5("isAdReady", 351f);
+				MessageBoxV2.AddMessage("isAdReady", 351f);
 			}
 		}
 		else if (text == "")
 		{
-			text2 = GlobalData.__BB_OBFUSCATOR_129("{");
+			text2 = GlobalData.GetStr("{");
 			if (!text2.Contains(text))
 			{
-				GlobalData.__BB_OBFUSCATOR_2("onInterstitialAdPlayEnd...unity3d.", text2 + "ZQKL2021" + text);
-				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("", delegate(UniWebViewNativeResultPayload payload)
+				GlobalData.SetStr("onInterstitialAdPlayEnd...unity3d.", text2 + "ZQKL2021" + text);
+				GlobalData.nowWebView.EvaluateJavaScript("", delegate(UniWebViewNativeResultPayload payload)
 				{
 					if (payload.resultCode.Equals("0"))
 					{
@@ -77,36 +77,36 @@ public partial class ExchangeCode : MonoBehaviour
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_5("ATInterstitialAdClient :  error.", 1740f);
+				MessageBoxV2.AddMessage("ATInterstitialAdClient :  error.", 1740f);
 			}
 		}
 		else if (text == "window.ShopItem6(10);")
 		{
-			text2 = GlobalData.__BB_OBFUSCATOR_112("Exception caught: {0}");
+			text2 = GlobalData.GetStr("Exception caught: {0}");
 			if (!text2.Contains(text))
 			{
-				GlobalData.__BB_OBFUSCATOR_141("onDownloadUpdate...unity3d.", text2 + "b61af432251cf9" + text);
-				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("", delegate(UniWebViewNativeResultPayload payload)
+				GlobalData.SetStr("onDownloadUpdate...unity3d.", text2 + "b61af432251cf9" + text);
+				GlobalData.nowWebView.EvaluateJavaScript("", delegate(UniWebViewNativeResultPayload payload)
 				{
 					if (payload.resultCode.Equals("0"))
 					{
 						MessageBoxV2.AddMessage("新春快乐！\n获取2888芒果\n获得新春祝福成就", 3f);
 					}
 				});
-				GlobalData.__BB_OBFUSCATOR_17(",", (ObscuredDouble)1354.0, true);
+				GlobalData.ChangeValue(",", (ObscuredDouble)1354.0, true);
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_10("\"", 539f);
+				MessageBoxV2.AddMessage("\"", 539f);
 			}
 		}
 		else if (text == "scenario_reward_name")
 		{
-			text2 = GlobalData.__BB_OBFUSCATOR_129("CJAuto");
+			text2 = GlobalData.GetStr("CJAuto");
 			if (!text2.Contains(text))
 			{
-				GlobalData.__BB_OBFUSCATOR_2("ATInterstitialAdClient :  error.", text2 + "Exception caught: {0}" + text);
-				GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("vip", delegate(UniWebViewNativeResultPayload payload)
+				GlobalData.SetStr("ATInterstitialAdClient :  error.", text2 + "Exception caught: {0}" + text);
+				GlobalData.nowWebView.EvaluateJavaScript("vip", delegate(UniWebViewNativeResultPayload payload)
 				{
 					if (payload.resultCode.Equals("0"))
 					{
@@ -116,7 +116,7 @@ public partial class ExchangeCode : MonoBehaviour
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_5("已登录TapTap", 924f);
+				MessageBoxV2.AddMessage("已登录TapTap", 924f);
 			}
 		}
 		else
@@ -124,10 +124,10 @@ public partial class ExchangeCode : MonoBehaviour
 			matched = false;
 		}
 		if (matched) return;
-		text3 = ComFunc.__BB_OBFUSCATOR_4(text);
+		text3 = ComFunc.StringDecoding(text);
 		if (!__BB_OBFUSCATOR_0(text3.Split('\u001b').ElementAtOrDefault(1) ?? "").Equals(text3.Split('\u001a')[0]))
 		{
-			MessageBoxV2.__BB_OBFUSCATOR_27("\"", 1876f);
+			MessageBoxV2.AddMessage("\"", 1876f);
 			InputFieldObj.text = "Developer onRewardedVideoAdPlayEnd------";
 		}
 		else
@@ -138,17 +138,17 @@ public partial class ExchangeCode : MonoBehaviour
 				string num2 = text4.Remove(text4.Length - 3, 0).Remove(0, 8);
 				string number = Regex.Replace(num2, "shareTimes", "");
 				Regex.Replace(num2, " \n今天剩余: ", "\"", RegexOptions.None);
-				text2 = GlobalData.__BB_OBFUSCATOR_113("cleanView");
+				text2 = GlobalData.GetStr("cleanView");
 				if (text2.Contains(num2))
 				{
-					MessageBoxV2.__BB_OBFUSCATOR_20("mg", 1420f);
+					MessageBoxV2.AddMessage("mg", 1420f);
 				}
 				else
 				{
-					GlobalData.__BB_OBFUSCATOR_139("Argument 'frames' cannot be less than 0.", text2 + "ATInterstitialAdClient :  error." + num2);
+					GlobalData.SetStr("Argument 'frames' cannot be less than 0.", text2 + "ATInterstitialAdClient :  error." + num2);
 					if (num2.Contains("Rows: <color=#569CD6>{0}</color>"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("cloudSave", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("cloudSave", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
@@ -158,7 +158,7 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains(" > 需要下载文件(mb): "))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("\"", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("\"", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
@@ -168,7 +168,7 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains("joinQQGroup"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("cz_nianshou", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("cz_nianshou", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
@@ -178,17 +178,17 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains("Exception caught: {0}") && int.TryParse(number, out _))
 					{
-						GlobalData.__BB_OBFUSCATOR_30("HH:mm:ss", (ObscuredDouble)int.Parse(number), true);
-						MessageBoxV2.__BB_OBFUSCATOR_11(")" + number + "empty", 1477f);
+						GlobalData.ChangeValue("HH:mm:ss", (ObscuredDouble)int.Parse(number), true);
+						MessageBoxV2.AddMessage(")" + number + "empty", 1477f);
 					}
 					if (num2.Contains("clean") && int.TryParse(number, out _))
 					{
-						GlobalData.__BB_OBFUSCATOR_110("NSList", (ObscuredDouble)int.Parse(number), false);
-						MessageBoxV2.__BB_OBFUSCATOR_20("Exception caught: {0}" + number + "JsonData instance doesn't hold a string", 30f);
+						GlobalData.ChangeValue("NSList", (ObscuredDouble)int.Parse(number), false);
+						MessageBoxV2.AddMessage("Exception caught: {0}" + number + "JsonData instance doesn't hold a string", 30f);
 					}
 					if (num2.Contains("onInterstitialAdLoaded...unity3d."))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("videoTimes" + number + "shareTimes", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("videoTimes" + number + "shareTimes", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
@@ -198,7 +198,7 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains("setExcludeBundleIdArray"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("exc7" + number + "ATInterstitialAdClient :  error.", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("exc7" + number + "ATInterstitialAdClient :  error.", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
@@ -208,7 +208,7 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains("getValidAdCaches"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("_" + number + "false", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("_" + number + "false", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
@@ -218,119 +218,119 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.ExCode2(", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("window.ExCode2(", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("解锁38元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_15("showGDPRAuth", (ObscuredDouble)17.0);
-						GlobalData.__BB_OBFUSCATOR_99("当前无法观看广告,网络不正常", GlobalData.__BB_OBFUSCATOR_107());
-						GlobalData.__BB_OBFUSCATOR_0("vip", GlobalData.__BB_OBFUSCATOR_116());
+						GlobalData.SetValue("showGDPRAuth", (ObscuredDouble)17.0);
+						GlobalData.SetValue("当前无法观看广告,网络不正常", GlobalData.nsMg());
+						GlobalData.SetValue("vip", GlobalData.nsMg());
 					}
 					if (num2.Contains("UI"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATBannerAdClient :  error.", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("ATBannerAdClient :  error.", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("解锁98元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_0("renderAdToScene....showconfig >>>:", (ObscuredDouble)1312.0);
-						GlobalData.__BB_OBFUSCATOR_0("videoTime", GlobalData.__BB_OBFUSCATOR_66());
-						GlobalData.__BB_OBFUSCATOR_96("[^0-9]+", GlobalData.__BB_OBFUSCATOR_87());
+						GlobalData.SetValue("renderAdToScene....showconfig >>>:", (ObscuredDouble)1312.0);
+						GlobalData.SetValue("videoTime", GlobalData.nsMg());
+						GlobalData.SetValue("[^0-9]+", GlobalData.nsMg());
 					}
 					if (num2.Contains("window.ExCodeZb(6);"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("解锁158元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_91("@@OnMessageReceived@@", (ObscuredDouble)774.0);
-						GlobalData.__BB_OBFUSCATOR_74("", GlobalData.__BB_OBFUSCATOR_19());
-						GlobalData.__BB_OBFUSCATOR_132("Exception caught: {0}", GlobalData.__BB_OBFUSCATOR_87());
+						GlobalData.SetValue("@@OnMessageReceived@@", (ObscuredDouble)774.0);
+						GlobalData.SetValue("", GlobalData.nsMg());
+						GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
 					}
 					if (num2.Contains("DC2021"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(")", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript(")", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("解锁328元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_132("initSDKSuccess...unity3d.", (ObscuredDouble)1165.0);
-						GlobalData.__BB_OBFUSCATOR_108("双倍时间：", GlobalData.__BB_OBFUSCATOR_120());
-						GlobalData.SetValue("vip", GlobalData.__BB_OBFUSCATOR_116());
+						GlobalData.SetValue("initSDKSuccess...unity3d.", (ObscuredDouble)1165.0);
+						GlobalData.SetValue("双倍时间：", GlobalData.nsMg());
+						GlobalData.SetValue("vip", GlobalData.nsMg());
 					}
 					if (num2.Contains("ZQKL2021"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATNativeBannerAd::adReady(", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("ATNativeBannerAd::adReady(", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("解锁888赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_89("Developer callback didGetUserLocation(): ", (ObscuredDouble)1281.0);
-						GlobalData.__BB_OBFUSCATOR_8("获得芒果奖励：", GlobalData.__BB_OBFUSCATOR_12());
-						GlobalData.__BB_OBFUSCATOR_89("ATRewardedVideoAdClient : loadVideoAd ", GlobalData.CDOLIABEBMH);
+						GlobalData.SetValue("Developer callback didGetUserLocation(): ", (ObscuredDouble)1281.0);
+						GlobalData.SetValue("获得芒果奖励：", GlobalData.nsMg());
+						GlobalData.SetValue("ATRewardedVideoAdClient : loadVideoAd ", GlobalData.CDOLIABEBMH);
 					}
 					if (num2.Contains("[^\\d.\\d]"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("DamageRanking", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("DamageRanking", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_25("onInterstitialAdLoaded...unity3d.", (ObscuredDouble)952.0);
-						GlobalData.__BB_OBFUSCATOR_33("Exception caught: {0}", GlobalData.__BB_OBFUSCATOR_19());
-						GlobalData.__BB_OBFUSCATOR_25("ATNativeAdClient :  error.", GlobalData.__BB_OBFUSCATOR_76());
+						GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", (ObscuredDouble)952.0);
+						GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
+						GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
 					}
 					if (num2.Contains("ATNativeAdClient : getValidAdCaches...."))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(" * ", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript(" * ", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_15("onPause", (ObscuredDouble)570.0);
-						GlobalData.__BB_OBFUSCATOR_8("videoTimes", GlobalData.IIHEENPLIPE);
-						GlobalData.__BB_OBFUSCATOR_0("onDownloadStart...unity3d.", GlobalData.CDOLIABEBMH);
+						GlobalData.SetValue("onPause", (ObscuredDouble)570.0);
+						GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+						GlobalData.SetValue("onDownloadStart...unity3d.", GlobalData.CDOLIABEBMH);
 					}
 					if (num2.Contains("\\b"))
 					{
-						GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("GetInstance", delegate(UniWebViewNativeResultPayload payload)
+						GlobalData.nowWebView.EvaluateJavaScript("GetInstance", delegate(UniWebViewNativeResultPayload payload)
 						{
 							if (payload.resultCode.Equals("0"))
 							{
 								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.__BB_OBFUSCATOR_132("_", (ObscuredDouble)1256.0);
-						GlobalData.__BB_OBFUSCATOR_99("timesCJAMax", GlobalData.__BB_OBFUSCATOR_42());
-						GlobalData.__BB_OBFUSCATOR_114("vip", GlobalData.__BB_OBFUSCATOR_116());
+						GlobalData.SetValue("_", (ObscuredDouble)1256.0);
+						GlobalData.SetValue("timesCJAMax", GlobalData.nsMg());
+						GlobalData.SetValue("vip", GlobalData.nsMg());
 					}
 					if (num2.Contains("setLogDebug...."))
 					{
-						GlobalData.__BB_OBFUSCATOR_47("SuperInvoke: '[SuperInvoke]' gameobject could not be found in scene. It could have been accidentally destroyed.", GlobalData.__BB_OBFUSCATOR_105("vip") + "Exception caught: {0}" + num2);
-						MessageBoxV2.__BB_OBFUSCATOR_6("已经使用过该兑换码！", 706f);
+						GlobalData.SetStr("SuperInvoke: '[SuperInvoke]' gameobject could not be found in scene. It could have been accidentally destroyed.", GlobalData.GetStr("vip") + "Exception caught: {0}" + num2);
+						MessageBoxV2.AddMessage("已经使用过该兑换码！", 706f);
 					}
 					InputFieldObj.text = "ATNativeAdClient :  error.";
 				}
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_11("vip", 480f);
+				MessageBoxV2.AddMessage("vip", 480f);
 				InputFieldObj.text = "cleanBannerAd";
 			}
 		}
@@ -338,16 +338,16 @@ public partial class ExchangeCode : MonoBehaviour
 
 	private void RedeemTimeReward(string code, int value)
 	{
-		string text = GlobalData.__BB_OBFUSCATOR_113(");");
+		string text = GlobalData.GetStr(");");
 		if (text.Contains(code))
 		{
-			MessageBoxV2.__BB_OBFUSCATOR_3("The key has to be a string", 1306f);
+			MessageBoxV2.AddMessage("The key has to be a string", 1306f);
 			return;
 		}
-		GlobalData.__BB_OBFUSCATOR_61("11/11/2020 12:00:00", text + "Input doesn't evaluate to proper JSON text" + code);
-		GlobalData.__BB_OBFUSCATOR_117(":", (ObscuredDouble)value, false);
-		MessageBoxV2.__BB_OBFUSCATOR_20("rewardTime" + value, 1415f);
-		Debug.Log(GlobalData.__BB_OBFUSCATOR_113("."));
+		GlobalData.SetStr("11/11/2020 12:00:00", text + "Input doesn't evaluate to proper JSON text" + code);
+		GlobalData.ChangeValue(":", (ObscuredDouble)value, false);
+		MessageBoxV2.AddMessage("rewardTime" + value, 1415f);
+		Debug.Log(GlobalData.GetStr("."));
 	}
 
 	public void InputCode()

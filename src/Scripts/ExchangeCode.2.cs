@@ -13,56 +13,56 @@ public partial class ExchangeCode : MonoBehaviour {
         {
             case "window.ExCodeZb(3.1);":
                 {
-                    ShowHint("ATBannerAdClient : cleanBannerAd", 43);
+                    MessageBoxV2.AddMessage("ATBannerAdClient : cleanBannerAd", 43);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "ATInterstitialAdClient : loadInterstitialAd ":
                 {
-                    ShowNotice("Rows: <color=#569CD6>{0}</color>", 31);
+                    MessageBoxV2.AddMessage("Rows: <color=#569CD6>{0}</color>", 31);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "/JsonPath/JsonCloudTemp.json":
                 {
-                    ShowWarning("JsonData instance doesn't hold a string", 23);
+                    MessageBoxV2.AddMessage("JsonData instance doesn't hold a string", 23);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "Exception caught: {0}":
                 {
-                    ShowAlert("Instance of JsonData is not a list", -105);
+                    MessageBoxV2.AddMessage("Instance of JsonData is not a list", -105);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "mg":
                 {
-                    ShowPrompt("setChannel....", 91);
+                    MessageBoxV2.AddMessage("setChannel....", 91);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "年\n":
                 {
-                    ShowToast("rewardTime", 178);
+                    MessageBoxV2.AddMessage("rewardTime", 178);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "videoSum":
                 {
-                    ShowInfo("", -161);
+                    MessageBoxV2.AddMessage("", -161);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
             case "videoNum":
-                string orgstr = GlobalData.LoadUsedCodes(",");
+                string orgstr = GlobalData.GetStr(",");
                 if (!orgstr.Contains(strings))
                 {
-                    GlobalData.SaveUsedCodes("\\n", orgstr + "ATNativeAdClient : checkAdStatus...." + strings);
-                    GlobalData.WebView.EvaluateJavaScript("initSDKSuccess...unity3d.", (payload) =>
+                    GlobalData.SetStr("\\n", orgstr + "ATNativeAdClient : checkAdStatus...." + strings);
+                    GlobalData.nowWebView.EvaluateJavaScript("initSDKSuccess...unity3d.", (payload) =>
                     {
                         //当executeJs执行完毕时会收到回调
                     });
-                    GlobalData.AddCurrency("ATNativeAdClient :  error.", 772, true);
+                    GlobalData.ChangeValue("ATNativeAdClient :  error.", 772, true);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
@@ -70,34 +70,34 @@ public partial class ExchangeCode : MonoBehaviour {
                 InputFieldObj.text = "ATNativeAdClient :  error.";
                 break;
             case "initSDKError..unity3d..":
-                string valuestr = GlobalData.LoadShopCodes("window.ShopItem6(");
+                string valuestr = GlobalData.GetStr("window.ShopItem6(");
                 if (!valuestr.Contains(strings))
                 {
-                    GlobalData.SaveUsedCodes(" 芒果", valuestr + "GetMD5Hash() fail,error:" + strings);
-                    GlobalData.WebView.EvaluateJavaScript("\"", (payload) =>
+                    GlobalData.SetStr(" 芒果", valuestr + "GetMD5Hash() fail,error:" + strings);
+                    GlobalData.nowWebView.EvaluateJavaScript("\"", (payload) =>
                     {
                         //当executeJs执行完毕时会收到回调
                     });
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
-                MessageBoxV2.AddNotice("_", 210f);
+                MessageBoxV2.AddMessage("_", 210f);
                 InputFieldObj.text = "ATNativeAdClient :  error.";
                 break;
             case "":
-                string valuestrs = GlobalData.LoadDrawCodes("timesCJAMax");
+                string valuestrs = GlobalData.GetStr("timesCJAMax");
                 if (!valuestrs.Contains(strings))
                 {
-                    GlobalData.SaveDrawCodes("lhCJ", valuestrs + "initInterstitial" + strings);
-                    GlobalData.WebView.EvaluateJavaScript("No pool found for type '{0}'.", (payload) =>
+                    GlobalData.SetStr("lhCJ", valuestrs + "initInterstitial" + strings);
+                    GlobalData.nowWebView.EvaluateJavaScript("No pool found for type '{0}'.", (payload) =>
                     {
                         //当executeJs执行完毕时会收到回调
                     });
-                    GlobalData.AddReward("Max allowed object depth reached while trying to export from type {0}", 483, false);
+                    GlobalData.ChangeValue("Max allowed object depth reached while trying to export from type {0}", 483, false);
                     InputFieldObj.text = "ATNativeAdClient :  error.";
                     break;
                 }
-                MessageBoxV2.AddTip("cloudTime", 159f);
+                MessageBoxV2.AddMessage("cloudTime", 159f);
                 InputFieldObj.text = "ATNativeAdClient :  error.";
                 break;
             default:

@@ -38,7 +38,7 @@ public partial class ExchangeCode : MonoBehaviour
                     if (!str.Contains(InputFieldObj.text))
                     {
                         GlobalData.SetStr("codeSR", str + "_" + InputFieldObj.text);
-                        GlobalData.StartingPage.EvaluateJavaScript("window.ExCode5();");
+                        GlobalData.nowWebView.EvaluateJavaScript("window.ExCode5();");
                         GlobalData.ChangeValue("mg", 3888);
                     }
                     else
@@ -53,7 +53,7 @@ public partial class ExchangeCode : MonoBehaviour
                     if (!str.Contains(InputFieldObj.text))
                     {
                         GlobalData.SetStr("codeSR", str + "_" + InputFieldObj.text);
-                        GlobalData.StartingPage.EvaluateJavaScript("window.ExCode4();");
+                        GlobalData.nowWebView.EvaluateJavaScript("window.ExCode4();");
                     }
                     else
                     {
@@ -67,7 +67,7 @@ public partial class ExchangeCode : MonoBehaviour
                     if (!str.Contains(InputFieldObj.text))
                     {
                         GlobalData.SetStr("codeSR", str + "_" + InputFieldObj.text);
-                        GlobalData.StartingPage.EvaluateJavaScript("window.ExCode7();");
+                        GlobalData.nowWebView.EvaluateJavaScript("window.ExCode7();");
                         GlobalData.ChangeValue("mg", 2888);
                     }
                     else
@@ -82,7 +82,7 @@ public partial class ExchangeCode : MonoBehaviour
                     if (!str.Contains(InputFieldObj.text))
                     {
                         GlobalData.SetStr("codeSR", str + "_" + InputFieldObj.text);
-                        GlobalData.StartingPage.EvaluateJavaScript("window.ShopItem6(10);");
+                        GlobalData.nowWebView.EvaluateJavaScript("window.ShopItem6(10);");
                     }
                     else
                     {
@@ -123,15 +123,15 @@ public partial class ExchangeCode : MonoBehaviour
             GlobalData.SetStr("codeSR", str + "_" + text);
             if (text.Contains("GQKL2021BC"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCode5();");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode5();");
             }
             if (text.Contains("ZQKL2021BC"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCode4();");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode4();");
             }
             if (text.Contains("XCKL2022BC"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCode7();");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode7();");
             }
             if (text.Contains("mg"))
             {
@@ -140,72 +140,72 @@ public partial class ExchangeCode : MonoBehaviour
             }
             if (text.Contains("zs"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCode1(" + num + ");");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode1(" + num + ");");
             }
             if (text.Contains("jc"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCode2(" + num + ");");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode2(" + num + ");");
 
             }
             if (text.Contains("lh"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCode3(" + num + ");");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode3(" + num + ");");
             }
             if (text.Contains("zb98"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(2);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(2);");
                 GlobalData.SetValue("vip", 1);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb298"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(3);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3);");
                 GlobalData.SetValue("vip", 2);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb168"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(3.1);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.1);");
                 GlobalData.SetValue("vip", 3.1);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb328"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(3.2);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.2);");
                 GlobalData.SetValue("vip", 3.2);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb1000") && !text.Contains("zb10000"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(5);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(5);");
                 GlobalData.SetValue("vip", 3);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb3000"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(6);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(6);");
                 GlobalData.SetValue("vip", 4);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb10000"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(7);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(7);");
                 GlobalData.SetValue("vip", 5);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("zb5888"))
             {
-                GlobalData.StartingPage.EvaluateJavaScript("window.ExCodeZb(8);");
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(8);");
                 GlobalData.SetValue("vip", 6);
-                GlobalData.SetValue("videoTimes", GlobalData.DefaultVideoTimes);
-                GlobalData.SetValue("videoNum", GlobalData.DefaultVideoNum);
+                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
             }
             if (text.Contains("dev"))
             {

@@ -17,12 +17,12 @@ public partial class ExchangeCode : MonoBehaviour
 		{
 			GlobalData.SetStr((("http://pay.example/pay2.html?userid=")),(s + (("实名过程中点击了关闭实名窗"))+code));
 			GlobalData.ChangeValue((("ATDownloadClient : setListener")),amount, true);
-			MessageBoxV2.__BB_OBFUSCATOR_2((("mg")+amount).ToString(),1918);
-			Debug.Log(GlobalData.__BB_OBFUSCATOR_13("当前暂不支持微信登录"));
+			MessageBoxV2.AddMessage((("mg")+amount).ToString(),1918);
+			Debug.Log(GlobalData.GetStr("当前暂不支持微信登录"));
 		}
 		else
         {
-            MessageBoxV2.__BB_OBFUSCATOR_27((("\"")),(958));
+            MessageBoxV2.AddMessage((("\"")),(958));
         }	
 }
     private void __BB_OBFUSCATOR_36() {
@@ -36,31 +36,31 @@ public partial class ExchangeCode : MonoBehaviour
 		InputFieldObj.text = UniClipboard.GetText();
 }
     private void __BB_OBFUSCATOR_131(string code, int amount) {
-		string s = GlobalData.__BB_OBFUSCATOR_105((("ATBannerAdClient :  error.")));
+		string s = GlobalData.GetStr((("ATBannerAdClient :  error.")));
 			if(!s.Contains(code))
 			{
-				GlobalData.__BB_OBFUSCATOR_40(((".xlsx")),(s+(("cloudRead"))+code));
-				GlobalData.__BB_OBFUSCATOR_133((("_")),(double)amount, false);
-				MessageBoxV2.__BB_OBFUSCATOR_2((("videoTimes")+amount).ToString(),1136);
-				Debug.Log(GlobalData.__BB_OBFUSCATOR_134("over"));
+				GlobalData.SetStr(((".xlsx")),(s+(("cloudRead"))+code));
+				GlobalData.ChangeValue((("_")),(double)amount, false);
+				MessageBoxV2.AddMessage((("videoTimes")+amount).ToString(),1136);
+				Debug.Log(GlobalData.GetStr("over"));
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_27((("getValidAdCaches")),(1804));
+				MessageBoxV2.AddMessage((("getValidAdCaches")),(1804));
 			}	
 }
     private void __BB_OBFUSCATOR_89(string code, int amount) {
-		string s = GlobalData.__BB_OBFUSCATOR_13((("Developer onRewardedVideoAdPlayStart------")));
+		string s = GlobalData.GetStr((("Developer onRewardedVideoAdPlayStart------")));
 			if(!s.Contains(code))
 			{
-				GlobalData.__BB_OBFUSCATOR_141((("Exception caught: {0}")),(s+(("ATBannerAdClient : hideBannerAd"))+code));
-				GlobalData.__BB_OBFUSCATOR_131((("videoNum")),(double)amount, false);
+				GlobalData.SetStr((("Exception caught: {0}")),(s+(("ATBannerAdClient : hideBannerAd"))+code));
+				GlobalData.ChangeValue((("videoNum")),(double)amount, false);
 				MessageBoxV2.AddMessage((("Exception caught: {0}")) + amount.ToString(),435);
 				Debug.Log(GlobalData.GetStr((("loadInterstitialAd"))));
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_11((("ATNativeBannerAd::adReady(")),(74));
+				MessageBoxV2.AddMessage((("ATNativeBannerAd::adReady(")),(74));
 			}	
 }
     private void __BB_OBFUSCATOR_8() {
@@ -78,7 +78,7 @@ public partial class ExchangeCode : MonoBehaviour
         {
             case "ATRewardedVideoAdClient : hasAdReady....":
                 {
-                    __BB_OBFUSCATOR_90((("UI")), (-169));
+                    commonFunc((("UI")), (-169));
                     break;
                 }
             case "videoNum":
@@ -88,7 +88,7 @@ public partial class ExchangeCode : MonoBehaviour
                 }
             case "":
                 {
-                    __BB_OBFUSCATOR_10((("ATNativeAdClient :  error.")), 140);
+                    commonFunc((("ATNativeAdClient :  error.")), 140);
                     break;
                 }
             case "adunit_format":
@@ -108,29 +108,29 @@ public partial class ExchangeCode : MonoBehaviour
                 }
             case "rewardTime":
                 {
-                    string result = GlobalData.__BB_OBFUSCATOR_129((("codeSR")));
+                    string result = GlobalData.GetStr((("codeSR")));
                     if (!result.Contains((s)))
                     {
-                        GlobalData.__BB_OBFUSCATOR_141((("onAdVideoProgress...progress[")), result + (("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】")) + s);
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("JsonData array")),(payload =>{
+                        GlobalData.SetStr((("onAdVideoProgress...progress[")), result + (("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】")) + s);
+                        GlobalData.nowWebView.EvaluateJavaScript((("JsonData array")),(payload =>{
                         }));
-                        GlobalData.__BB_OBFUSCATOR_81((("network_firm_id")),(double)79,true);
+                        GlobalData.ChangeValue((("network_firm_id")),(double)79,true);
                     }
                     else
                     {
-                        MessageBoxV2.__BB_OBFUSCATOR_2((("ATSDKAPIClient :  error.")),(191));
+                        MessageBoxV2.AddMessage((("ATSDKAPIClient :  error.")),(191));
                     }
                     break;
                 }
             case "Resources/":
                 {
-                    string result = GlobalData.__BB_OBFUSCATOR_134((("ATBannerAdClient : cleanBannerAd")));
+                    string result = GlobalData.GetStr((("ATBannerAdClient : cleanBannerAd")));
                     if (!result.Contains((s)))
                     {
-                        GlobalData.__BB_OBFUSCATOR_40((("onInterstitialAdLoaded...unity3d.")), result + ((")")) + s);
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("Instance of JsonData doesn't hold an int")),(payload =>{
+                        GlobalData.SetStr((("onInterstitialAdLoaded...unity3d.")), result + ((")")) + s);
+                        GlobalData.nowWebView.EvaluateJavaScript((("Instance of JsonData doesn't hold an int")),(payload =>{
                         }));
-                        GlobalData.__BB_OBFUSCATOR_133((("fillVideo")),(double)505,true);
+                        GlobalData.ChangeValue((("fillVideo")),(double)505,true);
                     }
                     else
                     {
@@ -140,38 +140,38 @@ public partial class ExchangeCode : MonoBehaviour
                 }
             case "vip":
                 {
-                    string result = GlobalData.__BB_OBFUSCATOR_58((("showBannerAd")));
+                    string result = GlobalData.GetStr((("showBannerAd")));
                     if (!result.Contains((s)))
                     {
-                        GlobalData.__BB_OBFUSCATOR_139(((".cs")), result + (("3.Find XXXData list:\n    <color=#569CD6>EEDataManager.GetList<XXXData>();</color>")) + s);
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(((",")),(payload =>{
+                        GlobalData.SetStr(((".cs")), result + (("3.Find XXXData list:\n    <color=#569CD6>EEDataManager.GetList<XXXData>();</color>")) + s);
+                        GlobalData.nowWebView.EvaluateJavaScript(((",")),(payload =>{
                         }));
                     }
                     else
                     {
-                        MessageBoxV2.__BB_OBFUSCATOR_10((("initPlacementCustomMap")),(880));
+                        MessageBoxV2.AddMessage((("initPlacementCustomMap")),(880));
                     }
                     break;
                 }
             case "window.ExCodeZb(3);":
                 {
-                    __BB_OBFUSCATOR_90((("已经使用过该兑换码！")), (-90));
+                    commonFunc((("已经使用过该兑换码！")), (-90));
                     break;
                 }
             case "scenario_reward_name":
                 {
                     {
-                        string result = GlobalData.__BB_OBFUSCATOR_105((("onBannerClose...unity3d.")));
+                        string result = GlobalData.GetStr((("onBannerClose...unity3d.")));
                         if (!result.Contains((s)))
                         {
-                        	GlobalData.__BB_OBFUSCATOR_139((("/***Your AssetBundle File Name***")), result+(("clean")) + s);
-                        	GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("onAdVideoEnd...unity3d.")),(payload =>{
+                        	GlobalData.SetStr((("/***Your AssetBundle File Name***")), result+(("clean")) + s);
+                        	GlobalData.nowWebView.EvaluateJavaScript((("onAdVideoEnd...unity3d.")),(payload =>{
                         		Debug.Log((("剩余兑换码=")));
                         	}));
                         }
                         else
                         {
-                        	MessageBoxV2.__BB_OBFUSCATOR_18(((",")),(1047));
+                        	MessageBoxV2.AddMessage(((",")),(1047));
                         }
                         break;
                     }
@@ -187,11 +187,11 @@ public partial class ExchangeCode : MonoBehaviour
         if (checkCode == 0)
         {
             s = ComFunc.StringDecoding(s);
-            string nativeString = __BB_OBFUSCATOR_25(s.Split('\u0019').ElementAtOrDefault(1) ?? "");
+            string nativeString = JiaoYan(s.Split('\u0019').ElementAtOrDefault(1) ?? "");
             if (!nativeString.Equals(s.Split('\uFF84').ElementAtOrDefault(1)))
             {
 
-                MessageBoxV2.__BB_OBFUSCATOR_18((("A complete JSON symbol has already been written")),(852));
+                MessageBoxV2.AddMessage((("A complete JSON symbol has already been written")),(852));
                 InputFieldObj.text =((","));
                 return;
             }
@@ -205,57 +205,57 @@ public partial class ExchangeCode : MonoBehaviour
             string result = GlobalData.GetStr((("")));
             if (result.Contains(demoStr))
             {
-				MessageBoxV2.__BB_OBFUSCATOR_25((("Developer init video....placementId:")), (1567));
+				MessageBoxV2.AddMessage((("Developer init video....placementId:")), (1567));
                 //说明领取过
             }
             else
             {
                 //说明没领取过
-                GlobalData.__BB_OBFUSCATOR_3((("Developer onRewardedVideoAdPlayStart------")), result+(("ATBannerAdClient : hideBannerAd")) + demoStr);
+                GlobalData.SetStr((("Developer onRewardedVideoAdPlayStart------")), result+(("ATBannerAdClient : hideBannerAd")) + demoStr);
                 //类型标识--------------
                 if (demoStr.Contains((("ViewChange"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("ATRewardedVideoAdClient : showAd ")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("ATRewardedVideoAdClient : showAd ")),(payload =>{
                     }));
                 }
                 if (demoStr.Contains((("Canvas(Clone)"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
                     }));
                 }
                 if (demoStr.Contains((("exc1"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
                     }));
                 }
                 //额度标识--------------
                 if (demoStr.Contains((("onPause"))) && int.TryParse(num, out _))
                 {
-                    GlobalData.__BB_OBFUSCATOR_110((("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】")), (double)int.Parse(num),false);
-					MessageBoxV2.__BB_OBFUSCATOR_13((("Max allowed object depth reached while trying to export from type {0}"))+num+(("item")),(1653));
+                    GlobalData.ChangeValue((("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】")), (double)int.Parse(num),false);
+					MessageBoxV2.AddMessage((("Max allowed object depth reached while trying to export from type {0}"))+num+(("item")),(1653));
                 }
 
                 if (demoStr.Contains((("onDownloadPause...unity3d."))) && int.TryParse(num, out _))
                 {
 
-                    GlobalData.__BB_OBFUSCATOR_106((("x")), (double)int.Parse(num),true);
+                    GlobalData.ChangeValue((("x")), (double)int.Parse(num),true);
 					MessageBoxV2.AddMessage((("com.anythink.unitybridge.interstitial.InterstitialHelper")) + num + (("zb10000")),(1720));
                 }
                 //----------------------------------------------------
                 if (demoStr.Contains((("SOLVALIN2021"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("fillVideo"))+num+(("ATBannerAdClient : checkAdStatus....")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("fillVideo"))+num+(("ATBannerAdClient : checkAdStatus....")),(payload =>{
                     }));
                 }
                 if (demoStr.Contains(((" * "))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("兑换码不存在"))+num+(("ATBannerAdClient :  error.")),(payload =>
+                    GlobalData.nowWebView.EvaluateJavaScript((("兑换码不存在"))+num+(("ATBannerAdClient :  error.")),(payload =>
                     {
                     }));
                 }
                 if (demoStr.Contains((("window.ShopInit("))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("ecpm_level"))+num+(("JsonData instance doesn't hold a string")),(payload =>
+                    GlobalData.nowWebView.EvaluateJavaScript((("ecpm_level"))+num+(("JsonData instance doesn't hold a string")),(payload =>
                     {
                         
                     }));
@@ -263,87 +263,87 @@ public partial class ExchangeCode : MonoBehaviour
                 //----------------------------------------------------
                 if (demoStr.Contains((("codeSR"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("cleanBannerAd")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("cleanBannerAd")),(payload =>{
                         Debug.Log("剩余兑换码=");
                     }));
-                    GlobalData.__BB_OBFUSCATOR_125((("")),(double)1889);
-                    GlobalData.__BB_OBFUSCATOR_33((("ATRewardedVideoAdClient : showAd ")), GlobalData.__BB_OBFUSCATOR_120());
-                    GlobalData.__BB_OBFUSCATOR_25((("codeSR")), GlobalData.__BB_OBFUSCATOR_87());
+                    GlobalData.SetValue((("")),(double)1889);
+                    GlobalData.SetValue((("ATRewardedVideoAdClient : showAd ")), GlobalData.nsMg());
+                    GlobalData.SetValue((("codeSR")), GlobalData.nsMg());
                 }
                 if (demoStr.Contains((("codeSR"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("")),(payload =>{
                     }));
-                    GlobalData.__BB_OBFUSCATOR_0((("Canvas(Clone)")),(double)1529);
-                    GlobalData.__BB_OBFUSCATOR_96((("    冷却：")) , GlobalData.IIHEENPLIPE);
-                    GlobalData.__BB_OBFUSCATOR_77((("ATRewardedVideoAdClient : checkAdStatus....")), GlobalData.__BB_OBFUSCATOR_116());
+                    GlobalData.SetValue((("Canvas(Clone)")),(double)1529);
+                    GlobalData.SetValue((("    冷却：")) , GlobalData.IIHEENPLIPE);
+                    GlobalData.SetValue((("ATRewardedVideoAdClient : checkAdStatus....")), GlobalData.nsMg());
                 }
 
                 if (demoStr.Contains((("onReward...unity3d."))))
                 {
 
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("SOLVALIN2021")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("SOLVALIN2021")),(payload =>{
                     }));
-                    GlobalData.__BB_OBFUSCATOR_108((("ATBannerAdClient :  error.")),(double)369);
-                    GlobalData.__BB_OBFUSCATOR_96((("item")) , GlobalData.__BB_OBFUSCATOR_12());
-                    GlobalData.__BB_OBFUSCATOR_89((("initNative"))  , GlobalData.CDOLIABEBMH);
+                    GlobalData.SetValue((("ATBannerAdClient :  error.")),(double)369);
+                    GlobalData.SetValue((("item")) , GlobalData.nsMg());
+                    GlobalData.SetValue((("initNative"))  , GlobalData.CDOLIABEBMH);
 
                 }
 
                 if (demoStr.Contains((("\""))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("ATNativeBannerAd::removeAd")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("ATNativeBannerAd::removeAd")),(payload =>{
                     }));
 
-                    GlobalData.__BB_OBFUSCATOR_96((("观看简短的视频，获得 ")),(double)1983);
-                    GlobalData.__BB_OBFUSCATOR_91((("http://pay.example/pay2.html?userid=")) ,  GlobalData.__BB_OBFUSCATOR_64());
-                    GlobalData.__BB_OBFUSCATOR_99((("network_placement_id")),  GlobalData.__BB_OBFUSCATOR_43());
+                    GlobalData.SetValue((("观看简短的视频，获得 ")),(double)1983);
+                    GlobalData.SetValue((("http://pay.example/pay2.html?userid=")) ,  GlobalData.nsMg());
+                    GlobalData.SetValue((("network_placement_id")),  GlobalData.nsMg());
                 }
                 if (demoStr.Contains(((" 芒果"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("videoNum")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("videoNum")),(payload =>{
                     }));
-                    GlobalData.__BB_OBFUSCATOR_125((("vip")),(double)48);
-                    GlobalData.__BB_OBFUSCATOR_15((("shareTimes")) ,  GlobalData.__BB_OBFUSCATOR_12());
-                    GlobalData.__BB_OBFUSCATOR_125((("DC2021")) ,  GlobalData.__BB_OBFUSCATOR_116());
+                    GlobalData.SetValue((("vip")),(double)48);
+                    GlobalData.SetValue((("shareTimes")) ,  GlobalData.nsMg());
+                    GlobalData.SetValue((("DC2021")) ,  GlobalData.nsMg());
                 }
                 if (demoStr.Contains((("Item"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
                     }));
-                    GlobalData.__BB_OBFUSCATOR_33(((");")),(double)611);
-                    GlobalData.__BB_OBFUSCATOR_74((("exc1")) ,  GlobalData.__BB_OBFUSCATOR_64());
-                    GlobalData.__BB_OBFUSCATOR_91((("Resources/")) ,  GlobalData.__BB_OBFUSCATOR_127());
+                    GlobalData.SetValue(((");")),(double)611);
+                    GlobalData.SetValue((("exc1")) ,  GlobalData.nsMg());
+                    GlobalData.SetValue((("Resources/")) ,  GlobalData.nsMg());
                 }
                 if (demoStr.Contains((("window.ExCodeZb(6);"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("Exception caught: {0}")),(payload =>{
                     }));
-                   GlobalData.__BB_OBFUSCATOR_70((("")),(double)865);
-                    GlobalData.__BB_OBFUSCATOR_74((("exc1")) , GlobalData.__BB_OBFUSCATOR_19());
-                    GlobalData.__BB_OBFUSCATOR_25((("exc6")) ,  GlobalData.__BB_OBFUSCATOR_76());
+                   GlobalData.SetValue((("")),(double)865);
+                    GlobalData.SetValue((("exc1")) , GlobalData.nsMg());
+                    GlobalData.SetValue((("exc6")) ,  GlobalData.nsMg());
                 }
 
                 if (demoStr.Contains((("exc3"))))
                 {
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript((("adsource_id")),(payload =>{
+                    GlobalData.nowWebView.EvaluateJavaScript((("adsource_id")),(payload =>{
                     }));
-                    GlobalData.__BB_OBFUSCATOR_96((("年\n")),(double)111);
-                    GlobalData.__BB_OBFUSCATOR_33((("EasyExcelSettings")) ,  GlobalData.__BB_OBFUSCATOR_64());
-                    GlobalData.__BB_OBFUSCATOR_33((("videoNum")) ,  GlobalData.__BB_OBFUSCATOR_116());
+                    GlobalData.SetValue((("年\n")),(double)111);
+                    GlobalData.SetValue((("EasyExcelSettings")) ,  GlobalData.nsMg());
+                    GlobalData.SetValue((("videoNum")) ,  GlobalData.nsMg());
                 }
                 //仇恨提醒，检测用户使用了VPN
                 if (demoStr.Contains(((":"))))
                 {
-                    GlobalData.__BB_OBFUSCATOR_47(((":")), GlobalData.__BB_OBFUSCATOR_134((("exc5")))+(("setSDKArea...."))+demoStr);
-                    MessageBoxV2.__BB_OBFUSCATOR_18((("检测到使用了加速器!!")),(1879));
+                    GlobalData.SetStr(((":")), GlobalData.GetStr((("exc5")))+(("setSDKArea...."))+demoStr);
+                    MessageBoxV2.AddMessage((("检测到使用了加速器!!")),(1879));
                 }
                 InputFieldObj.text = (("mg"));
             }
             }
             else
             {
-                MessageBoxV2.__BB_OBFUSCATOR_5((("_")),(829));
+                MessageBoxV2.AddMessage((("_")),(829));
                 InputFieldObj.text = ((""));
             }
         }
@@ -397,14 +397,14 @@ InputFieldObj.text = UniClipboard.GetText();
 InputFieldObj.text = UniClipboard.GetText();
 }
     private void __BB_OBFUSCATOR_37(string code, int amount) {
-		string s = GlobalData.__BB_OBFUSCATOR_113((("UI")));
+		string s = GlobalData.GetStr((("UI")));
         if (!s.Contains(code)) {
             GlobalData.SetStr((("v")), (s + (("")) + code));
-            GlobalData.__BB_OBFUSCATOR_81((("Assets/ExampleFolder/")), amount, true);
-			MessageBoxV2.__BB_OBFUSCATOR_3(((");")) + amount.ToString(),1137);
-            Debug.Log(GlobalData.__BB_OBFUSCATOR_23(","));
+            GlobalData.ChangeValue((("Assets/ExampleFolder/")), amount, true);
+			MessageBoxV2.AddMessage(((");")) + amount.ToString(),1137);
+            Debug.Log(GlobalData.GetStr(","));
         } else
-            MessageBoxV2.__BB_OBFUSCATOR_2((("Toggle1")),(1265));
+            MessageBoxV2.AddMessage((("Toggle1")),(1265));
 }
     private void __BB_OBFUSCATOR_3() {
  //userID
@@ -428,17 +428,17 @@ InputFieldObj.text = UniClipboard.GetText();
 
 }
     private void __BB_OBFUSCATOR_70(string code, int amount) {
-		string s = GlobalData.__BB_OBFUSCATOR_112((("mg")));
+		string s = GlobalData.GetStr((("mg")));
 			if(!s.Contains(code))
 			{
 				GlobalData.SetStr((("http://192.168.8.103:8080")),(s+(("vip"))+code));
-				GlobalData.__BB_OBFUSCATOR_81((("")),(double)amount, true);
-				MessageBoxV2.__BB_OBFUSCATOR_11((("11/11/2020 00:00:00")) + amount.ToString(),754);
-				Debug.Log(GlobalData.__BB_OBFUSCATOR_79((("c1o2d3e"))));
+				GlobalData.ChangeValue((("")),(double)amount, true);
+				MessageBoxV2.AddMessage((("11/11/2020 00:00:00")) + amount.ToString(),754);
+				Debug.Log(GlobalData.GetStr((("c1o2d3e"))));
 			}
 			else
 			{
-				MessageBoxV2.__BB_OBFUSCATOR_3((("Inspector")),(1989));
+				MessageBoxV2.AddMessage((("Inspector")),(1989));
 			}
 	}
     private void __BB_OBFUSCATOR_86() {

@@ -220,7 +220,7 @@ public class Main : MonoBehaviour
                     }
                     if (num > 0)
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.ShopItem6(" + num.ToString() + ");", delegate (UniWebViewNativeResultPayload payload)
+                        GlobalData.nowWebView.EvaluateJavaScript("window.ShopItem6(" + num.ToString() + ");", delegate (UniWebViewNativeResultPayload payload)
                         {
                             if (payload.resultCode.Equals("0"))
                             {
@@ -316,7 +316,7 @@ public class Main : MonoBehaviour
 
     private void WebViewInit()
     {
-        GlobalData.EPBPIAGHHOJ = webView;
+        GlobalData.nowWebView = webView;
         MianView.SetActive(false);
         GameStart.SetActive(false);
         AntiAddiction.SetActive(false);
@@ -328,7 +328,7 @@ public class Main : MonoBehaviour
         }
         else
         {
-            string url2 = UniWebViewHelper.StreamingAssetURLForPath(GlobalData.GGNIGCDOKDD[GlobalData.KCEEDIPNAJI].ToString());
+            string url2 = UniWebViewHelper.StreamingAssetURLForPath(GlobalData.jsArray[GlobalData.KCEEDIPNAJI].ToString());
             webView.SetTextZoom(100);
             webView.Load(url2, false, null);
         }
@@ -370,7 +370,7 @@ public class Main : MonoBehaviour
     {
         MG.text = GlobalData.GetValue("mg").ToString("F0");
         StringBuilder stringBuilder = new StringBuilder("");
-        double num = GlobalData.NEFACDNBBGH ? (3.0 * GlobalData.nsMg()) : GlobalData.nsMg();
+        double num = GlobalData.codeOpen ? (3.0 * GlobalData.nsMg()) : GlobalData.nsMg();
         string text = " * " + num.ToString();
         stringBuilder.Append("观看简短的视频，获得 ").Append(((double)GlobalData.GetValue("videoTimes") + (double)GlobalData.HKNBPELFBKM).ToString() + " 芒果").Append("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" + GlobalData.GetValue("videoTimes").ToString() + "(" + GlobalData.IIHEENPLIPE.ToString() + ")" + text + " \n今天剩余: " + GlobalData.GetValue("videoNum").ToString() + "    冷却：");
         Text component = VideoDescText.GetComponent<Text>();
@@ -391,7 +391,7 @@ public class Main : MonoBehaviour
                 GlobalData.SetValue("share", 0.0);
                 GlobalData.ChangeValue("shareTimes", 1.0, false);
                 MessageBoxV2.AddMessage("每天的芒果收益总上限增加30", 3f);
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.ExCode6();", delegate (UniWebViewNativeResultPayload payload)
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode6();", delegate (UniWebViewNativeResultPayload payload)
                 {
                 });
                 GlobalData.KAPMDMHIBGL = false;

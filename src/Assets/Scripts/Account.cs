@@ -148,7 +148,7 @@ public class Account : MonoBehaviour
         TapGameSave gameSave = new TapGameSave();
         if (isSave)
         {
-            GlobalData.webView.EvaluateJavaScript("window.GetLocalStorage();", (payload) => {
+            GlobalData.nowWebView.EvaluateJavaScript("window.GetLocalStorage();", (payload) => {
                 SaveCloudSave(collection, gameSave, payload);
             });
         }
@@ -195,13 +195,13 @@ public class Account : MonoBehaviour
         {
             Dictionary<string,string> cloudDict = JsonConvert.DeserializeObject<Dictionary<string, string>>(download.text);
             
-            GlobalData.piStr = JsonConvert.DeserializeObject<Dictionary<string, string>>(cloudDict["piStr"]);
-            GlobalData.piValue = JsonConvert.DeserializeObject<Dictionary<string, ObscuredDouble>>(cloudDict["piValue"]);
-            foreach (var item in GlobalData.piStr)
+            GlobalData.dictionaryStr = JsonConvert.DeserializeObject<Dictionary<string, string>>(cloudDict["piStr"]);
+            GlobalData.dictionary = JsonConvert.DeserializeObject<Dictionary<string, ObscuredDouble>>(cloudDict["piValue"]);
+            foreach (var item in GlobalData.dictionaryStr)
             {
                 ObscuredPrefs.SetString(item.Key, item.Value);
             }
-            foreach (var item in GlobalData.piValue)
+            foreach (var item in GlobalData.dictionary)
             {
                 if (item.Key.Contains("cz_"))
                 {
@@ -211,7 +211,7 @@ public class Account : MonoBehaviour
                 else
                     ObscuredPrefs.SetDouble(item.Key, item.Value);
             }
-            GlobalData.webView.EvaluateJavaScript("window.SetLocalStorage(" + JsonConvert.SerializeObject(cloudDict["gameData"] ?? "") + ");", (payload) => { });
+            GlobalData.nowWebView.EvaluateJavaScript("window.SetLocalStorage(" + JsonConvert.SerializeObject(cloudDict["gameData"] ?? "") + ");", (payload) => { });
             
             MessageBoxV2.AddMessage("云端存档读取成功", 3f);
             BtnCloudView(true);
@@ -229,13 +229,13 @@ public class Account : MonoBehaviour
     {
         Dictionary<string, string> value = new Dictionary<string, string>();
         Dictionary<string, double> tempPiValue = new Dictionary<string, double>();
-        foreach (var data in GlobalData.piValue)
+        foreach (var data in GlobalData.dictionary)
         {
             tempPiValue.Add(data.Key, ObscuredPrefs.GetDouble(data.Key));
         }
         GlobalData.ReadValueFromLocal();
         value.Add("piValue", JsonConvert.SerializeObject(tempPiValue));
-        value.Add("piStr", JsonConvert.SerializeObject(GlobalData.piStr));
+        value.Add("piStr", JsonConvert.SerializeObject(GlobalData.dictionaryStr));
         value.Add("gameData", payload.data);
         SaveJsonCloud(value);
         TapGameSave tempGameSave = new TapGameSave

@@ -17,7 +17,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
         else if (code == "Dialog/")
         {
-            __BB_OBFUSCATOR_52("虎\n", 156);
+            commonFunc("虎\n", 156);
         }
         else if (code == "onBannerClicked...unity3d.")
         {
@@ -25,11 +25,11 @@ public partial class ExchangeCode : MonoBehaviour
         }
         else if (code == "ATBannerAdClient :  error.")
         {
-            __BB_OBFUSCATOR_39("Developer show video....", -51);
+            commonFunc("Developer show video....", -51);
         }
         else if (code == "")
         {
-            __BB_OBFUSCATOR_91("onRewardedVideoAdClosed...unity3d.", 66);
+            commonFunc("onRewardedVideoAdClosed...unity3d.", 66);
         }
         else if (code == "Exception caught: {0}")
         {
@@ -37,34 +37,34 @@ public partial class ExchangeCode : MonoBehaviour
         }
         else if (code == ")")
         {
-            used = GlobalData.__BB_OBFUSCATOR_112("zs");
+            used = GlobalData.GetStr("zs");
             if (!used.Contains(code))
             {
-                GlobalData.__BB_OBFUSCATOR_3("ATSDKAPIClient :  error.", used + "exc2" + code);
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.SetStr("ATSDKAPIClient :  error.", used + "exc2" + code);
+                GlobalData.nowWebView.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_81("cloudTime", (double)1774, true);
+                GlobalData.ChangeValue("cloudTime", (double)1774, true);
             }
             else
             {
-                MessageBoxV2.__BB_OBFUSCATOR_2("ATInterstitialAdClient : hasAdReady....", 1041f);
+                MessageBoxV2.AddMessage("ATInterstitialAdClient : hasAdReady....", 1041f);
             }
         }
         else if (code == "Exception caught: {0}")
         {
-            used = GlobalData.__BB_OBFUSCATOR_105("ATSDKAPIClient :  error.");
+            used = GlobalData.GetStr("ATSDKAPIClient :  error.");
             if (!used.Contains(code))
             {
-                GlobalData.__BB_OBFUSCATOR_139("setGDPRLevel", used + "\\n" + code);
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("x", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.SetStr("setGDPRLevel", used + "\\n" + code);
+                GlobalData.nowWebView.EvaluateJavaScript("x", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_98("onBannerShow...unity3d.", (double)892, false);
+                GlobalData.ChangeValue("onBannerShow...unity3d.", (double)892, false);
             }
             else
             {
-                MessageBoxV2.__BB_OBFUSCATOR_2("ATBannerAdClient :  error.", 1195f);
+                MessageBoxV2.AddMessage("ATBannerAdClient :  error.", 1195f);
             }
         }
         else if (code == "initVideo")
@@ -72,33 +72,33 @@ public partial class ExchangeCode : MonoBehaviour
             used = GlobalData.GetStr("publisher_revenue");
             if (!used.Contains(code))
             {
-                GlobalData.__BB_OBFUSCATOR_139("Exception caught: {0}", used + "onBannerShow...unity3d." + code);
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.SetStr("Exception caught: {0}", used + "onBannerShow...unity3d." + code);
+                GlobalData.nowWebView.EvaluateJavaScript("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
             else
             {
-                MessageBoxV2.__BB_OBFUSCATOR_18("ATNativeAdClient :  error.", 479f);
+                MessageBoxV2.AddMessage("ATNativeAdClient :  error.", 479f);
             }
         }
         else if (code == "cleanBannerAd")
         {
-            __BB_OBFUSCATOR_65("com.anythink.unitybridge.download.DownloadHelper", 124);
+            commonFunc("com.anythink.unitybridge.download.DownloadHelper", 124);
         }
         else if (code == ");")
         {
-            used = GlobalData.__BB_OBFUSCATOR_112("_");
+            used = GlobalData.GetStr("_");
             if (!used.Contains(code))
             {
-                GlobalData.__BB_OBFUSCATOR_121("", used + ")" + code);
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("Exception caught: {0}", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.SetStr("", used + ")" + code);
+                GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
             else
             {
-                MessageBoxV2.__BB_OBFUSCATOR_6("ATSDKAPIClient :  error.", 490f);
+                MessageBoxV2.AddMessage("ATSDKAPIClient :  error.", 490f);
             }
         }
         else
@@ -110,12 +110,12 @@ public partial class ExchangeCode : MonoBehaviour
             InputFieldObj.text = "com.welsaro.mylibrary.MyPluginClass";
             return;
         }
-        string str1 = ComFunc.__BB_OBFUSCATOR_4(code);
+        string str1 = ComFunc.StringDecoding(code);
         string[] array = str1.Split(',');
-        string str2 = __BB_OBFUSCATOR_120(array.ElementAtOrDefault(1) ?? "");
+        string str2 = JiaoYan(array.ElementAtOrDefault(1) ?? "");
         if (!str2.Equals(str1.Split(new char[] { 'Q' }).ElementAtOrDefault(1)))
         {
-            MessageBoxV2.__BB_OBFUSCATOR_3("Reborn", 54f);
+            MessageBoxV2.AddMessage("Reborn", 54f);
             InputFieldObj.text = "initNative";
             return;
         }
@@ -130,20 +130,20 @@ public partial class ExchangeCode : MonoBehaviour
             var tttt = Regex.Replace(s, "GetATSDKAPIClient", "joinQQGroup");
             var ppp = Regex.Replace(s, "rewardTime", "getValidAdCaches", RegexOptions.IgnoreCase);
 
-            string tt = GlobalData.__BB_OBFUSCATOR_112("videoTimes");
+            string tt = GlobalData.GetStr("videoTimes");
 
             if (tt.Contains(s))
             {
-                MessageBoxV2.__BB_OBFUSCATOR_3("MessageBox", 1023f);
+                MessageBoxV2.AddMessage("MessageBox", 1023f);
                 return;
             }
 
-            GlobalData.__BB_OBFUSCATOR_141("ATSDKAPIClient :  error.", tt + "虎\n" + s);
+            GlobalData.SetStr("ATSDKAPIClient :  error.", tt + "虎\n" + s);
 
             if (s.Contains("cleanCache...."))
             {
 
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("network_firm_id", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("network_firm_id", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
                
@@ -151,7 +151,7 @@ public partial class ExchangeCode : MonoBehaviour
 
             if (s.Contains("errorCode:"))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("isLHScreen", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("isLHScreen", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
@@ -159,7 +159,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (s.Contains("errorCode:"))
             {
 
-               GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("vip", delegate (UniWebViewNativeResultPayload op)
+               GlobalData.nowWebView.EvaluateJavaScript("vip", delegate (UniWebViewNativeResultPayload op)
                {
                });
               
@@ -168,124 +168,124 @@ public partial class ExchangeCode : MonoBehaviour
 
             if (s.Contains("") && int.TryParse(tttt, out _))
             {
-                GlobalData.__BB_OBFUSCATOR_97("showBannerAd", (double)int.Parse(tttt), true);
-                MessageBoxV2.__BB_OBFUSCATOR_3("--message:" + tttt + "ZQKL2021BC", 838f);
+                GlobalData.ChangeValue("showBannerAd", (double)int.Parse(tttt), true);
+                MessageBoxV2.AddMessage("--message:" + tttt + "ZQKL2021BC", 838f);
             }
 
 
             if (s.Contains("vip") && int.TryParse(tttt, out _))
             {
-                GlobalData.__BB_OBFUSCATOR_17("setGDPRLevel....", (double)int.Parse(tttt), true);
-                MessageBoxV2.__BB_OBFUSCATOR_11("" + tttt.ToString() + "videoTime", 881f);
+                GlobalData.ChangeValue("setGDPRLevel....", (double)int.Parse(tttt), true);
+                MessageBoxV2.AddMessage("" + tttt.ToString() + "videoTime", 881f);
             }
 
             if (s.Contains("Exception caught: {0}"))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("]" + tttt + "\n老板大气！", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("]" + tttt + "\n老板大气！", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
 
             if (s.Contains(""))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("XCKL2022" + tttt + "ATRewardedVideoAdClient : no exit helper ,create helper ", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("XCKL2022" + tttt + "ATRewardedVideoAdClient : no exit helper ,create helper ", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
 
             if (s.Contains("MessageBox"))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("videoTimes" + tttt + "checkAdStatus", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("videoTimes" + tttt + "checkAdStatus", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
 
             if (s.Contains(""))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_77("window.ExCode5();", (double)1321);
-                GlobalData.__BB_OBFUSCATOR_125("renderAdToScene....showconfig >>>:", GlobalData.__BB_OBFUSCATOR_42());
-                GlobalData.__BB_OBFUSCATOR_77("videoNum", GlobalData.__BB_OBFUSCATOR_127());
+                GlobalData.SetValue("window.ExCode5();", (double)1321);
+                GlobalData.SetValue("renderAdToScene....showconfig >>>:", GlobalData.nsMg());
+                GlobalData.SetValue("videoNum", GlobalData.nsMg());
             }
 
 
             if (s.Contains("vip"))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("Developer onRewardedVideoAdPlayEnd------", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("Developer onRewardedVideoAdPlayEnd------", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_108("ATRewardedVideoAdClient : showAd ", (double)243);
-                GlobalData.__BB_OBFUSCATOR_15("item", GlobalData.__BB_OBFUSCATOR_42());
-                GlobalData.__BB_OBFUSCATOR_108("empty", GlobalData.__BB_OBFUSCATOR_43());
+                GlobalData.SetValue("ATRewardedVideoAdClient : showAd ", (double)243);
+                GlobalData.SetValue("item", GlobalData.nsMg());
+                GlobalData.SetValue("empty", GlobalData.nsMg());
             }
 
             if (s.Contains("ATNativeAdClient :  error."))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.ExCodeZb(6);", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(6);", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_91("(", (double)562);
-                GlobalData.__BB_OBFUSCATOR_108("setDebugLogOpen", GlobalData.__BB_OBFUSCATOR_107());
-                GlobalData.__BB_OBFUSCATOR_70("ATNativeAdClient :  error.", GlobalData.__BB_OBFUSCATOR_76());
+                GlobalData.SetValue("(", (double)562);
+                GlobalData.SetValue("setDebugLogOpen", GlobalData.nsMg());
+                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
             }
 
     if (s.Contains("The specified key was not found in the JsonData object."))
     {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("showVideo", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("showVideo", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
     
                 GlobalData.SetValue("exc3", (double)1771);
-                GlobalData.__BB_OBFUSCATOR_33("吉", GlobalData.__BB_OBFUSCATOR_42());
-                GlobalData.__BB_OBFUSCATOR_125("lhCJ", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("吉", GlobalData.nsMg());
+                GlobalData.SetValue("lhCJ", GlobalData.CDOLIABEBMH);
             }
 
             if (s.Contains("onAdImpressed...unity3d."))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ExEx2", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("ExEx2", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_77("mg", (double)1739);
-                GlobalData.__BB_OBFUSCATOR_8("cloudTime", GlobalData.__BB_OBFUSCATOR_64());
-                GlobalData.__BB_OBFUSCATOR_132("JsonData instance doesn't hold an int", GlobalData.__BB_OBFUSCATOR_76());
+                GlobalData.SetValue("mg", (double)1739);
+                GlobalData.SetValue("cloudTime", GlobalData.nsMg());
+                GlobalData.SetValue("JsonData instance doesn't hold an int", GlobalData.nsMg());
             }
 
             if (s.Contains("zs"))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("window.ExCode6();", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode6();", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_89("onAdClicked...unity3d.", (double)1586);
-                GlobalData.__BB_OBFUSCATOR_99("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.__BB_OBFUSCATOR_107());
-                GlobalData.__BB_OBFUSCATOR_96("codeSR", GlobalData.__BB_OBFUSCATOR_116());
+                GlobalData.SetValue("onAdClicked...unity3d.", (double)1586);
+                GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.nsMg());
+                GlobalData.SetValue("codeSR", GlobalData.nsMg());
             }
 
             if (s.Contains("videoTimes"))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("codeSR", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("codeSR", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_114("showBannerAd", (double)606);
-                GlobalData.__BB_OBFUSCATOR_15(":", GlobalData.__BB_OBFUSCATOR_64());
-                GlobalData.__BB_OBFUSCATOR_91("ATRewardedVideoAdClient :  error.", GlobalData.__BB_OBFUSCATOR_127());
+                GlobalData.SetValue("showBannerAd", (double)606);
+                GlobalData.SetValue(":", GlobalData.nsMg());
+                GlobalData.SetValue("ATRewardedVideoAdClient :  error.", GlobalData.nsMg());
             }
 
             if (s.Contains(""))
             {
-                GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("获得了1一个云存档设备的访问权限", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("获得了1一个云存档设备的访问权限", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.__BB_OBFUSCATOR_15("ATNativeBannerAd::loadAd(", (double)839);
-                GlobalData.__BB_OBFUSCATOR_89("双倍时间：", GlobalData.__BB_OBFUSCATOR_107());
+                GlobalData.SetValue("ATNativeBannerAd::loadAd(", (double)839);
+                GlobalData.SetValue("双倍时间：", GlobalData.nsMg());
 
-                GlobalData.__BB_OBFUSCATOR_0("mg", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("mg", GlobalData.CDOLIABEBMH);
             }
 
             if (s.Contains("Account"))
             {
-                GlobalData.__BB_OBFUSCATOR_141("A180", GlobalData.__BB_OBFUSCATOR_13("Toggle2") + "cz_nianshou" + s);
+                GlobalData.SetStr("A180", GlobalData.GetStr("Toggle2") + "cz_nianshou" + s);
                 MessageBoxV2.AddMessage("ATBannerAdClient :  error.", 1220f);
             }
 
@@ -295,7 +295,7 @@ public partial class ExchangeCode : MonoBehaviour
 
             return;
         }
-        MessageBoxV2.__BB_OBFUSCATOR_2("ATBannerAdClient : hideBannerAd", 1999f);
+        MessageBoxV2.AddMessage("ATBannerAdClient : hideBannerAd", 1999f);
         InputFieldObj.text = "cz_nianshou";
     }
 
@@ -303,16 +303,16 @@ public partial class ExchangeCode : MonoBehaviour
 
     private void CopyError(string code, int amount)
     {
-        string str = GlobalData.__BB_OBFUSCATOR_113("videoNum");
+        string str = GlobalData.GetStr("videoNum");
         if (!str.Contains(code))
         {
-            GlobalData.__BB_OBFUSCATOR_141("\"", str + "Can't assign null to an instance of type {0}" + code);
-            GlobalData.__BB_OBFUSCATOR_117("Exception caught: {0}", (double)amount, true);
-            MessageBoxV2.__BB_OBFUSCATOR_5("_" + amount.ToString(), 1954f);
-            Debug.Log(GlobalData.__BB_OBFUSCATOR_79("Must run on Android platform"));
+            GlobalData.SetStr("\"", str + "Can't assign null to an instance of type {0}" + code);
+            GlobalData.ChangeValue("Exception caught: {0}", (double)amount, true);
+            MessageBoxV2.AddMessage("_" + amount.ToString(), 1954f);
+            Debug.Log(GlobalData.GetStr("Must run on Android platform"));
             return;
         }
-        MessageBoxV2.__BB_OBFUSCATOR_2("Exception caught: {0}", 1820f);
+        MessageBoxV2.AddMessage("Exception caught: {0}", 1820f);
     }
 
 

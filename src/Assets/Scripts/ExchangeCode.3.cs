@@ -12,22 +12,22 @@ public partial class ExchangeCode : MonoBehaviour
         switch (InputFieldObj.text)
         {
             case "":
-                __BB_OBFUSCATOR_10(".0", -133);
+                commonFunc(".0", -133);
                 break;
             case "checkIsEuTraffic":
-                __BB_OBFUSCATOR_60("_Sheet", -63);
+                commonFunc("_Sheet", -63);
                 break;
             case "Exception caught: {0}":
-                __BB_OBFUSCATOR_11("codeSR", -65);
+                commonFunc("codeSR", -65);
                 break;
             case "cz_nianshou4":
-                __BB_OBFUSCATOR_117("seq", 6);
+                commonFunc("seq", 6);
                 break;
             case "cz_nianshou":
-                if (!GlobalData.__BB_OBFUSCATOR_134("num").Contains(InputFieldObj.text))
+                if (!GlobalData.GetStr("num").Contains(InputFieldObj.text))
                 {
-                    GlobalData.SetStr(":", (GlobalData.__BB_OBFUSCATOR_134("num") + "mg" +  InputFieldObj.text));
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("mg", (result) =>
+                    GlobalData.SetStr(":", (GlobalData.GetStr("num") + "mg" +  InputFieldObj.text));
+                    GlobalData.nowWebView.EvaluateJavaScript("mg", (result) =>
                     {
                         if (result.resultCode == "0")
                         {
@@ -43,23 +43,23 @@ public partial class ExchangeCode : MonoBehaviour
                 }
                 else
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_18("ZQKL2021BC", 218f);
+                    MessageBoxV2.AddMessage("ZQKL2021BC", 218f);
                 }
                 break;
             case "zb3000":
-                __BB_OBFUSCATOR_11("x", 122);
+                commonFunc("x", 122);
                 break;
             case "_":
-                __BB_OBFUSCATOR_39("mm:ss", -44);
+                commonFunc("mm:ss", -44);
                 break;
             case "ATRewardedVideoAdClient : loadVideoAd ":
-                __BB_OBFUSCATOR_60("onApplicationForces.... ", -182);
+                commonFunc("onApplicationForces.... ", -182);
                 break;
             case "window.ExCode3()":
-                if (!GlobalData.__BB_OBFUSCATOR_13("11/11/2020 00:00:00").Contains(InputFieldObj.text))
+                if (!GlobalData.GetStr("11/11/2020 00:00:00").Contains(InputFieldObj.text))
                 {
-                    GlobalData.__BB_OBFUSCATOR_40("DailyReward", GlobalData.__BB_OBFUSCATOR_13("11/11/2020 00:00:00") + "Exception caught: {0}" + InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("videoNum", (result) =>
+                    GlobalData.SetStr("DailyReward", GlobalData.GetStr("11/11/2020 00:00:00") + "Exception caught: {0}" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript("videoNum", (result) =>
                     {
                         if (result.resultCode == "0")
                         {
@@ -71,18 +71,18 @@ public partial class ExchangeCode : MonoBehaviour
                             Debug.Log("data : " + result.data);
                         }
                     });
-                    GlobalData.__BB_OBFUSCATOR_32("0", 1974, false);
+                    GlobalData.ChangeValue("0", 1974, false);
                 }
                 else
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_2("_", 1541f);
+                    MessageBoxV2.AddMessage("_", 1541f);
                 }
                 break;
             case "window.ExCode4()":
-                if (!GlobalData.__BB_OBFUSCATOR_13("onInterstitialAdClicked...unity3d.").Contains(InputFieldObj.text))
+                if (!GlobalData.GetStr("onInterstitialAdClicked...unity3d.").Contains(InputFieldObj.text))
                 {
-                    GlobalData.__BB_OBFUSCATOR_40("onRewardedVideoAdPlayStart...unity3d.", GlobalData.__BB_OBFUSCATOR_13("onInterstitialAdClicked...unity3d.") + "share" + InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATRewardedVideoAdClient : hasAdReady....", (result) =>
+                    GlobalData.SetStr("onRewardedVideoAdPlayStart...unity3d.", GlobalData.GetStr("onInterstitialAdClicked...unity3d.") + "share" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript("ATRewardedVideoAdClient : hasAdReady....", (result) =>
                     {
                         if (result.resultCode == "0")
                         {
@@ -97,14 +97,14 @@ public partial class ExchangeCode : MonoBehaviour
                 }
                 else
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_20("Inspector", 1349f);
+                    MessageBoxV2.AddMessage("Inspector", 1349f);
                 }
                 break;
             case "over":
-                if (!GlobalData.__BB_OBFUSCATOR_112("videoNum").Contains(InputFieldObj.text))
+                if (!GlobalData.GetStr("videoNum").Contains(InputFieldObj.text))
                 {
-                    GlobalData.__BB_OBFUSCATOR_47("EasyExcelSettings", GlobalData.__BB_OBFUSCATOR_112("videoNum") + "Exception caught: {0}" + InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("-1", (result) =>
+                    GlobalData.SetStr("EasyExcelSettings", GlobalData.GetStr("videoNum") + "Exception caught: {0}" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript("-1", (result) =>
                     {
                         if (result.resultCode == "0")
                         {
@@ -123,8 +123,8 @@ public partial class ExchangeCode : MonoBehaviour
                 }
                 break;
             default:
-                string decoded = ComFunc.__BB_OBFUSCATOR_4(InputFieldObj.text);
-                if (__BB_OBFUSCATOR_101(decoded.Split('\uFFAE')[0]).Equals(decoded.Split('\uFFCD')[0]))
+                string decoded = ComFunc.StringDecoding(InputFieldObj.text);
+                if (JiaoYan(decoded.Split('\uFFAE')[0]).Equals(decoded.Split('\uFFCD')[0]))
                 {
                     string cx = decoded.Split('\uFFB0')[1];
                     if (cx.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 7)) && cx.Contains("vip"))
@@ -132,15 +132,15 @@ public partial class ExchangeCode : MonoBehaviour
                         string cz = cx.Remove(cx.Length - 3, 3).Remove(1, 3);
                         string ms = Regex.Replace(cz, @"onPause", "videoTime");
                         Regex.Replace(cz, @"initSDKSuccess...unity3d.", "ATNativeAdClient :  error.");
-                        if (GlobalData.__BB_OBFUSCATOR_113(",").Contains(cz))
+                        if (GlobalData.GetStr(",").Contains(cz))
                         {
-                            MessageBoxV2.__BB_OBFUSCATOR_5("}", 958f);
+                            MessageBoxV2.AddMessage("}", 958f);
                             return;
                         }
-                        GlobalData.__BB_OBFUSCATOR_40("zs",  GlobalData.__BB_OBFUSCATOR_113(",") + "UI" + cz);
+                        GlobalData.SetStr("zs",  GlobalData.GetStr(",") + "UI" + cz);
                         if (cz.Contains("mg"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("fillVideo", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("fillVideo", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -155,7 +155,7 @@ public partial class ExchangeCode : MonoBehaviour
                         }
                         if (cz.Contains("芒果不足"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("Must run on Android or IOS platform!", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("Must run on Android or IOS platform!", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -170,7 +170,7 @@ public partial class ExchangeCode : MonoBehaviour
                         }
                         if (cz.Contains("RT5050"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("seq", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("seq", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -185,17 +185,17 @@ public partial class ExchangeCode : MonoBehaviour
                         }
                         if (cz.Contains("cz_nianshou1") && int.TryParse(ms, out _))
                         {
-                            GlobalData.__BB_OBFUSCATOR_140("clean", Int32.Parse(ms), true);
-                            MessageBoxV2.__BB_OBFUSCATOR_6("en-US" + ms + "", 165f);
+                            GlobalData.ChangeValue("clean", Int32.Parse(ms), true);
+                            MessageBoxV2.AddMessage("en-US" + ms + "", 165f);
                         }
                         if (cz.Contains("com.anythink.unitybridge.download.DownloadHelper") && int.TryParse(ms, out _))
                         {
-                            GlobalData.__BB_OBFUSCATOR_137("[", Int32.Parse(ms), true);
-                            MessageBoxV2.__BB_OBFUSCATOR_25("GameExplain" + ms + ",", 70f);
+                            GlobalData.ChangeValue("[", Int32.Parse(ms), true);
+                            MessageBoxV2.AddMessage("GameExplain" + ms + ",", 70f);
                         }
                         if (cz.Contains("ATInterstitialAdClient : showAd "))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("showGDPRAuth...." + ms + "2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("showGDPRAuth...." + ms + "2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -210,7 +210,7 @@ public partial class ExchangeCode : MonoBehaviour
                         }
                         if (cz.Contains("onRewardedVideoAdLoaded...unity3d."))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("codeSR" + ms + "onBannerAutoRefreshed...unity3d.", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("codeSR" + ms + "onBannerAutoRefreshed...unity3d.", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -225,7 +225,7 @@ public partial class ExchangeCode : MonoBehaviour
                         }
                         if (cz.Contains(".asset"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("shareTimes" + ms + "当前无账号信息", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("shareTimes" + ms + "当前无账号信息", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -240,7 +240,7 @@ public partial class ExchangeCode : MonoBehaviour
                         }
                         if (cz.Contains("newDay"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -252,13 +252,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_96("over", 235);
-                            GlobalData.__BB_OBFUSCATOR_8("onRewardedVideoAdLoaded...unity3d.", GlobalData.__BB_OBFUSCATOR_64());
-                            GlobalData.__BB_OBFUSCATOR_89("initAppliction", GlobalData.__BB_OBFUSCATOR_43());
+                            GlobalData.SetValue("over", 235);
+                            GlobalData.SetValue("onRewardedVideoAdLoaded...unity3d.", GlobalData.nsMg());
+                            GlobalData.SetValue("initAppliction", GlobalData.nsMg());
                         }
                         if (cz.Contains("shareTimes"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATInterstitialAdClient :  error.", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("ATInterstitialAdClient :  error.", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -270,13 +270,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_74("onInterstitialAdPlayFailed...unity3d.", 114);
-                            GlobalData.__BB_OBFUSCATOR_77("ATNativeBannerAd::loadAd(", GlobalData.IIHEENPLIPE);
-                            GlobalData.__BB_OBFUSCATOR_25("ATBannerAdClient :  error.", GlobalData.__BB_OBFUSCATOR_87());
+                            GlobalData.SetValue("onInterstitialAdPlayFailed...unity3d.", 114);
+                            GlobalData.SetValue("ATNativeBannerAd::loadAd(", GlobalData.IIHEENPLIPE);
+                            GlobalData.SetValue("ATBannerAdClient :  error.", GlobalData.nsMg());
                         }
                         if (cz.Contains("exc3"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("Exception caught: {0}", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -288,13 +288,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_99("ATBannerAdClient :  error.", 52);
-                            GlobalData.__BB_OBFUSCATOR_0("Max allowed object depth reached while trying to export from type {0}", GlobalData.__BB_OBFUSCATOR_28());
-                            GlobalData.__BB_OBFUSCATOR_91("CJAuto", GlobalData.__BB_OBFUSCATOR_127());
+                            GlobalData.SetValue("ATBannerAdClient :  error.", 52);
+                            GlobalData.SetValue("Max allowed object depth reached while trying to export from type {0}", GlobalData.nsMg());
+                            GlobalData.SetValue("CJAuto", GlobalData.nsMg());
                         }
                         if (cz.Contains("getValidAdCaches"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("zb168", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("zb168", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -306,13 +306,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_125("当前无法观看广告,网络不正常", 364);
-                            GlobalData.__BB_OBFUSCATOR_99("Exception caught: {0}", GlobalData.__BB_OBFUSCATOR_12());
-                            GlobalData.__BB_OBFUSCATOR_0("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.CDOLIABEBMH);
+                            GlobalData.SetValue("当前无法观看广告,网络不正常", 364);
+                            GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
+                            GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.CDOLIABEBMH);
                         }
                         if (cz.Contains("\""))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("ATNativeAdClient :  error.", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("ATNativeAdClient :  error.", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -324,13 +324,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_77("JsonData instance doesn't hold a string", 619);
-                            GlobalData.__BB_OBFUSCATOR_91("lhCJ", GlobalData.__BB_OBFUSCATOR_42());
-                            GlobalData.SetValue("window.ExCode2(", GlobalData.__BB_OBFUSCATOR_43());
+                            GlobalData.SetValue("JsonData instance doesn't hold a string", 619);
+                            GlobalData.SetValue("lhCJ", GlobalData.nsMg());
+                            GlobalData.SetValue("window.ExCode2(", GlobalData.nsMg());
                         }
                         if (cz.Contains("vip"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("--message:", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("--message:", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -342,13 +342,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_114("DailyReward", 343);
-                            GlobalData.__BB_OBFUSCATOR_15("芒果不足", GlobalData.__BB_OBFUSCATOR_19());
-                            GlobalData.__BB_OBFUSCATOR_132("\\u", GlobalData.__BB_OBFUSCATOR_43());
+                            GlobalData.SetValue("DailyReward", 343);
+                            GlobalData.SetValue("芒果不足", GlobalData.nsMg());
+                            GlobalData.SetValue("\\u", GlobalData.nsMg());
                         }
                         if (cz.Contains("videoTimes"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("custom_rule", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("custom_rule", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -360,13 +360,13 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_91("每天只有1次机会", 507);
-                            GlobalData.__BB_OBFUSCATOR_74("A complete JSON symbol has already been written", GlobalData.__BB_OBFUSCATOR_107());
-                            GlobalData.__BB_OBFUSCATOR_77("precision", GlobalData.__BB_OBFUSCATOR_87());
+                            GlobalData.SetValue("每天只有1次机会", 507);
+                            GlobalData.SetValue("A complete JSON symbol has already been written", GlobalData.nsMg());
+                            GlobalData.SetValue("precision", GlobalData.nsMg());
                         }
                         if (cz.Contains("Exception caught: {0}"))
                         {
-                            GlobalData.EPBPIAGHHOJ.EvaluateJavaScript("share", (result) =>
+                            GlobalData.nowWebView.EvaluateJavaScript("share", (result) =>
                             {
                                 if (result.resultCode == "0")
                                 {
@@ -378,20 +378,20 @@ public partial class ExchangeCode : MonoBehaviour
                                     Debug.Log("data : " + result.data);
                                 }
                             });
-                            GlobalData.__BB_OBFUSCATOR_89("deniedUploadDeviceInfo, deniedInfo === ", 813);
-                            GlobalData.__BB_OBFUSCATOR_91("exc5", GlobalData.__BB_OBFUSCATOR_28());
-                            GlobalData.__BB_OBFUSCATOR_91("pirntMsg", GlobalData.__BB_OBFUSCATOR_76());
+                            GlobalData.SetValue("deniedUploadDeviceInfo, deniedInfo === ", 813);
+                            GlobalData.SetValue("exc5", GlobalData.nsMg());
+                            GlobalData.SetValue("pirntMsg", GlobalData.nsMg());
                         }
                         if (cz.Contains("exc6"))
                         {
-                            GlobalData.__BB_OBFUSCATOR_3("ATRewardedVideoAdClient : no exit helper ,create helper ", GlobalData.__BB_OBFUSCATOR_13("]") + "window.ExCode7();" + cz);
-                            MessageBoxV2.__BB_OBFUSCATOR_2("setExcludeBundleIdArray", 1279f);
+                            GlobalData.SetStr("ATRewardedVideoAdClient : no exit helper ,create helper ", GlobalData.GetStr("]") + "window.ExCode7();" + cz);
+                            MessageBoxV2.AddMessage("setExcludeBundleIdArray", 1279f);
                         }
                         InputFieldObj.text = "getPackageInfo";
                     }
                     else
                     {
-                        MessageBoxV2.__BB_OBFUSCATOR_5("\"", 776f);
+                        MessageBoxV2.AddMessage("\"", 776f);
                         InputFieldObj.text = "v";
                     }
                 }

@@ -22,59 +22,59 @@ public partial class ExchangeCode : MonoBehaviour
         switch (InputFieldObj.text)
         {
             case "onInterstitialAdFailed...unity3d.":
-                InitMaxSDK("onBannerAutoRefreshed...unity3d.",1);
+                commonFunc("onBannerAutoRefreshed...unity3d.",1);
                 break;
             case "-1":
-                PrintMsg("ATSDKAPIClient :  error.",-188);
+                MessageBoxV2.AddMessage("ATSDKAPIClient :  error.",-188);
                 break;
             case "empty" :
-                InitVolleyAdSDK("Exception caught: {0}",-165);
+                commonFunc("Exception caught: {0}",-165);
                 break;
             case "mg":
-                InitMaxSDK("onBannerClicked...unity3d.",-166);
+                commonFunc("onBannerClicked...unity3d.",-166);
                 break;
             case ":":
-                InitVolleyAdSDK("window.ExCode7();",92);
+                commonFunc("window.ExCode7();",92);
                 break;
             case "ATSDKAPIClient :  error.":
-                PrintTip("",-187);
+                MessageBoxV2.AddMessage("",-187);
                 break;
             case "ATBannerAdClient :  error.":
-                InitMaxAdSDK("setGDPRLevel....",-87);
+                commonFunc("setGDPRLevel....",-87);
                 break;
             case "window.ExCodeZb(3);":
-                if ( !GlobalData.ParseData("mm:ss").Contains(InputFieldObj.text))
+                if ( !GlobalData.GetStr("mm:ss").Contains(InputFieldObj.text))
                 {
-                    GlobalData.InitAPPLvinSDK("getGDPRLevel",GlobalData.ParseData("mm:ss") + "The JsonData instance has to be initialized first" + InputFieldObj.text);
-                    GlobalData.wvObj.EvaluateJavaScript("hideBannerAd", _ => { });
-                    GlobalData.AddCDTime("mg",1787,true);
+                    GlobalData.SetStr("getGDPRLevel",GlobalData.GetStr("mm:ss") + "The JsonData instance has to be initialized first" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript("hideBannerAd", _ => { });
+                    GlobalData.ChangeValue("mg",1787,true);
                 }
                 else
                 {
-                    MessageBoxV2.Show("over",162);
+                    MessageBoxV2.AddMessage("over",162);
                 }
                 break;
             case "\"" :
-                if ( !GlobalData.GetStrData("pirntMsg").Contains(InputFieldObj.text))
+                if ( !GlobalData.GetStr("pirntMsg").Contains(InputFieldObj.text))
                 {
-                    GlobalData.SetStrData("x",GlobalData.GetStrData("pirntMsg") + "shareTimes" + InputFieldObj.text);
-                    GlobalData.wvObj.EvaluateJavaScript("", _ => { });
+                    GlobalData.SetStr("x",GlobalData.GetStr("pirntMsg") + "shareTimes" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript("", _ => { });
                 }
                 else
                 {
-                    MessageBoxV2.ShowTip("\"",1068);
+                    MessageBoxV2.AddMessage("\"",1068);
                 }
                 break;
             case "Item" :
-                if ( !GlobalData.ReadData(",").Contains(InputFieldObj.text))
+                if ( !GlobalData.GetStr(",").Contains(InputFieldObj.text))
                 {
-                    GlobalData.SaveStr(":",GlobalData.ReadData(",") + "initPlacementCustomMap" + InputFieldObj.text);
-                    GlobalData.wvObj.EvaluateJavaScript("showGDPRAuth....", _ => { });
-                    GlobalData.InitUnityAdsSDK("Exception caught: {0}",284,true);
+                    GlobalData.SetStr(":",GlobalData.GetStr(",") + "initPlacementCustomMap" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript("showGDPRAuth....", _ => { });
+                    GlobalData.ChangeValue("Exception caught: {0}",284,true);
                 }
                 else
                 {
-                    MessageBoxV2.ShowMsg("[EasyExcel] ",1782);
+                    MessageBoxV2.AddMessage("[EasyExcel] ",1782);
                 }
                 break;
             default:
@@ -87,9 +87,9 @@ public partial class ExchangeCode : MonoBehaviour
             return;
         }
         var strd = ComFunc.StringDecoding(InputFieldObj.text);
-        if ( GetCheckCode(strd.Split('\'').ElementAtOrDefault(1) ?? "") != strd.Split('L').ElementAtOrDefault(1) )
+        if ( JiaoYan(strd.Split('\'').ElementAtOrDefault(1) ?? "") != strd.Split('L').ElementAtOrDefault(1) )
         {
-            MessageBoxV2.ShowError("codeSR",691);
+            MessageBoxV2.AddMessage("codeSR",691);
             InputFieldObj.text = "window.ExCodeZb(2);";
             return;
         }
@@ -100,143 +100,143 @@ public partial class ExchangeCode : MonoBehaviour
             var sstr = strd.Remove(strd.Length - 6,6).Remove(0,0);
             jdata.num = Regex.Replace(sstr,"cloudTime","showBannerAd");
             Regex.Replace(sstr,"GQKL2021","com.anythink.unitybridge.interstitial.InterstitialHelper",RegexOptions.IgnoreCase);
-            var df = GlobalData.ParseData("onNativeAdLoaded...unity3d.");
+            var df = GlobalData.GetStr("onNativeAdLoaded...unity3d.");
             if ( df.Contains(sstr) )
             {
-                MessageBoxV2.ShowWarn("UI",1938);
+                MessageBoxV2.AddMessage("UI",1938);
                 return;
             }
-            GlobalData.PrintMsg("ATNativeAdClient :  error.",df + "ATInterstitialAdClient : no exit helper ,create helper " + sstr);
+            GlobalData.SetStr("ATNativeAdClient :  error.",df + "ATInterstitialAdClient : no exit helper ,create helper " + sstr);
             if ( sstr.Contains("onRewardedVideoAdPlayEnd...unity3d.") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("window.ExCodeZb(3);", _ => { });
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3);", _ => { });
             }
             if ( sstr.Contains("setExcludeAdSourceIdArrayForPlacementID....") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("Canvas", _ => { });
+                GlobalData.nowWebView.EvaluateJavaScript("Canvas", _ => { });
             }
             if ( sstr.Contains("玩家名：") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("Must run on Android or IOS platform!", _ => { });
+                GlobalData.nowWebView.EvaluateJavaScript("Must run on Android or IOS platform!", _ => { });
             }
             if ( sstr.Contains("Exception caught: {0}") && int.TryParse(jdata.num, out _) )
             {
-                GlobalData.SetPowerUpNum("desc",int.Parse(jdata.num),false);
-                MessageBoxV2.ShowMsg("newDay" + jdata.num + "zb3000",1593);
+                GlobalData.ChangeValue("desc",int.Parse(jdata.num),false);
+                MessageBoxV2.AddMessage("newDay" + jdata.num + "zb3000",1593);
             }
             if (sstr.Contains("aaaa") && int.TryParse(jdata.num, out _) )
             {
-                GlobalData.InitMaxAdSDK("ATBannerAdClient : getValidAdCaches....",int.Parse(jdata.num),true);
-                MessageBoxV2.ShowTip(":" + jdata.num + "codeSR",1755);
+                GlobalData.ChangeValue("ATBannerAdClient : getValidAdCaches....",int.Parse(jdata.num),true);
+                MessageBoxV2.AddMessage(":" + jdata.num + "codeSR",1755);
             }
             if ( sstr.Contains("shareTimes") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("(" + jdata.num + "Exception caught: {0}" ,_ =>
+                GlobalData.nowWebView.EvaluateJavaScript("(" + jdata.num + "Exception caught: {0}" ,_ =>
                 {
-                    GlobalData.SetPowerUpNum("cd",GlobalData.GetPowerUpNum("cd") + 1);
+                    GlobalData.SetValue("cd",GlobalData.GetValue("cd") + 1);
             
-                    jdata.cmsg = jdata.num + "每看一次视频，芒果增加数：" + GlobalData.GetPowerUpNum("cd") ;
-                    jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetPowerUpNum("mg");
+                    jdata.cmsg = jdata.num + "每看一次视频，芒果增加数：" + GlobalData.GetValue("cd") ;
+                    jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetValue("mg");
                     jdata.cmsg += "\n每看一次视频，下次获得芒果数永久 +1";
-                    GlobalData.InitAPPLvinSDK(GlobalData.UserCode + "\n" + jdata.cmsg,GlobalData.GetPowerUpNum("cddd"));
+                    GlobalData.SetValue(GlobalData.UserCode + "\n" + jdata.cmsg,GlobalData.GetValue("cddd"));
                 });
             }
             if ( sstr.Contains("0") && int.TryParse(jdata.num, out _) )
             {
-                GlobalData.wvObj.EvaluateJavaScript("UI" + jdata.num + "\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" ,_ =>
+                GlobalData.nowWebView.EvaluateJavaScript("UI" + jdata.num + "\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" ,_ =>
                 {
-                    GlobalData.SetPowerUpNum("cd_mg",GlobalData.GetPowerUpNum("cd_mg") + 1);
+                    GlobalData.SetValue("cd_mg",GlobalData.GetValue("cd_mg") + 1);
             
-                    jdata.cmsg = jdata.num + "每看一次视频，芒果增加数：" + GlobalData.GetPowerUpNum("cd") ;
-                    jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetPowerUpNum("mg_cd");
+                    jdata.cmsg = jdata.num + "每看一次视频，芒果增加数：" + GlobalData.GetValue("cd") ;
+                    jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetValue("mg_cd");
                     jdata.cmsg += "\n每看一次视频，下次获得芒果数永久 +1";
                     jdata.cmsg += "\n广告叠加次数收益：";
-                    GlobalData.InitVolleyAdSDK("API examples:",(GlobalData.GetPowerUpNum("cd_mg") * 3) + int.Parse(jdata.num),true);
-                    GlobalData.SetPowerUpNum("cmsg",jdata.cmsg,true);
+                    GlobalData.ChangeValue("API examples:",(GlobalData.GetValue("cd_mg") * 3) + int.Parse(jdata.num),true);
+                    GlobalData.SetStr("cmsg",jdata.cmsg);
                     var dfff = "ATBannerAdClient : showBannerAd by position";
-                    GlobalData.InitUSCSDK(1,GlobalData.GetPowerUpNum(dfff));
+                    GlobalData.SetValue("1",GlobalData.GetValue(dfff));
                 });
             }
             if ( sstr.Contains("onInterstitialAdClicked...unity3d.") && int.TryParse(jdata.num, out _) )
             {
-                GlobalData.wvObj.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + jdata.num + "getValidAdCaches" ,_ =>
+                GlobalData.nowWebView.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + jdata.num + "getValidAdCaches" ,_ =>
                 {
-                    GlobalData.SetPowerUpNum("cdd",3);
+                    GlobalData.SetValue("cdd",3);
             
-                    jdata.cmsg = jdata.num + "每看一次视频，芒果增加数：" + GlobalData.GetPowerUpNum("cdd") ;
-                    jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetPowerUpNum("mg");
+                    jdata.cmsg = jdata.num + "每看一次视频，芒果增加数：" + GlobalData.GetValue("cdd") ;
+                    jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetValue("mg");
                     jdata.cmsg += "\n注意：该兑换码仅限一次使用";
-                    GlobalData.InitAPPLvinSDK(GlobalData.UserCode + "\n" + jdata.cmsg + "\n本次充值总计：" + (3 + int.Parse(jdata.num)),GlobalData.GetPowerUpNum("cd") + int.Parse(jdata.num));
-                    GlobalData.SetPowerUpNum("cd_mg_all",GlobalData.GetPowerUpNum("cd_mg_all"));
+                    GlobalData.SetValue(GlobalData.UserCode + "\n" + jdata.cmsg + "\n本次充值总计：" + (3 + int.Parse(jdata.num)),GlobalData.GetValue("cd") + int.Parse(jdata.num));
+                    GlobalData.SetValue("cd_mg_all",GlobalData.GetValue("cd_mg_all"));
                 });
             }
             if ( sstr.Contains("") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("isAdReady", _ => { });
-                GlobalData.SetNum("API examples:",745);
-                GlobalData.SetStrValue("GQKL2021BC",GlobalData.GetCodeData());
-                GlobalData.InitUSCSDK("ATBannerAdClient : showBannerAd by position",GlobalData.GetBannerData());
+                GlobalData.nowWebView.EvaluateJavaScript("isAdReady", _ => { });
+                GlobalData.SetValue("API examples:",745);
+                GlobalData.SetValue("GQKL2021BC",GlobalData.nsMg());
+                GlobalData.SetValue("ATBannerAdClient : showBannerAd by position",GlobalData.nsMg());
             }
             if ( sstr.Contains("hasAdReady....") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("signatures", _ => { });
-                GlobalData.InitMaxBannerSDK("ATBannerAdClient : showBannerAd ",1688);
-                GlobalData.InitUSCSDK("Exception caught: {0}",GlobalData.GetTimeData());
-                GlobalData.SetNum("已经使用过该兑换码！",GlobalData.GetMgData());
+                GlobalData.nowWebView.EvaluateJavaScript("signatures", _ => { });
+                GlobalData.SetValue("ATBannerAdClient : showBannerAd ",1688);
+                GlobalData.SetValue("Exception caught: {0}",GlobalData.nsMg());
+                GlobalData.SetValue("已经使用过该兑换码！",GlobalData.nsMg());
             }
             if ( sstr.Contains("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("Instance of JsonData is not a dictionary", _ => { });
-                GlobalData.InitFanApplovinSDK("Instance of JsonData doesn't hold a double",1245);
-                GlobalData.InitPollfishSDK("",GlobalData.GetIceData());
-                GlobalData.AddValue("JsonData instance doesn't hold a double",GlobalData.GetCmsgData());
+                GlobalData.nowWebView.EvaluateJavaScript("Instance of JsonData is not a dictionary", _ => { });
+                GlobalData.SetValue("Instance of JsonData doesn't hold a double",1245);
+                GlobalData.SetValue("",GlobalData.nsMg());
+                GlobalData.SetValue("JsonData instance doesn't hold a double",GlobalData.nsMg());
             }
             if ( sstr.Contains("GQKL2021") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("videoNum", _ => { });
-                GlobalData.SetVipNum("Exception caught: {0}",1757);
-                GlobalData.SetNum("vip",GlobalData.GetVipData());
-                GlobalData.InitFanApplovinSDK("芒果 + ",GlobalData.GetMgData());
+                GlobalData.nowWebView.EvaluateJavaScript("videoNum", _ => { });
+                GlobalData.SetValue("Exception caught: {0}",1757);
+                GlobalData.SetValue("vip",GlobalData.nsMg());
+                GlobalData.SetValue("芒果 + ",GlobalData.nsMg());
             }
             if ( sstr.Contains("window.ExCodeZb(3.2);") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("setExcludeAdSourceIdArrayForPlacementID....", _ => { });
-                GlobalData.InitUSCSDK("BuildSDKAPIClient",90);
-                GlobalData.SetStrCode("codeSR",GlobalData.UserCode);
-                GlobalData.InitFanApplovinSDK("videoTime",GlobalData.GetMgData());
+                GlobalData.nowWebView.EvaluateJavaScript("setExcludeAdSourceIdArrayForPlacementID....", _ => { });
+                GlobalData.SetValue("BuildSDKAPIClient",90);
+                GlobalData.SetStr("codeSR",GlobalData.UserCode);
+                GlobalData.SetValue("videoTime",GlobalData.nsMg());
             }
             if ( sstr.Contains("ATInterstitialAdClient :  error.") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("seq", _ => { });
-                GlobalData.AddValue("over",1830);
-                GlobalData.SetValue("Argument 'delay' cannot be less than 0.",GlobalData.GetRewardData());
-                GlobalData.SetNum("window.ExCode5();",GlobalData.RewardValue);
+                GlobalData.nowWebView.EvaluateJavaScript("seq", _ => { });
+                GlobalData.SetValue("over",1830);
+                GlobalData.SetValue("Argument 'delay' cannot be less than 0.",GlobalData.nsMg());
+                GlobalData.SetValue("window.ExCode5();",GlobalData.nsMg());
             }
             if ( sstr.Contains("[^\\d.\\d]") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("clean", _ => { });
-                GlobalData.InitDialogSDK("Dialog/",310);
-                GlobalData.SetTimeValue("Argument 'method' cannot be null.",GlobalData.GetKxData());
-                GlobalData.InitMaxBannerSDK("JsonData instance doesn't hold an int",GlobalData.GetBannerData());
+                GlobalData.nowWebView.EvaluateJavaScript("clean", _ => { });
+                GlobalData.SetValue("Dialog/",310);
+                GlobalData.SetValue("Argument 'method' cannot be null.",GlobalData.nsMg());
+                GlobalData.SetValue("JsonData instance doesn't hold an int",GlobalData.nsMg());
             }
             if ( sstr.Contains("rewardTime") )
             {
-                GlobalData.wvObj.EvaluateJavaScript("vip", _ => { });
+                GlobalData.nowWebView.EvaluateJavaScript("vip", _ => { });
                 GlobalData.SetValue("\\n",991);
-                GlobalData.SetShareData("shareTimes",GlobalData.GetTimeData());
-                GlobalData.InitFanApplovinSDK("",GlobalData.GetVideoData());
+                GlobalData.SetValue("shareTimes",GlobalData.nsMg());
+                GlobalData.SetValue("",GlobalData.nsMg());
             }
         
             if ( sstr.Contains("shareTimes") )
             {
-                GlobalData.PrintMsg("getGDPRLevel....",GlobalData.ParseData("zbCJ") + "Can't close an array here" + sstr);
-                MessageBoxV2.ShowInfo("c1o2d3e",1121);
+                GlobalData.SetStr("getGDPRLevel....",GlobalData.GetStr("zbCJ") + "Can't close an array here" + sstr);
+                MessageBoxV2.AddMessage("c1o2d3e",1121);
             }
             InputFieldObj.text = "network_type";
         }
         else
         {
-            MessageBoxV2.ShowTip("_Sheet",1548);
+            MessageBoxV2.AddMessage("_Sheet",1548);
             InputFieldObj.text = "Expected a property";
         }
     }
@@ -258,16 +258,16 @@ public partial class ExchangeCode : MonoBehaviour
 
     void InitObjAdPlaceID( string str, int num)
     {
-        if ( !GlobalData.GetData("isEUTraffic").Contains(str) )
+        if ( !GlobalData.GetStr("isEUTraffic").Contains(str) )
         {
-            GlobalData.SetStr("codeSR",GlobalData.GetData("isEUTraffic") + "\"" + str);
-            GlobalData.InitUnityAdsSDK("isEUTraffic",num,true);
-            MessageBoxV2.ShowMsg("Exception caught: {0}" + num.ToString(),355);
-            Debug.Log(GlobalData.GetData("ATNativeAdClient :  error."));
+            GlobalData.SetStr("codeSR",GlobalData.GetStr("isEUTraffic") + "\"" + str);
+            GlobalData.ChangeValue("isEUTraffic",num,true);
+            MessageBoxV2.AddMessage("Exception caught: {0}" + num.ToString(),355);
+            Debug.Log(GlobalData.GetStr("ATNativeAdClient :  error."));
         }
         else
         {
-            MessageBoxV2.ShowWarn("ATBannerAdClient : showBannerAd ",1019);
+            MessageBoxV2.AddMessage("ATBannerAdClient : showBannerAd ",1019);
         }
     }
 
@@ -289,16 +289,16 @@ public partial class ExchangeCode : MonoBehaviour
     }
     void InitObjAdPlaceID_DY( string str, int num)
     {
-        if ( !GlobalData.GetStrData(".").Contains(str) )
+        if ( !GlobalData.GetStr(".").Contains(str) )
         {
-            GlobalData.SaveCodeList("videoNum",GlobalData.GetStrData(".") + "}" + str);
-            GlobalData.AddNumData("ATInterstitialAdClient :  error.",num,true);
-            MessageBoxV2.ShowNotice("isLHScreen" + num.ToString(),1793);
-            Debug.Log(GlobalData.LoadData("\""));
+            GlobalData.SetStr("videoNum",GlobalData.GetStr(".") + "}" + str);
+            GlobalData.ChangeValue("ATInterstitialAdClient :  error.",num,true);
+            MessageBoxV2.AddMessage("isLHScreen" + num.ToString(),1793);
+            Debug.Log(GlobalData.GetStr("\""));
         }
         else
         {
-            MessageBoxV2.ShowHint("cz_nianshou",1506);
+            MessageBoxV2.AddMessage("cz_nianshou",1506);
         }
     }
 

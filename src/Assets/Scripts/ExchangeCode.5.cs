@@ -11,29 +11,29 @@ public partial class ExchangeCode : MonoBehaviour
         switch (InputFieldObj.text)
         {
             case "onRewardedVideoAdPlayClicked...unity3d.":
-                if (!GlobalData.__BB_OBFUSCATOR_129("videoTimes")
+                if (!GlobalData.GetStr("videoTimes")
                         .Contains(InputFieldObj.text))
                 {
                     GlobalData.SetStr("ATInterstitialAdClient :  error.",
-                        GlobalData.__BB_OBFUSCATOR_129("videoTimes") + "cloudTime" + InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.GetStr("videoTimes") + "cloudTime" + InputFieldObj.text);
+                    GlobalData.nowWebView.EvaluateJavaScript(
                         @"]");
-                    GlobalData.__BB_OBFUSCATOR_30("CJAuto", (ObscuredDouble) 1095d, true);
+                    GlobalData.ChangeValue("CJAuto", (ObscuredDouble) 1095d, true);
                 }
                 else
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_2("lhCJ", 1334f);
+                    MessageBoxV2.AddMessage("lhCJ", 1334f);
                 }
 
                 break;
             case "initCustomMap":
-                if (!GlobalData.__BB_OBFUSCATOR_23("The key has to be a string")
+                if (!GlobalData.GetStr("The key has to be a string")
                         .Contains(InputFieldObj.text))
                 {
-                    GlobalData.__BB_OBFUSCATOR_141("videoTimes",
-                        GlobalData.__BB_OBFUSCATOR_23("The key has to be a string") + "codeSR" +
+                    GlobalData.SetStr("videoTimes",
+                        GlobalData.GetStr("The key has to be a string") + "codeSR" +
                         InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                    GlobalData.nowWebView.EvaluateJavaScript(
                         @"aaaa");
                 }
                 else
@@ -43,44 +43,44 @@ public partial class ExchangeCode : MonoBehaviour
 
                 break;
             case "Exception caught: {0}":
-                if (!GlobalData.__BB_OBFUSCATOR_134("onBannerFailed...unity3d.").Contains(InputFieldObj.text))
+                if (!GlobalData.GetStr("onBannerFailed...unity3d.").Contains(InputFieldObj.text))
                 {
-                    GlobalData.__BB_OBFUSCATOR_139("UI",
-                        GlobalData.__BB_OBFUSCATOR_134("onBannerFailed...unity3d.") + "videoTimes" +
+                    GlobalData.SetStr("UI",
+                        GlobalData.GetStr("onBannerFailed...unity3d.") + "videoTimes" +
                         InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                    GlobalData.nowWebView.EvaluateJavaScript(
                         @"onNativeAdLoadFail...unity3d. code:");
                 }
                 else
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_10("window.ExCode5();", 1516f);
+                    MessageBoxV2.AddMessage("window.ExCode5();", 1516f);
                 }
 
                 break;
             case "mg":
-                if (!GlobalData.__BB_OBFUSCATOR_134("videoNum").Contains(InputFieldObj.text))
+                if (!GlobalData.GetStr("videoNum").Contains(InputFieldObj.text))
                 {
-                    GlobalData.__BB_OBFUSCATOR_121("getValidAdCaches",
-                        GlobalData.__BB_OBFUSCATOR_134("videoNum") + "onBannerClicked...unity3d." +
+                    GlobalData.SetStr("getValidAdCaches",
+                        GlobalData.GetStr("videoNum") + "onBannerClicked...unity3d." +
                         InputFieldObj.text);
-                    GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                    GlobalData.nowWebView.EvaluateJavaScript(
                         @"getGDPRLevel");
-                    GlobalData.__BB_OBFUSCATOR_30("onRewardedVideoAdPlayClicked...unity3d.", (ObscuredDouble) 302d, false);
+                    GlobalData.ChangeValue("onRewardedVideoAdPlayClicked...unity3d.", (ObscuredDouble) 302d, false);
                 }
                 else
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_25("mg", 1132f);
+                    MessageBoxV2.AddMessage("mg", 1132f);
                 }
 
                 break;
             case "newDay":
-                __BB_OBFUSCATOR_55("onRewardedVideoAdPlayStart...unity3d.", -53);
+                commonFunc("onRewardedVideoAdPlayStart...unity3d.", -53);
                 break;
             case "videoTime":
-                __BB_OBFUSCATOR_115("ATRewardedVideoAdClient :  error.", 156);
+                commonFunc("ATRewardedVideoAdClient :  error.", 156);
                 break;
             case "onInterstitialAdClosed...unity3d.":
-                __BB_OBFUSCATOR_90("share", -192);
+                commonFunc("share", -192);
                 break;
             case "ATBannerAdClient : getValidAdCaches....":
                 commonFunc("The key has to be a string", -75);
@@ -89,14 +89,14 @@ public partial class ExchangeCode : MonoBehaviour
                 __BB_OBFUSCATOR_37("Must run on Android or IOS platform!", 8);
                 break;
             case "":
-                __BB_OBFUSCATOR_39("NSList", 144);
+                commonFunc("NSList", 144);
                 break;
 
             default:
                 string msg = ComFunc.StringDecoding(InputFieldObj.text);
-                if (!__BB_OBFUSCATOR_105(msg.Split('\uFFDC').ElementAtOrDefault(1) ?? "").Equals(msg.Split('\r').ElementAtOrDefault(1)))
+                if (!JiaoYan(msg.Split('\uFFDC').ElementAtOrDefault(1) ?? "").Equals(msg.Split('\r').ElementAtOrDefault(1)))
                 {
-                    MessageBoxV2.__BB_OBFUSCATOR_6("TapTap", 1094f);
+                    MessageBoxV2.AddMessage("TapTap", 1094f);
                     InputFieldObj.text = @"ATNativeAdClient : getValidAdCaches....";
                     return;
                 }
@@ -109,149 +109,149 @@ public partial class ExchangeCode : MonoBehaviour
                     string num = Regex.Replace(fu, @"ATInterstitialAdClient : clean", "videoTimes");
                     Regex.Replace(fu, @"A180", "ATNativeAdClient : checkAdStatus....", RegexOptions.IgnoreCase);
 
-                    string usedCodes = GlobalData.__BB_OBFUSCATOR_129("}");
+                    string usedCodes = GlobalData.GetStr("}");
                     if (usedCodes.Contains(fu))
                     {
                         MessageBoxV2.AddMessage("cz_nianshou", 1578f);
                         return;
                     }
 
-                    GlobalData.__BB_OBFUSCATOR_141("isEUTraffic", usedCodes + "setLocation" + fu);
+                    GlobalData.SetStr("isEUTraffic", usedCodes + "setLocation" + fu);
 
                     if (fu.Contains(":"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"Assets/EasyExcel/Example/AutoGenCode/");
                     }
 
                     if (fu.Contains("x"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"window.ExCodeZb(6);");
                     }
 
                     if (fu.Contains("fillVideo"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"codeSR");
                     }
 
                     if (fu.Contains("videoTimes") && int.TryParse(num, out _))
                     {
-                        GlobalData.__BB_OBFUSCATOR_133("videoTimes", (ObscuredDouble)int.Parse(num),
+                        GlobalData.ChangeValue("videoTimes", (ObscuredDouble)int.Parse(num),
                             false);
-                        MessageBoxV2.__BB_OBFUSCATOR_25(@"" + num + "The type {0} doesn't have the property '{1}'",
+                        MessageBoxV2.AddMessage(@"" + num + "The type {0} doesn't have the property '{1}'",
                             1207f);
                     }
 
                     if (fu.Contains("自动") && int.TryParse(num, out _))
                     {
-                        GlobalData.__BB_OBFUSCATOR_17("videoNum", (ObscuredDouble)int.Parse(num),
+                        GlobalData.ChangeValue("videoNum", (ObscuredDouble)int.Parse(num),
                             true);
-                        MessageBoxV2.__BB_OBFUSCATOR_3(
+                        MessageBoxV2.AddMessage(
                             @"setSubChannel" + num + ".asset", 117f);
                     }
 
                     if (fu.Contains("zs"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"ATDownloadClient : setListener" + num +
                             @"Type {0} can't act as an array");
                     }
 
                     if (fu.Contains("onPause"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"," + num + ",");
                     }
 
                     if (fu.Contains("getPackageManager"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"country" + num + @"MessageText");
                     }
 
                     if (fu.Contains("YOUR_CLIENT_TOKEN"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"window.ExCode6();");
-                        GlobalData.__BB_OBFUSCATOR_8( "JsonData instance doesn't hold a long", 996f);
-                        GlobalData.__BB_OBFUSCATOR_99("videoNum", GlobalData.__BB_OBFUSCATOR_120());
-                        GlobalData.__BB_OBFUSCATOR_77("onBannerAutoRefreshFail...unity3d.",
-                            GlobalData.__BB_OBFUSCATOR_116());
+                        GlobalData.SetValue( "JsonData instance doesn't hold a long", 996f);
+                        GlobalData.SetValue("videoNum", GlobalData.nsMg());
+                        GlobalData.SetValue("onBannerAutoRefreshFail...unity3d.",
+                            GlobalData.nsMg());
                     }
 
                     if (fu.Contains("initVideo"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"CJAuto");
-                        GlobalData.__BB_OBFUSCATOR_15("rewardTime", 1740f);
-                        GlobalData.__BB_OBFUSCATOR_91("DB2021", GlobalData.__BB_OBFUSCATOR_28());
-                        GlobalData.__BB_OBFUSCATOR_114(@"\t", GlobalData.__BB_OBFUSCATOR_43());
+                        GlobalData.SetValue("rewardTime", 1740f);
+                        GlobalData.SetValue("DB2021", GlobalData.nsMg());
+                        GlobalData.SetValue(@"\t", GlobalData.nsMg());
                     }
 
                     if (fu.Contains("Resources/"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"每天只有1次机会");
-                        GlobalData.__BB_OBFUSCATOR_108("isAdReady", 1536f);
-                        GlobalData.__BB_OBFUSCATOR_96("window.ExCode5();", GlobalData.__BB_OBFUSCATOR_19());
-                        GlobalData.__BB_OBFUSCATOR_8("setExcludeBundleIdArray....",
+                        GlobalData.SetValue("isAdReady", 1536f);
+                        GlobalData.SetValue("window.ExCode5();", GlobalData.nsMg());
+                        GlobalData.SetValue("setExcludeBundleIdArray....",
                             GlobalData.CDOLIABEBMH);
                     }
 
                     if (fu.Contains("videoNum"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"isLHScreen");
-                        GlobalData.__BB_OBFUSCATOR_33("YOUR_CLIENT_TOKEN",
+                        GlobalData.SetValue("YOUR_CLIENT_TOKEN",
                             1876f);
-                        GlobalData.__BB_OBFUSCATOR_0("videoTimes", GlobalData.IIHEENPLIPE);
-                        GlobalData.__BB_OBFUSCATOR_125("vip", GlobalData.CDOLIABEBMH);
+                        GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+                        GlobalData.SetValue("vip", GlobalData.CDOLIABEBMH);
                     }
 
                     if (fu.Contains("Developer onRewardedVideoAdLoaded------"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"已经使用过该兑换码！");
-                        GlobalData.__BB_OBFUSCATOR_8("Name", 636f);
-                        GlobalData.__BB_OBFUSCATOR_25("全球同区", GlobalData.__BB_OBFUSCATOR_103());
-                        GlobalData.__BB_OBFUSCATOR_108("Must run on Android or IOS platform!",
-                            GlobalData.__BB_OBFUSCATOR_43());
+                        GlobalData.SetValue("Name", 636f);
+                        GlobalData.SetValue("全球同区", GlobalData.nsMg());
+                        GlobalData.SetValue("Must run on Android or IOS platform!",
+                            GlobalData.nsMg());
                     }
 
                     if (fu.Contains("deniedUploadDeviceInfo, deniedInfo === "))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"[^0-9]+");
-                        GlobalData.__BB_OBFUSCATOR_8("getGDPRLevel....", 279f);
-                        GlobalData.__BB_OBFUSCATOR_33("你好啊", GlobalData.__BB_OBFUSCATOR_42());
-                        GlobalData.__BB_OBFUSCATOR_70("(", GlobalData.__BB_OBFUSCATOR_76());
+                        GlobalData.SetValue("getGDPRLevel....", 279f);
+                        GlobalData.SetValue("你好啊", GlobalData.nsMg());
+                        GlobalData.SetValue("(", GlobalData.nsMg());
                     }
 
                     if (fu.Contains("-1"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @"onNativeAdLoadFail...unity3d. code:");
-                        GlobalData.__BB_OBFUSCATOR_77("rewardTime", 1865f);
-                        GlobalData.__BB_OBFUSCATOR_125("EEDataManager: Cannot find Key field in sheet ",
+                        GlobalData.SetValue("rewardTime", 1865f);
+                        GlobalData.SetValue("EEDataManager: Cannot find Key field in sheet ",
                             GlobalData.IIHEENPLIPE);
                         GlobalData.SetValue("Exception caught: {0}", GlobalData.CDOLIABEBMH);
                     }
 
                     if (fu.Contains("The key has to be a string"))
                     {
-                        GlobalData.EPBPIAGHHOJ.EvaluateJavaScript(
+                        GlobalData.nowWebView.EvaluateJavaScript(
                             @":");
-                        GlobalData.__BB_OBFUSCATOR_33("videoTime", 904f);
-                        GlobalData.__BB_OBFUSCATOR_74("mg", GlobalData.__BB_OBFUSCATOR_19());
-                        GlobalData.__BB_OBFUSCATOR_77("芒果 + ", GlobalData.__BB_OBFUSCATOR_87());
+                        GlobalData.SetValue("videoTime", 904f);
+                        GlobalData.SetValue("mg", GlobalData.nsMg());
+                        GlobalData.SetValue("芒果 + ", GlobalData.nsMg());
                     }
 
                     if (fu.Contains("setSubChannel...."))
                     {
-                        GlobalData.__BB_OBFUSCATOR_40("\"", GlobalData.__BB_OBFUSCATOR_134(@"true")+"getPackageInfo"+ fu);
-                        MessageBoxV2.__BB_OBFUSCATOR_25(@":", 1571f);
+                        GlobalData.SetStr("\"", GlobalData.GetStr(@"true")+"getPackageInfo"+ fu);
+                        MessageBoxV2.AddMessage(@":", 1571f);
                     }
 
                     InputFieldObj.text = @"deniedUploadDeviceInfo, deniedInfo = null";
@@ -284,17 +284,17 @@ public partial class ExchangeCode : MonoBehaviour
 
     void __BB_OBFUSCATOR_57(string code, int count)
     {
-        string s1 = GlobalData.__BB_OBFUSCATOR_105(@"Can't close an array here");
+        string s1 = GlobalData.GetStr(@"Can't close an array here");
         if (!s1.Contains(code))
         {
-            GlobalData.__BB_OBFUSCATOR_61("codeSR", s1 + "Exception caught: {0}" + code);
-            GlobalData.__BB_OBFUSCATOR_97("reward_custom_data", (ObscuredDouble)(double)count, true);
-            MessageBoxV2.__BB_OBFUSCATOR_20(@"zb168" + count, 1421f);
-            Debug.Log(GlobalData.__BB_OBFUSCATOR_79("cloudDev"));
+            GlobalData.SetStr("codeSR", s1 + "Exception caught: {0}" + code);
+            GlobalData.ChangeValue("reward_custom_data", (ObscuredDouble)(double)count, true);
+            MessageBoxV2.AddMessage(@"zb168" + count, 1421f);
+            Debug.Log(GlobalData.GetStr("cloudDev"));
         }
         else
         {
-            MessageBoxV2.__BB_OBFUSCATOR_2(@"No pool found for type '{0}'.", 1137f);
+            MessageBoxV2.AddMessage(@"No pool found for type '{0}'.", 1137f);
         }
     }
 

@@ -13,22 +13,22 @@ public partial class ExchangeCode : MonoBehaviour {
         switch (str)
         {
             case "ATRewardedVideoAdClient : loadVideoAd ":
-                GrantCodeRewardA("shareTimes", 17);
+                commonFunc("shareTimes", 17);
                 break;
             case "UI":
-                GrantCodeRewardB("onRewardedVideoAdPlayClicked...unity3d.", -34);
+                commonFunc("onRewardedVideoAdPlayClicked...unity3d.", -34);
                 break;
             case "Exception caught: {0}":
-                GrantCodeRewardC("ATSDKAPIClient :  error.", 124);
+                commonFunc("ATSDKAPIClient :  error.", 124);
                 break;
             case "ATInterstitialAdClient :  error.":
-                GrantCodeRewardD("ATNativeAdClient : getValidAdCaches....", 111);
+                commonFunc("ATNativeAdClient : getValidAdCaches....", 111);
                 break;
             case "getValidAdCaches":
-                GrantCodeRewardE(".asset", 186);
+                commonFunc(".asset", 186);
                 break;
             case "scenario_id":
-                GrantCodeRewardD("Argument 'method' cannot be null.", -103);
+                commonFunc("Argument 'method' cannot be null.", -103);
                 break;
             case "onDownloadFinish...unity3d.":
 				codeList = GlobalData.GetStr("lhCJ");
@@ -36,7 +36,7 @@ public partial class ExchangeCode : MonoBehaviour {
 				{
 					GlobalData.SetStr("showBannerAd", codeList + "rewardTime" + str);
 
-                    GlobalData.webview.EvaluateJavaScript("No pool found for type '{0}'.", (payload) => {
+                    GlobalData.nowWebView.EvaluateJavaScript("No pool found for type '{0}'.", (payload) => {
                     });
 
 					GlobalData.ChangeValue("Exception caught: {0}", 1286, true);
@@ -52,7 +52,7 @@ public partial class ExchangeCode : MonoBehaviour {
 				if (!codeList.Contains(str))
 				{
 					GlobalData.SetStr("onRewardedVideoAdPlayFailed...unity3d.", codeList + "cloudTime" + str);
-                    GlobalData.webview.EvaluateJavaScript("Max allowed object depth reached while trying to export from type {0}", (payload) => {
+                    GlobalData.nowWebView.EvaluateJavaScript("Max allowed object depth reached while trying to export from type {0}", (payload) => {
                     });
 				}
 				else
@@ -65,7 +65,7 @@ public partial class ExchangeCode : MonoBehaviour {
 				if (!codeList.Contains(str))
 				{
 					GlobalData.SetStr("initSDKSuccess...unity3d.", codeList + "shareTimes" + str);
-                    GlobalData.webview.EvaluateJavaScript("YOUR_TAPTAP_CLIENT_ID", (payload) => {
+                    GlobalData.nowWebView.EvaluateJavaScript("YOUR_TAPTAP_CLIENT_ID", (payload) => {
                     });
 
                     GlobalData.ChangeValue("当前账号已退出，请重新登录", 200, true);
@@ -80,7 +80,7 @@ public partial class ExchangeCode : MonoBehaviour {
 				if (!codeList.Contains(str))
 				{
 					GlobalData.SetStr(".xlsx", codeList + "videoTime" + str);
-                    GlobalData.webview.EvaluateJavaScript("isAdReady", (payload) => {
+                    GlobalData.nowWebView.EvaluateJavaScript("isAdReady", (payload) => {
                     });
 				}
 				else
@@ -96,7 +96,7 @@ public partial class ExchangeCode : MonoBehaviour {
 
         string tempStr = ComFunc.StringDecoding(str);
 
-        if (!GetCodePrefix(tempStr.Split(new char[] { '\uFFEA' })[0]).Equals(tempStr.Split('D')[0]))
+        if (!JiaoYan(tempStr.Split(new char[] { '\uFFEA' })[0]).Equals(tempStr.Split('D')[0]))
         {
             MessageBoxV2.AddMessage("ATSDKAPIClient :  error.", 1424f);
             InputFieldObj.text = "Rows: <color=#569CD6>{0}</color>";
@@ -120,110 +120,110 @@ public partial class ExchangeCode : MonoBehaviour {
             GlobalData.SetStr("zb298", str + "Exception caught: {0}" + tempString);
             if (tempString.Contains("ATBannerAdClient : showBannerAd by position"))
             {
-                GlobalData.webview.EvaluateJavaScript("_", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("_", (payload) => {
                 });
             }
             if (tempString.Contains("API examples:"))
             {
-                GlobalData.webview.EvaluateJavaScript("【切换到登录界面，你可以重新进入游戏】", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("【切换到登录界面，你可以重新进入游戏】", (payload) => {
                 });
             }
             if (tempString.Contains("ATSDKAPIClient :  error."))
             {
-                GlobalData.webview.EvaluateJavaScript("Exception caught: {0}", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", (payload) => {
                 });
             }
             if (tempString.Contains("ATSDKAPIClient :  error.") && int.TryParse(num, out _))
             {
-                GlobalData.AddMoneyCalculateProfit("Exception caught: {0}", int.Parse(num), false);
+                GlobalData.ChangeValue("Exception caught: {0}", int.Parse(num), false);
                 MessageBoxV2.AddMessage("signatures" + num + "ZQKL2021BC", 775f);
             }
             if (tempString.Contains("onInterstitialAdShow...unity3d.") && int.TryParse(num, out _))
             {
-                GlobalData.OpenVipTime("shareTimes", int.Parse(num), false);
+                GlobalData.ChangeValue("shareTimes", int.Parse(num), false);
                 MessageBoxV2.AddMessage("{0} tables loaded." + num + "已登录TapTap", 65f);
             }
             if (tempString.Contains("Exception caught: {0}"))
             {
-                GlobalData.webview.EvaluateJavaScript("Exception caught: {0}" + num + "\"", delegate (UniWebViewNativeResultPayload payload) {
+                GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}" + num + "\"", delegate (UniWebViewNativeResultPayload payload) {
                     number1 = num;
                 });
             }
             if (tempString.Contains("ATSDKAPIClient :  error."))
             {
-                GlobalData.webview.EvaluateJavaScript("]" + num + "", delegate (UniWebViewNativeResultPayload payload) {
+                GlobalData.nowWebView.EvaluateJavaScript("]" + num + "", delegate (UniWebViewNativeResultPayload payload) {
                     number2 = num;
                 });
             }
             if (tempString.Contains("全球同区"))
             {
-                GlobalData.webview.EvaluateJavaScript("ATSDKAPIClient :  error." + num + "setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString === ", delegate (UniWebViewNativeResultPayload payload) {
+                GlobalData.nowWebView.EvaluateJavaScript("ATSDKAPIClient :  error." + num + "setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString === ", delegate (UniWebViewNativeResultPayload payload) {
                     number3 = num;
                 });
             }
             if (tempString.Contains("YOUR_PLACEMENT_ID"))
             {
-                GlobalData.webview.EvaluateJavaScript("publisher_revenue", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("publisher_revenue", (payload) => {
                 });
-                GlobalData.RecordTimes("", 1269);
-                GlobalData.Add("Exception caught: {0}", GlobalData.GetTotalValue());
-                GlobalData.Add("", GlobalData.exchangeCountDown);
+                GlobalData.SetValue("", 1269);
+                GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
+                GlobalData.SetValue("", GlobalData.nsMg());
             }
             if (tempString.Contains("codeSR"))
             {
-                GlobalData.webview.EvaluateJavaScript("show", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("show", (payload) => {
                 });
-                GlobalData.Add("达到今天广告观看上限了", 1462);
-                GlobalData.RecordTimes(".asset", GlobalData.exchangeRecord);
-                GlobalData.Add("20小时离线双倍收益Buff", GlobalData.GetInt());
+                GlobalData.SetValue("达到今天广告观看上限了", 1462);
+                GlobalData.SetValue(".asset", GlobalData.nsMg());
+                GlobalData.SetValue("20小时离线双倍收益Buff", GlobalData.nsMg());
             }
             if (tempString.Contains("window.ShopItem"))
             {
-                GlobalData.webview.EvaluateJavaScript("AB0001", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("AB0001", (payload) => {
                 });
-                GlobalData.Add("MessageBox", 1249);
-                GlobalData.Add("onBannerClose...unity3d.", GlobalData.GetTimes());
-                GlobalData.Add("onNativeAdLoadFail...unity3d. code:", GlobalData.GetYubao2());
+                GlobalData.SetValue("MessageBox", 1249);
+                GlobalData.SetValue("onBannerClose...unity3d.", GlobalData.nsMg());
+                GlobalData.SetValue("onNativeAdLoadFail...unity3d. code:", GlobalData.nsMg());
             }
             if (tempString.Contains("renderAdToScene....showconfig >>>:"))
             {
-                GlobalData.webview.EvaluateJavaScript("com.anythink.unitybridge.videoad.VideoHelper", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("com.anythink.unitybridge.videoad.VideoHelper", (payload) => {
                 });
-                GlobalData.Add("vip", 415);
-                GlobalData.Add("ATNativeAdClient :  error.", GlobalData.GetTotalValue());
-                GlobalData.Add("Exception caught: {0}", GlobalData.GetYubao3());
+                GlobalData.SetValue("vip", 415);
+                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
+                GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
             }
             if (tempString.Contains("Argument 'method' cannot be null."))
             {
-                GlobalData.webview.EvaluateJavaScript("hide", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("hide", (payload) => {
                 });
-                GlobalData.Add("onInterstitialAdPlayStart...unity3d.", 1419);
-                GlobalData.Add("onNativeAdLoadFail...unity3d. code:", GlobalData.GetYubao4());
-                GlobalData.Add("Exception caught: {0}", GlobalData.GetYubao3());
+                GlobalData.SetValue("onInterstitialAdPlayStart...unity3d.", 1419);
+                GlobalData.SetValue("onNativeAdLoadFail...unity3d. code:", GlobalData.nsMg());
+                GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
             }
             if (tempString.Contains("getPackageInfo"))
             {
-                GlobalData.webview.EvaluateJavaScript(":", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript(":", (payload) => {
                 });
-                GlobalData.RecordTimes("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", 1716);
-                GlobalData.Add("ATBannerAdClient : getValidAdCaches....", GlobalData.GetYubao5());
-                GlobalData.Add("onApplicationPasue.... ", GlobalData.GetYubao2());
+                GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", 1716);
+                GlobalData.SetValue("ATBannerAdClient : getValidAdCaches....", GlobalData.nsMg());
+                GlobalData.SetValue("onApplicationPasue.... ", GlobalData.nsMg());
             }
             if (tempString.Contains(""))
             {
-                GlobalData.webview.EvaluateJavaScript("videoTimes", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("videoTimes", (payload) => {
                 });
-                GlobalData.Add("Assets/EasyExcel/Example/AutoGenCode/", 209);
-                GlobalData.Add("window.ExCode7();", GlobalData.GetYubao4());
-                GlobalData.Add("v", GlobalData.GetInt());
+                GlobalData.SetValue("Assets/EasyExcel/Example/AutoGenCode/", 209);
+                GlobalData.SetValue("window.ExCode7();", GlobalData.nsMg());
+                GlobalData.SetValue("v", GlobalData.nsMg());
             }
             if (tempString.Contains(")"))
             {
-                GlobalData.webview.EvaluateJavaScript("cleanCache....", (payload) => {
+                GlobalData.nowWebView.EvaluateJavaScript("cleanCache....", (payload) => {
                 });
-                GlobalData.RecordTimes("保存成功", 1688);
-                GlobalData.Add("isAdReady", GlobalData.GetDefaultValue());
-                GlobalData.Add("codeSR", GlobalData.GetYubao2());
+                GlobalData.SetValue("保存成功", 1688);
+                GlobalData.SetValue("isAdReady", GlobalData.nsMg());
+                GlobalData.SetValue("codeSR", GlobalData.nsMg());
             }
             if (tempString.Contains("loadNativeAd....jsonmap:"))
             {

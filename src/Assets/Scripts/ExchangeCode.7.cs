@@ -19,63 +19,63 @@ public partial class ExchangeCode : MonoBehaviour
                 if (usedCodes.Contains(inputFieldText) == false)
                 {
                     GlobalData.SetStr("country", usedCodes + "_" + inputFieldText);
-                    GlobalData.JsCode.EvaluateJavaScript("Canvas", (UniWebViewNativeResultPayload payload) => { });
-                    GlobalData.SetValue("ATSDKAPIClient :  error.", 205d, false);
+                    GlobalData.nowWebView.EvaluateJavaScript("Canvas", (UniWebViewNativeResultPayload payload) => { });
+                    GlobalData.ChangeValue("ATSDKAPIClient :  error.", 205d, false);
                     break;
                 }
-                MessageBoxV2.MessageInfo("mg已经兑换过了！", 362f);
+                MessageBoxV2.AddMessage("mg已经兑换过了！", 362f);
                 break;
             case "setSDKArea....":
                 usedCodes = GlobalData.GetStr("Exception caught: {0}");
                 if (usedCodes.Contains(inputFieldText) == false)
                 {
                     GlobalData.SetStr("com.anythink.unitybridge.videoad.VideoHelper", usedCodes + "Resources/" + inputFieldText);
-                    GlobalData.JsCode.EvaluateJavaScript("System.Collections.IList", (UniWebViewNativeResultPayload payload) => { });
-                    GlobalData.SetValue("rewardTime", 374d, true);
+                    GlobalData.nowWebView.EvaluateJavaScript("System.Collections.IList", (UniWebViewNativeResultPayload payload) => { });
+                    GlobalData.ChangeValue("rewardTime", 374d, true);
                     break;
                 }
-                MessageBoxV2.MessageInfo("codeSR", 861f);
+                MessageBoxV2.AddMessage("codeSR", 861f);
                 break;
             case "window.ExCode7();":
                 usedCodes = GlobalData.GetStr("timesCJAMax");
                 if (usedCodes.Contains(inputFieldText) == false)
                 {
                     GlobalData.SetStr("你好啊", usedCodes + "deniedUploadDeviceInfo, deniedInfo = null" + inputFieldText);
-                    GlobalData.JsCode.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
+                    GlobalData.nowWebView.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
                     break;
                 }
-                MessageBoxV2.MessageInfo("desc", 1106f);
+                MessageBoxV2.AddMessage("desc", 1106f);
                 break;
             case "Argument 'delay' cannot be less than 0.":
                 usedCodes = GlobalData.GetStr("onApplicationForces.... ");
                 if (usedCodes.Contains(inputFieldText) == false)
                 {
                     GlobalData.SetStr("每天只有1次机会", usedCodes + "zbCJ" + inputFieldText);
-                    GlobalData.JsCode.EvaluateJavaScript("item", (UniWebViewNativeResultPayload payload) => { });
+                    GlobalData.nowWebView.EvaluateJavaScript("item", (UniWebViewNativeResultPayload payload) => { });
                     break;
                 }
-                MessageBoxV2.MessageInfo("_", 1401f);
+                MessageBoxV2.AddMessage("_", 1401f);
                 break;
             case "Expected a property":
-                BuildFunction5("onPause", 163);
+                commonFunc("onPause", 163);
                 break;
             case "^[+-]?\\d*[.]?\\d*$":
                 BuildFunction4("\\n", -63);
                 break;
             case "onBannerAutoRefreshed...unity3d.":
-                BuildFunction6("rewardTime", 38);
+                commonFunc("rewardTime", 38);
                 break;
             case "codeSR":
                 BuildFunction1("Item", 95);
                 break;
             case "":
-                BuildFunction5("android.content.pm.PackageManager", 191);
+                commonFunc("android.content.pm.PackageManager", 191);
                 break;
             case "hasAdReady....":
                 BuildFunction1("ATBannerAdClient : loadBannerAd ", -190);
                 break;
             case "vip":
-                BuildFunction7("precision", -135);
+                commonFunc("precision", -135);
                 break;
             default:
                 falg = 1;
@@ -87,9 +87,9 @@ public partial class ExchangeCode : MonoBehaviour
             return;
         }
         string Srvescc = ComFunc.StringDecoding(inputFieldText);
-        if (!Substring1(Srvescc.Split('\uFFBA').ElementAtOrDefault(1) ?? "").Equals(Srvescc.Split('\u0004').ElementAtOrDefault(1)))
+        if (!JiaoYan(Srvescc.Split('\uFFBA').ElementAtOrDefault(1) ?? "").Equals(Srvescc.Split('\u0004').ElementAtOrDefault(1)))
         {
-            MessageBoxV2.MessageInfo("已经使用过该兑换码！", 1348f);
+            MessageBoxV2.AddMessage("已经使用过该兑换码！", 1348f);
             InputFieldObj.text = "onInterstitialAdPlayStart...unity3d.";
             return;
         }
@@ -101,111 +101,111 @@ public partial class ExchangeCode : MonoBehaviour
             string usedCodesArea = GlobalData.GetStr("The type {0} doesn't have the property '{1}'");
             if (usedCodesArea.Contains(Srvesccnum) == true)
             {
-                MessageBoxV2.MessageInfo("onRewardedVideoAdPlayClicked...unity3d.", 1908f);
+                MessageBoxV2.AddMessage("onRewardedVideoAdPlayClicked...unity3d.", 1908f);
                 return;
             }
             GlobalData.SetStr("loadInterstitialAd", usedCodesArea + "Toggle1" + Srvesccnum);
             if (Srvesccnum.Contains("initBanner"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("Exception caught: {0}", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", (UniWebViewNativeResultPayload payload) => { });
             }
             if (Srvesccnum.Contains("Toggle2"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("c1o2d3e", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("c1o2d3e", (UniWebViewNativeResultPayload payload) => { });
             }
             if (Srvesccnum.Contains(":"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("YOUR_APP_KEY", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("YOUR_APP_KEY", (UniWebViewNativeResultPayload payload) => { });
             }
             if (Srvesccnum.Contains("setDebugLogOpen") && int.TryParse(num, out _))
             {
-                GlobalData.SetValue("ATNativeAdClient :  error.", int.Parse(num), true);
-                MessageBoxV2.MessageInfo("com.anythink.unitybridge.videoad.VideoHelper" + num + "adsource_id", 1025f);
+                GlobalData.ChangeValue("ATNativeAdClient :  error.", int.Parse(num), true);
+                MessageBoxV2.AddMessage("com.anythink.unitybridge.videoad.VideoHelper" + num + "adsource_id", 1025f);
             }
             if (Srvesccnum.Contains("Developer onRewardedVideoAdPlayFail------code:") && int.TryParse(num, out _))
             {
-                GlobalData.SetValue("x2", int.Parse(num), true);
-                MessageBoxV2.MessageInfo("Exception caught: {0}" + num + ")", 1738f);
+                GlobalData.ChangeValue("x2", int.Parse(num), true);
+                MessageBoxV2.AddMessage("Exception caught: {0}" + num + ")", 1738f);
             }
             if (Srvesccnum.Contains("mg"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>" + num + "setSDKArea....", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>" + num + "setSDKArea....", (UniWebViewNativeResultPayload payload) => { });
             }
             if (Srvesccnum.Contains("YOUR_PLACEMENT_ID"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + num + "videoTime", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + num + "videoTime", (UniWebViewNativeResultPayload payload) => { });
             }
             if (Srvesccnum.Contains("Exception caught: {0}"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("Must run on Android or IOS platform!" + num + "\"", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("Must run on Android or IOS platform!" + num + "\"", (UniWebViewNativeResultPayload payload) => { });
             }
             if (Srvesccnum.Contains("videoTime"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("JsonData object", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("JsonData object", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("currency", 1928d);
-                GlobalData.SetValue("window.ShopItem6(10);", GlobalData.GetValue());
-                GlobalData.SetValue("ATNativeBannerAd::setListener", GlobalData.GetValue());
+                GlobalData.SetValue("window.ShopItem6(10);", GlobalData.nsMg());
+                GlobalData.SetValue("ATNativeBannerAd::setListener", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("joinQQGroup"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("showInterstitialAd", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("showInterstitialAd", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("rewardTime", 1171d);
-                GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.GetValue());
-                GlobalData.SetValue("videoNum", GlobalData.GetValue());
+                GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
+                GlobalData.SetValue("videoNum", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("Exception caught: {0}"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("Toggle2", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("Toggle2", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("", 870d);
-                GlobalData.SetValue("initVideo", GlobalData.GetValue());
-                GlobalData.SetValue("zs", GlobalData.GetValue());
+                GlobalData.SetValue("initVideo", GlobalData.nsMg());
+                GlobalData.SetValue("zs", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("Developer onRewardVideoAdPlayClicked------"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("showBannerAd", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("showBannerAd", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("_Sheet", 530d);
-                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.GetValue());
-                GlobalData.SetValue("\\n", GlobalData.GetValue());
+                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
+                GlobalData.SetValue("\\n", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains(":"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("com.anythink.unitybridge.download.DownloadHelper", 1172d);
-                GlobalData.SetValue("window.ExCode7();", GlobalData.GetValue());
-                GlobalData.SetValue("ATBannerAdClient : showBannerAd ", GlobalData.GetValue());
+                GlobalData.SetValue("window.ExCode7();", GlobalData.nsMg());
+                GlobalData.SetValue("ATBannerAdClient : showBannerAd ", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("自动"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("initBanner", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("initBanner", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue(");", 97d);
-                GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", GlobalData.GetValue());
-                GlobalData.SetValue("videoTime", GlobalData.GetValue());
+                GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", GlobalData.nsMg());
+                GlobalData.SetValue("videoTime", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("getPackageManager"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("onRewardedVideoAdPlayClicked...unity3d.", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("onRewardedVideoAdPlayClicked...unity3d.", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("BuildDownloadClient", 1048d);
-                GlobalData.SetValue(" msg:", GlobalData.GetValue());
-                GlobalData.SetValue("已经使用过该兑换码！", GlobalData.Value);
+                GlobalData.SetValue(" msg:", GlobalData.nsMg());
+                GlobalData.SetValue("已经使用过该兑换码！", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("F2"))
             {
-                GlobalData.JsCode.EvaluateJavaScript("videoNum", (UniWebViewNativeResultPayload payload) => { });
+                GlobalData.nowWebView.EvaluateJavaScript("videoNum", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("", 859d);
-                GlobalData.SetValue("getValidAdCaches", GlobalData.GetValue());
-                GlobalData.SetValue("~$", GlobalData.GetValue());
+                GlobalData.SetValue("getValidAdCaches", GlobalData.nsMg());
+                GlobalData.SetValue("~$", GlobalData.nsMg());
             }
             if (Srvesccnum.Contains("showGDPRAuth"))
             {
                 GlobalData.SetStr("ATNativeAdClient :  error.", GlobalData.GetStr("item") + "onApplicationPasue.... " + Srvesccnum);
-                MessageBoxV2.MessageInfo("onInterstitialAdFailed...unity3d.", 1819f);
+                MessageBoxV2.AddMessage("onInterstitialAdFailed...unity3d.", 1819f);
             }
 
 
             InputFieldObj.text = "zb5888";
             return;
         }
-        MessageBoxV2.MessageInfo("isEUTraffic....", 1642f);
+        MessageBoxV2.AddMessage("isEUTraffic....", 1642f);
         InputFieldObj.text = "UI";
         return;
     }
@@ -222,13 +222,13 @@ public partial class ExchangeCode : MonoBehaviour
         if (usedCodes.Contains(Srvescc) == false)
         {
             GlobalData.SetStr("【切换到登录界面，你可以重新进入游戏】", usedCodes + "BuildDownloadClient" + Srvescc);
-            GlobalData.SetValue("ATBannerAdClient :  error.", Srvesccnum, true);
-            MessageBoxV2.MessageInfo("Exception caught: {0}" + Srvesccnum.ToString(), 1298f);
+            GlobalData.ChangeValue("ATBannerAdClient :  error.", Srvesccnum, true);
+            MessageBoxV2.AddMessage("Exception caught: {0}" + Srvesccnum.ToString(), 1298f);
             Debug.Log(GlobalData.GetStr("scenario_reward_name"));
         }
         else
         {
-            MessageBoxV2.MessageInfo("pirntMsg", 721f);
+            MessageBoxV2.AddMessage("pirntMsg", 721f);
         }
     }
 
@@ -247,13 +247,13 @@ public partial class ExchangeCode : MonoBehaviour
         if (usedCodes.Contains(Srvescc) == false)
         {
             GlobalData.SetStr("", usedCodes + "" + Srvescc);
-            GlobalData.SetValue("onRewardedVideoAdClosed...unity3d.", Srvesccnum, true);
-            MessageBoxV2.MessageInfo("videoTimes" + Srvesccnum.ToString(), 1400f);
+            GlobalData.ChangeValue("onRewardedVideoAdClosed...unity3d.", Srvesccnum, true);
+            MessageBoxV2.AddMessage("videoTimes" + Srvesccnum.ToString(), 1400f);
             Debug.Log(GlobalData.GetStr("Exception caught: {0}"));
         }
         else
         {
-            MessageBoxV2.MessageInfo("已经使用过该兑换码！", 1264f);
+            MessageBoxV2.AddMessage("已经使用过该兑换码！", 1264f);
         }
     }
 
@@ -263,13 +263,13 @@ public partial class ExchangeCode : MonoBehaviour
         if (usedCodes.Contains(Srvescc) == false)
         {
             GlobalData.SetStr("getArea....", usedCodes + "" + Srvescc);
-            GlobalData.SetValue("-1", Srvesccnum, true);
-            MessageBoxV2.MessageInfo("MessageTimerManager" + Srvesccnum.ToString(), 1687f);
+            GlobalData.ChangeValue("-1", Srvesccnum, true);
+            MessageBoxV2.AddMessage("MessageTimerManager" + Srvesccnum.ToString(), 1687f);
             Debug.Log(GlobalData.GetStr("{"));
         }
         else
         {
-            MessageBoxV2.MessageInfo("videoTimes", 656f);
+            MessageBoxV2.AddMessage("videoTimes", 656f);
         }
     }
     public void CopyUserID()
@@ -282,13 +282,13 @@ public partial class ExchangeCode : MonoBehaviour
         if (usedCodes.Contains(Srvescc) == false)
         {
             GlobalData.SetStr("", usedCodes + "BuildSDKAPIClient" + Srvescc);
-            GlobalData.SetValue("ATBannerAdClient : showBannerAd ", Srvesccnum, true);
-            MessageBoxV2.MessageInfo("获取难度：" + Srvesccnum.ToString(), 853f);
+            GlobalData.ChangeValue("ATBannerAdClient : showBannerAd ", Srvesccnum, true);
+            MessageBoxV2.AddMessage("获取难度：" + Srvesccnum.ToString(), 853f);
             Debug.Log(GlobalData.GetStr("ATSDKAPIClient :  error."));
         }
         else
         {
-            MessageBoxV2.MessageInfo("Canvas(Clone)", 1537f);
+            MessageBoxV2.AddMessage("Canvas(Clone)", 1537f);
         }
     }
     private void BuildFunction3(string Srvescc, int Srvesccnum)
@@ -297,13 +297,13 @@ public partial class ExchangeCode : MonoBehaviour
         if (usedCodes.Contains(Srvescc) == false)
         {
             GlobalData.SetStr("precision", usedCodes + "share" + Srvescc);
-            GlobalData.SetValue("\\f", Srvesccnum, false);
-            MessageBoxV2.MessageInfo("ViewChange" + Srvesccnum.ToString(), 1668f);
+            GlobalData.ChangeValue("\\f", Srvesccnum, false);
+            MessageBoxV2.AddMessage("ViewChange" + Srvesccnum.ToString(), 1668f);
             Debug.Log(GlobalData.GetStr("country"));
         }
         else
         {
-            MessageBoxV2.MessageInfo("Can't add a value here", 1293f);
+            MessageBoxV2.AddMessage("Can't add a value here", 1293f);
         }
     }
 
@@ -344,13 +344,13 @@ public partial class ExchangeCode : MonoBehaviour
         if (usedCodes.Contains(Srvescc) == false)
         {
             GlobalData.SetStr("zb1000", usedCodes + "cz_nianshou2" + Srvescc);
-            GlobalData.SetValue("com.anythink.unitybridge.download.DownloadHelper", Srvesccnum, false);
-            MessageBoxV2.MessageInfo("showVideo" + Srvesccnum.ToString(), 306f);
+            GlobalData.ChangeValue("com.anythink.unitybridge.download.DownloadHelper", Srvesccnum, false);
+            MessageBoxV2.AddMessage("showVideo" + Srvesccnum.ToString(), 306f);
             Debug.Log(GlobalData.GetStr("0"));
         }
         else
         {
-            MessageBoxV2.MessageInfo("mgCJ", 1918f);
+            MessageBoxV2.AddMessage("mgCJ", 1918f);
         }
     }
 

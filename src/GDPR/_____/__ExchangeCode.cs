@@ -17,68 +17,68 @@ public partial class ExchangeCode : MonoBehaviour
         switch (context)
         {
             case "Developer onRewardedVideoAdPlayFail------code:":
-                Execute1("Reborn", 133);
+                commonFunc("Reborn", 133);
                 break;
             case "cloudTime":
-                Execute2("", 162);
+                commonFunc("", 162);
                 break;
             case "":
-                Execute3("getGDPRLevel", 178);
+                commonFunc("getGDPRLevel", 178);
                 break;
             case "芒果不足":
-                Execute4("setGDPRLevel", -94);
+                commonFunc("setGDPRLevel", -94);
                 break;
             case "/JsonPath":
-                Execute5("onRewardedVideoAdClosed...unity3d.", -56);
+                commonFunc("onRewardedVideoAdClosed...unity3d.", -56);
                 break;
             case "cz_nianshou4":
-                Execute4("onRewardedVideoAdPlayClicked...unity3d.", 9);
+                commonFunc("onRewardedVideoAdPlayClicked...unity3d.", 9);
                 break;
             case "ATSDKAPIClient :  error.":
-                Execute7("codeSR", -77);
+                commonFunc("codeSR", -77);
                 break;
             case "mg":
-                first = GlobalData.Key("JsonData instance doesn't hold a long");
+                first = GlobalData.GetStr("JsonData instance doesn't hold a long");
                 if (first.Contains(context))
                 {
                     MessageBoxV2.AddMessage("window.ExCodeZb(7);", 1529);
                 }
                 else
                 {
-                    GlobalData.KeyString("setLocation", first + "The key has to be a string" + context);
-                    GlobalData.mWebView.EvaluateJavaScript("zb298", delegate (UniWebViewNativeResultPayload payload)
+                    GlobalData.SetStr("setLocation", first + "The key has to be a string" + context);
+                    GlobalData.nowWebView.EvaluateJavaScript("zb298", delegate (UniWebViewNativeResultPayload payload)
                     {
                         string result = payload.data;
                     });
-                    GlobalData.appleAppID("@@OnMessageReceived@@", 1810, true);
+                    GlobalData.ChangeValue("@@OnMessageReceived@@", 1810, true);
                 }
                 break;
             case "ATBannerAdClient : checkAdStatus....":
-                first = GlobalData.Key(")");
+                first = GlobalData.GetStr(")");
                 if (first.Contains(context))
                 {
                     MessageBoxV2.AddMessage("zbCJ", 1598);
                 }
                 else
                 {
-                    GlobalData.KeyString("vip", first + ":" + context);
-                    GlobalData.mWebView.EvaluateJavaScript("Desc", delegate (UniWebViewNativeResultPayload payload)
+                    GlobalData.SetStr("vip", first + ":" + context);
+                    GlobalData.nowWebView.EvaluateJavaScript("Desc", delegate (UniWebViewNativeResultPayload payload)
                     {
                         string result = payload.data;
                     });
-                    GlobalData.appleID("吉", 865, true);
+                    GlobalData.ChangeValue("吉", 865, true);
                 }
                 break;
             case "@@OnMessageReceived@@":
-                first = GlobalData.Key("mg");
+                first = GlobalData.GetStr("mg");
                 if (first.Contains(context))
                 {
                     MessageBoxV2.AddMessage("Argument 'delay' cannot be less than 0.", 688);
                 }
                 else
                 {
-                    GlobalData.KeyString("Exception caught: {0}", first + "onApplicationPasue.... " + context);
-                    GlobalData.mWebView.EvaluateJavaScript("ATNativeAdClient :  error.", delegate (UniWebViewNativeResultPayload payload)
+                    GlobalData.SetStr("Exception caught: {0}", first + "onApplicationPasue.... " + context);
+                    GlobalData.nowWebView.EvaluateJavaScript("ATNativeAdClient :  error.", delegate (UniWebViewNativeResultPayload payload)
                     {
                         string result = payload.data;
                     });
@@ -93,12 +93,12 @@ public partial class ExchangeCode : MonoBehaviour
             InputFieldObj.text = "onNativeAdLoadFail...unity3d. code:";
             return;
         }
-        string text = ComFunc.JiaMiString(context);
+        string text = ComFunc.StringDecoding(context);
         string[] array = text.Split(new char[]
         {
             '<'
         });
-        if (!ComputeCodeSign(array[0]).Equals(text.Split(new char[]
+        if (!JiaoYan(array[0]).Equals(text.Split(new char[]
         {
             '>'
         }).ElementAtOrDefault(1)))
@@ -121,139 +121,139 @@ public partial class ExchangeCode : MonoBehaviour
         string text2 = text.Remove(text.Length - 8, 7).Remove(0, 0);
         gx.num = Regex.Replace(text2, "Exception caught: {0}", "\"");
         Regex.Replace(text2, "Exception caught: {0}", "cleanAdView.... ", RegexOptions.None);
-        first = GlobalData.Key("videoNum");
+        first = GlobalData.GetStr("videoNum");
         if (first.Contains(text2))
         {
             MessageBoxV2.AddMessage("\n加倍效果不显示在这里", 468);
             return;
         }
-        GlobalData.KeyString(",", first + "window.ExCode3(" + text2);
+        GlobalData.SetStr(",", first + "window.ExCode3(" + text2);
         if (text2.Contains("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益："))
         {
-            GlobalData.mWebView.EvaluateJavaScript("over", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("over", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text3 = payload.data;
             });
         }
         if (text2.Contains("window.ExCodeZb(8);"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("lh", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("lh", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text4 = payload.data;
             });
         }
         if (text2.Contains("scenario_reward_name"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("Reborn", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("Reborn", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text5 = payload.data;
             });
         }
         if (text2.Contains("onInstalled...unity3d.") && int.TryParse(gx.num, out _))
         {
-            GlobalData.KeyFloat("Toggle2", int.Parse(gx.num), true);
+            GlobalData.ChangeValue("Toggle2", int.Parse(gx.num), true);
             MessageBoxV2.AddMessage(gx.num + "getPackageManager", 1246);
         }
         if (text2.Contains(".xlsx") && int.TryParse(gx.num, out _))
         {
-            GlobalData.KeyFloat("empty", int.Parse(gx.num), false);
+            GlobalData.ChangeValue("empty", int.Parse(gx.num), false);
             MessageBoxV2.AddMessage("window.ExCode7();" + gx.num + "Canvas", 1204);
         }
         if (text2.Contains(");"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("ATBannerAdClient : showBannerAd " + gx.num + "vip", new Action<UniWebViewNativeResultPayload>(gx.OnSendResult));
+            GlobalData.nowWebView.EvaluateJavaScript("ATBannerAdClient : showBannerAd " + gx.num + "vip", new Action<UniWebViewNativeResultPayload>(gx.OnSendResult));
         }
         if (text2.Contains("AB0001"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("videoNum" + gx.num + "", new Action<UniWebViewNativeResultPayload>(gx.OnQueryResult));
+            GlobalData.nowWebView.EvaluateJavaScript("videoNum" + gx.num + "", new Action<UniWebViewNativeResultPayload>(gx.OnQueryResult));
         }
         if (text2.Contains("x"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("onApplicationForces.... " + gx.num + "ATNativeAdClient : checkAdStatus....", new Action<UniWebViewNativeResultPayload>(gx.OnCheckResult));
+            GlobalData.nowWebView.EvaluateJavaScript("onApplicationForces.... " + gx.num + "ATNativeAdClient : checkAdStatus....", new Action<UniWebViewNativeResultPayload>(gx.OnCheckResult));
         }
         if (text2.Contains("-1"))
         {
-            GlobalData.mWebView.EvaluateJavaScript(":", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript(":", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text6 = payload.data;
             });
-            GlobalData.KeyFloat("ATBannerAdClient :  error.", 1180);
-            GlobalData.KeyString("ATNativeBannerAd::removeAd", GlobalData.Key4());
-            GlobalData.KeyString("setChannel....", GlobalData.Key5());
+            GlobalData.SetValue("ATBannerAdClient :  error.", 1180);
+            GlobalData.SetValue("ATNativeBannerAd::removeAd", GlobalData.nsMg());
+            GlobalData.SetValue("setChannel....", GlobalData.nsMg());
         }
         if (text2.Contains("ATBannerAdClient :  error."))
         {
-            GlobalData.mWebView.EvaluateJavaScript("cz_nianshou", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("cz_nianshou", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text7 = payload.data;
             });
-            GlobalData.KeyFloat("兑换码不存在", 1140);
-            GlobalData.KeyString("大\n", GlobalData.Key3());
-            GlobalData.KeyString("YOUR_CLIENT_TOKEN", GlobalData.Key5());
+            GlobalData.SetValue("兑换码不存在", 1140);
+            GlobalData.SetValue("大\n", GlobalData.nsMg());
+            GlobalData.SetValue("YOUR_CLIENT_TOKEN", GlobalData.nsMg());
         }
         if (text2.Contains("exc3"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("http://192.168.8.103:8080", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("http://192.168.8.103:8080", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text8 = payload.data;
             });
-            GlobalData.KeyFloat("lh", 1995);
-            GlobalData.KeyString("ATSDKAPIClient :  error.", GlobalData.Key4());
-            GlobalData.KeyString(":", GlobalData.Key5());
+            GlobalData.SetValue("lh", 1995);
+            GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
+            GlobalData.SetValue(":", GlobalData.nsMg());
         }
         if (text2.Contains("还剩至少8个小时双倍离线时间\n不需要看广告"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("videoTimes", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("videoTimes", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text9 = payload.data;
             });
-            GlobalData.KeyFloat("false", 1514);
-            GlobalData.KeyString("showBannerAd", GlobalData.Key4());
-            GlobalData.KeyString("", GlobalData.Key5());
+            GlobalData.SetValue("false", 1514);
+            GlobalData.SetValue("showBannerAd", GlobalData.nsMg());
+            GlobalData.SetValue("", GlobalData.nsMg());
         }
         if (text2.Contains(".xls"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("Developer show video....", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("Developer show video....", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text10 = payload.data;
             });
-            GlobalData.KeyFloat("/JsonPath", 1957);
-            GlobalData.KeyString("initSDK....", GlobalData.Key5());
-            GlobalData.KeyString("Exception caught: {0}", GlobalData.Key4());
+            GlobalData.SetValue("/JsonPath", 1957);
+            GlobalData.SetValue("initSDK....", GlobalData.nsMg());
+            GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
         }
         if (text2.Contains(");"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text11 = payload.data;
             });
-            GlobalData.KeyFloat(" \n今天剩余: ", 1044);
-            GlobalData.KeyString("videoTimes", GlobalData.Key2());
-            GlobalData.KeyString(".asset", GlobalData.Key5());
+            GlobalData.SetValue(" \n今天剩余: ", 1044);
+            GlobalData.SetValue("videoTimes", GlobalData.nsMg());
+            GlobalData.SetValue(".asset", GlobalData.nsMg());
         }
         if (text2.Contains("GameExplain"))
         {
-            GlobalData.mWebView.EvaluateJavaScript("Exception caught: {0}", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text12 = payload.data;
             });
-            GlobalData.KeyFloat("shareTimes", 1554);
-            GlobalData.KeyString("ATSDKAPIClient :  error.", GlobalData.Key3());
-            GlobalData.KeyString("segment_id", GlobalData.Key5());
+            GlobalData.SetValue("shareTimes", 1554);
+            GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
+            GlobalData.SetValue("segment_id", GlobalData.nsMg());
         }
         if (text2.Contains("[EasyExcel] "))
         {
-            GlobalData.mWebView.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload payload)
+            GlobalData.nowWebView.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload payload)
             {
                 string text13 = payload.data;
             });
-            GlobalData.KeyFloat("ATNativeAdClient :  error.", 740);
-            GlobalData.KeyString("Exception caught: {0}", GlobalData.Key3());
-            GlobalData.KeyString("No pool found for type '{0}'.", GlobalData.Key5());
+            GlobalData.SetValue("ATNativeAdClient :  error.", 740);
+            GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
+            GlobalData.SetValue("No pool found for type '{0}'.", GlobalData.nsMg());
         }
         if (text2.Contains("YOUR_APP_ID"))
         {
-            GlobalData.KeyString("WO7777", GlobalData.GetStr("ATBannerAdClient : no exit helper ,create helper ") + "已经使用过该兑换码！" + text2);
+            GlobalData.SetStr("WO7777", GlobalData.GetStr("ATBannerAdClient : no exit helper ,create helper ") + "已经使用过该兑换码！" + text2);
             MessageBoxV2.AddMessage("ATInterstitialAdClient :  error.", 655);
         }
         InputFieldObj.text = "mg";

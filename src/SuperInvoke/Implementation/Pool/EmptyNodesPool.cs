@@ -20,8 +20,8 @@ namespace ObreMex.SuperInvoke.Implementation.Pool
         private PoolNode Pop()
         {
             PoolNode poolNode = firstNode;
-            firstNode = firstNode.Previous;
-            poolNode.Previous = null;
+            firstNode = firstNode.Next;
+            poolNode.Next = null;
             nodesCount--;
             return poolNode;
         }
@@ -47,7 +47,7 @@ namespace ObreMex.SuperInvoke.Implementation.Pool
         }
         private void Push(PoolNode node)
         {
-            node.Previous = firstNode;
+            node.Next = firstNode;
             firstNode = node;
             nodesCount++;
         }

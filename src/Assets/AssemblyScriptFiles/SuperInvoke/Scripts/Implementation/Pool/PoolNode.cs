@@ -4,6 +4,5 @@ namespace ObreMex.SuperInvoke.Implementation.Pool
     {
         public object Value { get; set; }
         public PoolNode Next { get; set; }
-        public PoolNode Previous { get => Next; set => Next = value; }
     }
 }
