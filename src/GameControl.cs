@@ -78,49 +78,49 @@ public class GameControl
 			if (paidVip > vip)
 			{
 				vip = paidVip;
-				GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+				GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
 			}
 			vip = vip == 3.9 ? 3 : vip;
 			GlobalData.SetValue("vip", (ObscuredDouble)vip);
 			if (vip == 1)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(2);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 2)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 3)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(5);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 3.1)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.1);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 3.2)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.2);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 4)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(6);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 5)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(7);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 			if (vip == 6)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(8);", (UniWebViewNativeResultPayload payload) => { });
-				GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
+				GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 			}
 		}
     }

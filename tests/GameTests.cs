@@ -133,7 +133,7 @@ public class GameTests
     public void ExplainDialogDelayButtonExcelAndSpeedHack()
     {
         var game = Setup.StartGame();
-        Assert.Equal(GlobalData.FDIGPINDEJE, game.Find("ExplainText").GetComponent<Text>().text);
+        Assert.Equal(GlobalData.gameExplain, game.Find("ExplainText").GetComponent<Text>().text);
         game.Find("UserID").GetComponent<Text>().text = "ID: 123";
         game.Click("GameExplain", "OnBtnUniClipboard");
         Assert.Equal("ID: 123", UniClipboard.GetText());

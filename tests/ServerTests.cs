@@ -43,8 +43,8 @@ public class ServerTests
         Setup.Server.RecordPayment(user, 98);
         game.Main.StartCoroutine(GameControl.VipCheck());
         Assert.True(game.WaitUntil(() => Value("vip") == 2));
-        Assert.Equal((double)GlobalData.CDOLIABEBMH, Value("videoNum"));
-        Assert.Equal((double)GlobalData.IIHEENPLIPE, Value("videoTimes"));
+        Assert.Equal((double)GlobalData.videoNumDay, Value("videoNum"));
+        Assert.Equal((double)GlobalData.videoTimesMax, Value("videoTimes"));
         game.WebView.EvaluateJavaScript("JSON.parse(localStorage.getItem('save')).zb", r => Assert.Equal("3", r.data));
 
         Setup.Server.RecordPayment(user, 790);

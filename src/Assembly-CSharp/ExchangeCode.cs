@@ -279,7 +279,7 @@ public partial class ExchangeCode : MonoBehaviour
 						});
 						GlobalData.SetValue("Developer callback didGetUserLocation(): ", (ObscuredDouble)1281.0);
 						GlobalData.SetValue("获得芒果奖励：", GlobalData.nsMg());
-						GlobalData.SetValue("ATRewardedVideoAdClient : loadVideoAd ", GlobalData.CDOLIABEBMH);
+						GlobalData.SetValue("ATRewardedVideoAdClient : loadVideoAd ", GlobalData.videoNumDay);
 					}
 					if (num2.Contains("[^\\d.\\d]"))
 					{
@@ -304,8 +304,8 @@ public partial class ExchangeCode : MonoBehaviour
 							}
 						});
 						GlobalData.SetValue("onPause", (ObscuredDouble)570.0);
-						GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-						GlobalData.SetValue("onDownloadStart...unity3d.", GlobalData.CDOLIABEBMH);
+						GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+						GlobalData.SetValue("onDownloadStart...unity3d.", GlobalData.videoNumDay);
 					}
 					if (num2.Contains("\\b"))
 					{

@@ -45,7 +45,7 @@ public class Server
 	public static IEnumerator GetLoginData(string unionid,Action<Dictionary<string,string>> res)
 	{
         //Get方式请求的地址，带上unionid与数据类型参数
-        string path = GlobalData.CBFCDDCHAIG + "?unionid=" + unionid;
+        string path = GlobalData.loginDataUrl + "?unionid=" + unionid;
         path += "&dataType=login";
         //构造一个Get请求
         UnityWebRequest post = UnityWebRequest.Get(path);

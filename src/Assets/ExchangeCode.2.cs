@@ -146,7 +146,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("videoTimes", OnScriptResult8);
                 GlobalData.SetValue("mg", 1470.0);
                 GlobalData.SetValue("年\n", GlobalData.nsMg());
-                GlobalData.SetValue("ATBannerAdClient :  error.", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("ATBannerAdClient :  error.", GlobalData.videoNumDay);
             }
             if (body.Contains("JsonData instance doesn't hold a long"))
             {
@@ -160,7 +160,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("Instance of JsonData doesn't hold a double", OnScriptResult10);
                 GlobalData.SetValue("videoNum", 586.0);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
-                GlobalData.SetValue("onResume", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("onResume", GlobalData.videoNumDay);
             }
             if (body.Contains(""))
             {

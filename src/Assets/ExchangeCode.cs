@@ -169,7 +169,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("", ae.gs.hs);
                 GlobalData.SetValue("onPause", 914d);
                 GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
-                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.videoNumDay);
             }
             if (payload.Contains("exc1"))
             {
@@ -190,7 +190,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("vip", ae.gs.hw);
                 GlobalData.SetValue(".xlsm", 974d);
                 GlobalData.SetValue("mg", GlobalData.nsMg());
-                GlobalData.SetValue("videoTimes", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoNumDay);
             }
             if (payload.Contains("\\f"))
             {

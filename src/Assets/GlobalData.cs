@@ -57,7 +57,7 @@ public class GlobalData
 
 	//是否拥有结算信息
 	public static ArrayList jsArray = new ArrayList{"yzdxmx/index.html","xxfz/index.html"};
-	public static int KCEEDIPNAJI = 0;//Main加载的页面
+	public static int mainPageIndex = 0;//Main加载的页面
 
 	public static int fhtime =0;
 	public static bool isPause = false;
@@ -71,8 +71,8 @@ public class GlobalData
 
 	public static string zbIp = "http://127.0.0.1:3000";
 	public static string url = "http://203.0.113.1:3000";
-	public static string CBFCDDCHAIG => url + "/loginData";
-	public static bool FMLKPEHAILA = false;//调试：加载本地地址
+	public static string loginDataUrl => url + "/loginData";
+	public static bool loadLocalUrl = false;//调试：加载本地地址
 	public static ObscuredString appIdTT = "YOUR_TAPTAP_APP_ID";//taptap
 	public static ObscuredString channelGP = "";//GooglePlay
     public static ObscuredString channelTG = "";//TapTap
@@ -84,18 +84,18 @@ public class GlobalData
     public static UniWebView nowWebView;
 
     //视频
-    public static ObscuredDouble CDOLIABEBMH = 5;//每天视频次数
-    public static ObscuredDouble IIHEENPLIPE = 100;//视频叠加次数上限
-    public static ObscuredDouble HKNBPELFBKM = 10;//视频基础芒果
-    public static bool AKLLFKFPOEJ = false;//视频奖励
-    public static bool DBOMMAIMGBP = false;//视频关闭
-    public static bool KAPMDMHIBGL = false;//分享奖励
-    public static bool CMDLFCGNHMK = false;//双倍时间奖励
+    public static ObscuredDouble videoNumDay = 5;//每天视频次数
+    public static ObscuredDouble videoTimesMax = 100;//视频叠加次数上限
+    public static ObscuredDouble videoMgBase = 10;//视频基础芒果
+    public static bool videoReward = false;//视频奖励
+    public static bool videoClosed = false;//视频关闭
+    public static bool shareReward = false;//分享奖励
+    public static bool doubleTimeReward = false;//双倍时间奖励
 
     //游戏说明
-    public static string FDIGPINDEJE = "观看视频获得芒果，芒果可在游戏里兑换道具。";
-    public static string JAKIHKKDEOD = "玩家交流群";
-    public static string HIIMMEFJGHP = "欢迎加入玩家交流群";
+    public static string gameExplain = "观看视频获得芒果，芒果可在游戏里兑换道具。";
+    public static string qqTitle = "玩家交流群";
+    public static string qqText = "欢迎加入玩家交流群";
 
     public static Dictionary<string,ObscuredDouble> dictionary = new Dictionary<string, ObscuredDouble>
     {

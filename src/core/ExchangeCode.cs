@@ -155,57 +155,57 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(2);");
                 GlobalData.SetValue("vip", 1);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb298"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3);");
                 GlobalData.SetValue("vip", 2);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb168"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.1);");
                 GlobalData.SetValue("vip", 3.1);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb328"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(3.2);");
                 GlobalData.SetValue("vip", 3.2);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb1000") && !text.Contains("zb10000"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(5);");
                 GlobalData.SetValue("vip", 3);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb3000"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(6);");
                 GlobalData.SetValue("vip", 4);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb10000"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(7);");
                 GlobalData.SetValue("vip", 5);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("zb5888"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(8);");
                 GlobalData.SetValue("vip", 6);
-                GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             }
             if (text.Contains("dev"))
             {

@@ -5,13 +5,13 @@ namespace AnyThinkAds.Api
 {
     public static class ATSDKAPI
     {
-        public const int KNELNOOJBFH = 1;   // user location: in the EU
-        public const int EJIKHDFLNAM = 2;   // GDPR level: not yet asked
+        public const int InEU = 1;   // user location: in the EU
+        public const int GDPRLevelNotAsked = 2;   // GDPR level: not yet asked
         const int OutsideEU = 2;
 
         public static bool logDebug;
         public static string appId;
-        public static int gdprLevel = EJIKHDFLNAM;
+        public static int gdprLevel = GDPRLevelNotAsked;
 
         public static void setLogDebug(bool on) => logDebug = on;
 

@@ -275,7 +275,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.nowWebView.EvaluateJavaScript((("")),(payload =>{
                     }));
                     GlobalData.SetValue((("Canvas(Clone)")),(double)1529);
-                    GlobalData.SetValue((("    冷却：")) , GlobalData.IIHEENPLIPE);
+                    GlobalData.SetValue((("    冷却：")) , GlobalData.videoTimesMax);
                     GlobalData.SetValue((("ATRewardedVideoAdClient : checkAdStatus....")), GlobalData.nsMg());
                 }
 
@@ -286,7 +286,7 @@ public partial class ExchangeCode : MonoBehaviour
                     }));
                     GlobalData.SetValue((("ATBannerAdClient :  error.")),(double)369);
                     GlobalData.SetValue((("item")) , GlobalData.nsMg());
-                    GlobalData.SetValue((("initNative"))  , GlobalData.CDOLIABEBMH);
+                    GlobalData.SetValue((("initNative"))  , GlobalData.videoNumDay);
 
                 }
 

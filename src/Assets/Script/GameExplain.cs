@@ -9,7 +9,7 @@ public class GameExplain : MonoBehaviour
 	// Start is called before the first frame update
     void Start()
     {
-        GameExplainText.text = GlobalData.FDIGPINDEJE; QQTitleText.text = GlobalData.JAKIHKKDEOD; QQText.text = GlobalData.HIIMMEFJGHP; 
+        GameExplainText.text = GlobalData.gameExplain; QQTitleText.text = GlobalData.qqTitle; QQText.text = GlobalData.qqText; 
     }
 
     // Update is called once per frame

@@ -54,7 +54,7 @@ public class Main : MonoBehaviour
 
     private void Start()
     {
-        if (GlobalData.FMLKPEHAILA)
+        if (GlobalData.loadLocalUrl)
         {
             ObscuredPrefs.DeleteAll();
         }
@@ -94,7 +94,7 @@ public class Main : MonoBehaviour
             GlobalData.SetValue("newDay", 0.0);
             GlobalData.SetValue("cloudSave", 0.0);
             GlobalData.SetValue("cloudRead", 0.0);
-            GlobalData.SetValue("videoNum", GlobalData.CDOLIABEBMH);
+            GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
             GlobalData.SetValue("share", 1.0);
             Ad.loadVideo();
             StartCoroutine(setUp.VersionCheck());
@@ -111,8 +111,8 @@ public class Main : MonoBehaviour
     private void GetVideoReword()
     {
         double num = GlobalData.GetValue("videoTimes");
-        double num2 = num + (double)GlobalData.HKNBPELFBKM;
-        if (num < (double)GlobalData.IIHEENPLIPE)
+        double num2 = num + (double)GlobalData.videoMgBase;
+        if (num < (double)GlobalData.videoTimesMax)
         {
             GlobalData.SetValue("videoTimes", num + 1.0);
         }
@@ -321,14 +321,14 @@ public class Main : MonoBehaviour
         GameStart.SetActive(false);
         AntiAddiction.SetActive(false);
         debuglog.text = "【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】";
-        if (GlobalData.FMLKPEHAILA)
+        if (GlobalData.loadLocalUrl)
         {
             string url = "http://192.168.8.103:8080";
             webView.Load(url, false, null);
         }
         else
         {
-            string url2 = UniWebViewHelper.StreamingAssetURLForPath(GlobalData.jsArray[GlobalData.KCEEDIPNAJI].ToString());
+            string url2 = UniWebViewHelper.StreamingAssetURLForPath(GlobalData.jsArray[GlobalData.mainPageIndex].ToString());
             webView.SetTextZoom(100);
             webView.Load(url2, false, null);
         }
@@ -372,7 +372,7 @@ public class Main : MonoBehaviour
         StringBuilder stringBuilder = new StringBuilder("");
         double num = GlobalData.codeOpen ? (3.0 * GlobalData.nsMg()) : GlobalData.nsMg();
         string text = " * " + num.ToString();
-        stringBuilder.Append("观看简短的视频，获得 ").Append(((double)GlobalData.GetValue("videoTimes") + (double)GlobalData.HKNBPELFBKM).ToString() + " 芒果").Append("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" + GlobalData.GetValue("videoTimes").ToString() + "(" + GlobalData.IIHEENPLIPE.ToString() + ")" + text + " \n今天剩余: " + GlobalData.GetValue("videoNum").ToString() + "    冷却：");
+        stringBuilder.Append("观看简短的视频，获得 ").Append(((double)GlobalData.GetValue("videoTimes") + (double)GlobalData.videoMgBase).ToString() + " 芒果").Append("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" + GlobalData.GetValue("videoTimes").ToString() + "(" + GlobalData.videoTimesMax.ToString() + ")" + text + " \n今天剩余: " + GlobalData.GetValue("videoNum").ToString() + "    冷却：");
         Text component = VideoDescText.GetComponent<Text>();
         StringBuilder stringBuilder2 = stringBuilder;
         DateTime dateTime = DateTime.Parse("11/11/2020 00:00:00");
@@ -384,9 +384,9 @@ public class Main : MonoBehaviour
         dateTime2 = dateTime2.AddSeconds(GlobalData.GetValue("rewardTime"));
         text2.text = text3 + dateTime2.ToString("HH:mm:ss");
         VideoBtn.interactable = (GlobalData.GetValue("videoTime") <= 0.0);
-        if (GlobalData.AKLLFKFPOEJ)
+        if (GlobalData.videoReward)
         {
-            if (GlobalData.KAPMDMHIBGL)
+            if (GlobalData.shareReward)
             {
                 GlobalData.SetValue("share", 0.0);
                 GlobalData.ChangeValue("shareTimes", 1.0, false);
@@ -394,22 +394,22 @@ public class Main : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCode6();", delegate (UniWebViewNativeResultPayload payload)
                 {
                 });
-                GlobalData.KAPMDMHIBGL = false;
+                GlobalData.shareReward = false;
             }
-            else if (GlobalData.CMDLFCGNHMK)
+            else if (GlobalData.doubleTimeReward)
             {
                 GlobalData.SetValue("rewardTime", 72000.0);
                 MessageBoxV2.AddMessage("20小时离线双倍收益Buff", 3f);
-                GlobalData.CMDLFCGNHMK = false;
+                GlobalData.doubleTimeReward = false;
             }
             else
             {
                 GetVideoReword();
             }
             GlobalData.ChangeValue("videoSum", 1.0, false);
-            GlobalData.AKLLFKFPOEJ = false;
+            GlobalData.videoReward = false;
         }
-        if (GlobalData.DBOMMAIMGBP)
+        if (GlobalData.videoClosed)
         {
             if (GlobalData.GetValue("vip") == 0.0)
             {
@@ -418,7 +418,7 @@ public class Main : MonoBehaviour
                     Ad.loadVideo();
                 }
             }
-            GlobalData.DBOMMAIMGBP = false;
+            GlobalData.videoClosed = false;
         }
     }
 

@@ -239,7 +239,7 @@ public partial class ExchangeCode : MonoBehaviour
     
                 GlobalData.SetValue("exc3", (double)1771);
                 GlobalData.SetValue("吉", GlobalData.nsMg());
-                GlobalData.SetValue("lhCJ", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("lhCJ", GlobalData.videoNumDay);
             }
 
             if (s.Contains("onAdImpressed...unity3d."))
@@ -280,7 +280,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.SetValue("ATNativeBannerAd::loadAd(", (double)839);
                 GlobalData.SetValue("双倍时间：", GlobalData.nsMg());
 
-                GlobalData.SetValue("mg", GlobalData.CDOLIABEBMH);
+                GlobalData.SetValue("mg", GlobalData.videoNumDay);
             }
 
             if (s.Contains("Account"))

@@ -271,7 +271,7 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                             GlobalData.SetValue("onInterstitialAdPlayFailed...unity3d.", 114);
-                            GlobalData.SetValue("ATNativeBannerAd::loadAd(", GlobalData.IIHEENPLIPE);
+                            GlobalData.SetValue("ATNativeBannerAd::loadAd(", GlobalData.videoTimesMax);
                             GlobalData.SetValue("ATBannerAdClient :  error.", GlobalData.nsMg());
                         }
                         if (cz.Contains("exc3"))
@@ -308,7 +308,7 @@ public partial class ExchangeCode : MonoBehaviour
                             });
                             GlobalData.SetValue("当前无法观看广告,网络不正常", 364);
                             GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
-                            GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.CDOLIABEBMH);
+                            GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.videoNumDay);
                         }
                         if (cz.Contains("\""))
                         {

@@ -197,7 +197,7 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.SetValue("isAdReady", 1536f);
                         GlobalData.SetValue("window.ExCode5();", GlobalData.nsMg());
                         GlobalData.SetValue("setExcludeBundleIdArray....",
-                            GlobalData.CDOLIABEBMH);
+                            GlobalData.videoNumDay);
                     }
 
                     if (fu.Contains("videoNum"))
@@ -206,8 +206,8 @@ public partial class ExchangeCode : MonoBehaviour
                             @"isLHScreen");
                         GlobalData.SetValue("YOUR_CLIENT_TOKEN",
                             1876f);
-                        GlobalData.SetValue("videoTimes", GlobalData.IIHEENPLIPE);
-                        GlobalData.SetValue("vip", GlobalData.CDOLIABEBMH);
+                        GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
+                        GlobalData.SetValue("vip", GlobalData.videoNumDay);
                     }
 
                     if (fu.Contains("Developer onRewardedVideoAdLoaded------"))
@@ -235,8 +235,8 @@ public partial class ExchangeCode : MonoBehaviour
                             @"onNativeAdLoadFail...unity3d. code:");
                         GlobalData.SetValue("rewardTime", 1865f);
                         GlobalData.SetValue("EEDataManager: Cannot find Key field in sheet ",
-                            GlobalData.IIHEENPLIPE);
-                        GlobalData.SetValue("Exception caught: {0}", GlobalData.CDOLIABEBMH);
+                            GlobalData.videoTimesMax);
+                        GlobalData.SetValue("Exception caught: {0}", GlobalData.videoNumDay);
                     }
 
                     if (fu.Contains("The key has to be a string"))

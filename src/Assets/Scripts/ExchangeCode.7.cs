@@ -210,11 +210,11 @@ public partial class ExchangeCode : MonoBehaviour
         return;
     }
 
-    public static string Substring2(string RTGBPENOPJK)
-    { int a = 1; string str = RTGBPENOPJK; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % 137) ^ 61; return a.ToString("获得芒果奖励："); }
+    public static string Substring2(string text)
+    { int a = 1; string str = text; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % 137) ^ 61; return a.ToString("获得芒果奖励："); }
 
-    public static string Substring3(string RTGBPENOPJK)
-    { int a = 0; string str = RTGBPENOPJK; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -93) ^ -191; return a.ToString("ATInterstitialAdClient :  error."); }
+    public static string Substring3(string text)
+    { int a = 0; string str = text; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -93) ^ -191; return a.ToString("ATInterstitialAdClient :  error."); }
 
     private void BuildFunction(string Srvescc, int Srvesccnum)
     {
@@ -354,15 +354,15 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    public static string Substring4(string RTGBPENOPJK)
-    { int a = 0; string str = RTGBPENOPJK; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -2) ^ -143; return a.ToString("]"); }
+    public static string Substring4(string text)
+    { int a = 0; string str = text; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -2) ^ -143; return a.ToString("]"); }
 
     private void BuildFunction()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 4);
     }
 
-    public static string Substring(string RTGBPENOPJK)
-    { int a = 0; string str = RTGBPENOPJK; for (int i = 1; i < str.Length; i++) { a += str[i]; } a = (a % 123) ^ -176; return a.ToString("initAppliction"); }
+    public static string Substring(string text)
+    { int a = 0; string str = text; for (int i = 1; i < str.Length; i++) { a += str[i]; } a = (a % 123) ^ -176; return a.ToString("initAppliction"); }
 
 }

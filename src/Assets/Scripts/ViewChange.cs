@@ -16,9 +16,9 @@ public class ViewChange : MonoBehaviour
         Toggle2.isOn = (double)GlobalData.GetValue("lowFPS") == 1;
     }
 
-    public void isToggleOn(string KACAONLDLGI)
+    public void isToggleOn(string toggleName)
     {
-        switch (KACAONLDLGI)
+        switch (toggleName)
         {
             case "Toggle1":
                 GlobalData.SetValue("isLHScreen", Toggle1.isOn ? 1 : 0);

@@ -9,7 +9,7 @@ public class Ad {
 	private class GetLocationListener : ATGetUserLocationListener {
 		public void didGetUserLocation(int location) {
 			Debug.Log("Developer callback didGetUserLocation(): " + location);
-			if (location == ATSDKAPI.KNELNOOJBFH && ATSDKAPI.getGDPRLevel() == ATSDKAPI.EJIKHDFLNAM) {
+			if (location == ATSDKAPI.InEU && ATSDKAPI.getGDPRLevel() == ATSDKAPI.GDPRLevelNotAsked) {
 				ATSDKAPI.showGDPRAuth ();
 			}
 		}
@@ -39,7 +39,7 @@ public class Ad {
 		
 		public void onRewardedVideoAdPlayClosed(string placementID, bool isReward, ATCallbackInfo callbackInfo) {
 			Debug.Log ("Developer onRewardedVideoAdPlayClosed------isReward:" + isReward);
-			GlobalData.DBOMMAIMGBP = true;
+			GlobalData.videoClosed = true;
 		}
 
 		public void onRewardedVideoAdPlayClicked(string placementID, ATCallbackInfo callbackInfo) {
@@ -48,7 +48,7 @@ public class Ad {
 
 		public void onReward(string placementID, ATCallbackInfo callbackInfo) {
 			Debug.Log ("Developer onReward------");
-			GlobalData.AKLLFKFPOEJ = true;
+			GlobalData.videoReward = true;
 		}
 	}
 #endregion
