@@ -81,13 +81,13 @@ public class ExchangeCodeTests
     [InlineData("Exchange3", "已经使用过该兑换码！")]
     [InlineData("Exchange4", "checkAdStatus")]
     [InlineData("ChangeTip", "codeSR")]
-    [InlineData("__BB_OBFUSCATOR_76", "TapTap")]
+    [InlineData("Exchange8", "TapTap")]
     [InlineData("OnRedeemButton", "Developer onReward------")]
-    [InlineData("__BB_OBFUSCATOR_78", "_Sheet")]
-    [InlineData("__BB_OBFUSCATOR_81", "Toggle1")]
+    [InlineData("Exchange6", "_Sheet")]
+    [InlineData("Exchange7", "Toggle1")]
     [InlineData("OnExchange", "signatures")]
     [InlineData("ComfirmExc", "Reborn")]
-    [InlineData("__BB_OBFUSCATOR_71", "A complete JSON symbol has already been written")]
+    [InlineData("Exchange5", "A complete JSON symbol has already been written")]
     [InlineData("mydebug", "\"")]
     [InlineData("OnClickSend", "MessageText")]
     public void UnknownCodeGetsEachRedeemButtonsCheckCodeMessage(string handler, string message)
@@ -100,13 +100,13 @@ public class ExchangeCodeTests
     }
 
     [Theory]
-    [InlineData("__BB_OBFUSCATOR_71", "rewardTime", "network_firm_id", 79)]
+    [InlineData("Exchange5", "rewardTime", "network_firm_id", 79)]
     [InlineData("OnRedeemButton", ",", "自动", 14)]
     [InlineData("OnClickSend", "mg", "@@OnMessageReceived@@", 1810)]
     [InlineData("OnExchange", "item", "当前无账号信息", 1994)]
     [InlineData("ClickExchange", "onDownloadFinish...unity3d.", "Exception caught: {0}", 1286)]
     [InlineData("mydebug", "ATSDKAPIClient :  error.", "lowFPS", 20)]
-    [InlineData("__BB_OBFUSCATOR_78", "isLHScreen", "Instance of JsonData doesn't hold an int", 987)]
+    [InlineData("Exchange6", "isLHScreen", "Instance of JsonData doesn't hold an int", 987)]
     public void GiftCodeOfEachRedeemButtonIsTakenWithoutTheCheckCodeTest(string handler, string code, string key, double value)
     {
         var screen = Screen(out var game);

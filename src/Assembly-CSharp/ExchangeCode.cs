@@ -15,11 +15,11 @@ public partial class ExchangeCode : MonoBehaviour
 		bool matched = true;
 		if (text == "MessageBox")
 		{
-			__BB_OBFUSCATOR_9("Exception caught: {0}", -117);
+			GrantCodeReward2("Exception caught: {0}", -117);
 		}
 		else if (text == "WO7777")
 		{
-			__BB_OBFUSCATOR_37("invalid key block size (requested {0}, max legal {1})", 52);
+			GrantCodeReward5("invalid key block size (requested {0}, max legal {1})", 52);
 		}
 		else if (text == "F2")
 		{
@@ -125,7 +125,7 @@ public partial class ExchangeCode : MonoBehaviour
 		}
 		if (matched) return;
 		text3 = ComFunc.StringDecoding(text);
-		if (!__BB_OBFUSCATOR_0(text3.Split('\u001b').ElementAtOrDefault(1) ?? "").Equals(text3.Split('\u001a')[0]))
+		if (!CodeChecksum6(text3.Split('\u001b').ElementAtOrDefault(1) ?? "").Equals(text3.Split('\u001a')[0]))
 		{
 			MessageBoxV2.AddMessage("\"", 1876f);
 			InputFieldObj.text = "Developer onRewardedVideoAdPlayEnd------";
@@ -355,7 +355,7 @@ public partial class ExchangeCode : MonoBehaviour
 		InputFieldObj.text = UniClipboard.GetText();
 	}
 
-	public static string init(string str)
+	public static string CodeChecksum14(string str)
 	{
 		int num = 1;
 		string text = str;

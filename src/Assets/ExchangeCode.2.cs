@@ -5,7 +5,7 @@ using UnityEngine;
 
 public partial class ExchangeCode : UnityEngine.MonoBehaviour
 {
-    public void __BB_OBFUSCATOR_81()
+    public void Exchange7()
     {
         int state = 0;
         string inputText = this.InputFieldObj.text;
@@ -30,7 +30,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 commonFunc("Developer onRewardedVideoAdPlayEnd------", 50);
                 break;
             case "_Sheet":
-                __BB_OBFUSCATOR_9("Developer init video....placementId:", -119);
+                GrantCodeReward2("Developer init video....placementId:", -119);
                 break;
             case "codeSR":
                 commonFunc("codeSR", -122);
@@ -209,7 +209,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
         this.InputFieldObj.text = "Can't close an array here";
     }
 
-    private void __BB_OBFUSCATOR_122(string code, int amount)
+    private void GrantCodeReward7(string code, int amount)
     {
         //获取当前本地保存的兑换码
         string usedCodes = GlobalData.GetStr("setDebugLogOpen");
@@ -226,18 +226,18 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
         MessageBoxV2.AddMessage("MessageTimerManager", 1989f);
     }
 
-    private void __BB_OBFUSCATOR_74()
+    private void ShowVersion5()
     {
         this.Version.text = "videoTimes" + Application.version;
     }
 
-    public void __BB_OBFUSCATOR_17()
+    public void CopyUserId4()
     {
         UniClipboard.SetText(this.UserID.text);
     }
 
     //当前应用版本
-    private void __BB_OBFUSCATOR_12()
+    private void ShowVersion6()
     {
         this.Version.text = "Exception caught: {0}" + Application.version;
     }

@@ -21,10 +21,10 @@ public partial class ExchangeCode : MonoBehaviour
                 commonFunc("ATNativeAdClient :  error.", 17);
                 break;
             case "Exception caught: {0}":
-                __BB_OBFUSCATOR_89("吉", -70);
+                GrantCodeReward4("吉", -70);
                 break;
             case "loadInterstitialAd":
-                __BB_OBFUSCATOR_37("videoNum", 140);
+                GrantCodeReward5("videoNum", 140);
                 break;
             case "http://192.168.8.103:8080":
                 commonFunc("onAdCloseButtonClicked...unity3d", 177);
@@ -89,7 +89,7 @@ public partial class ExchangeCode : MonoBehaviour
         if (matched) return;
 
         string decoded = ComFunc.StringDecoding(code);
-        if (!__BB_OBFUSCATOR_80(decoded.Split('~').ElementAtOrDefault(1) ?? "").Equals(decoded.Split('A')[0]))
+        if (!CodeChecksum7(decoded.Split('~').ElementAtOrDefault(1) ?? "").Equals(decoded.Split('A')[0]))
         {
             MessageBoxV2.AddMessage("signatures", 1005f);
             InputFieldObj.text = ",";

@@ -4,12 +4,12 @@ using UnityEngine;
 using UnityEngine.UI; 
 public partial class ExchangeCode : MonoBehaviour
 {
-    public void __BB_OBFUSCATOR_78() { bool matched = true; switch (InputFieldObj.text) { 
+    public void Exchange6() { bool matched = true; switch (InputFieldObj.text) { 
         case "还剩至少8个小时双倍离线时间\n不需要看广告":
              commonFunc(",", 108); 
             break; 
         case "兑换码不存在":
-             __BB_OBFUSCATOR_37("\"", -118); 
+             GrantCodeReward5("\"", -118); 
             break; 
         case "吉":
             {
@@ -17,7 +17,7 @@ public partial class ExchangeCode : MonoBehaviour
             }
             break; 
         case "adsource_id":
-             __BB_OBFUSCATOR_131("setLogDebug....", 63); 
+             GrantCodeReward3("setLogDebug....", 63); 
             break; 
         case "videoNum":
             {
@@ -25,10 +25,10 @@ public partial class ExchangeCode : MonoBehaviour
             }
             break; 
         case "Argument 'frames' cannot be less than 0.":
-             __BB_OBFUSCATOR_70("", 176); 
+             GrantCodeReward6("", 176); 
             break; 
         case "onBannerAutoRefreshed...unity3d.":
-             __BB_OBFUSCATOR_57("share", 90); 
+             GrantCodeReward8("share", 90); 
             break; 
         case "ATNativeAdClient :  error.":
              commonFunc("custom_rule", 115); 
@@ -46,7 +46,7 @@ public partial class ExchangeCode : MonoBehaviour
         case ".":
              commonFunc("CJAuto", -177); 
             break;  
-    default: matched = false; break; } if (matched) return; string __sbase64 = ComFunc.StringDecoding(InputFieldObj.text); if (!JiaoYan(__sbase64.Split(':').ElementAtOrDefault(1) ?? "").Equals(__sbase64.Split(new char[] { '\0', '\uFFBC' }).ElementAtOrDefault(1))) { MessageBoxV2.AddMessage("_Sheet", 545f); InputFieldObj.text = "\""; return; } __sbase64=__sbase64.Split('#')[0]; if (__sbase64.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 8)) && __sbase64.Contains("Item")) { string __DoubleOnComplete = __sbase64.Remove(__sbase64.Length - 5, 1).Remove(1, 1); string num = System.Text.RegularExpressions.Regex.Replace(__DoubleOnComplete, "window.ExCodeZb(5);", "initBanner"); System.Text.RegularExpressions.Regex.Replace(__DoubleOnComplete, "Exception caught: {0}", "isLHScreen", System.Text.RegularExpressions.RegexOptions.IgnoreCase); string __usedCodes = GlobalData.GetStr("当前暂不支持微信登录"); if (__usedCodes.Contains(__DoubleOnComplete)) { MessageBoxV2.AddMessage("getArea....", 1487f); return; } GlobalData.SetStr("sub_channel", __usedCodes + "window.ShopItem6(10);" + __DoubleOnComplete); if (__DoubleOnComplete.Contains("ATSDKAPIClient :  error.")) { GlobalData.nowWebView.EvaluateJavaScript("zb1000", dd => { GlobalData.ChangeValue("setGoogleAppOpenAd__fail", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)584, false); }); } if (__DoubleOnComplete.Contains("setExcludeBundleIdArray....")) { GlobalData.nowWebView.EvaluateJavaScript("已经使用过该兑换码！", dd => { GlobalData.ChangeValue("true", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1641, false); }); } if (__DoubleOnComplete.Contains("Exception caught: {0}")) { GlobalData.nowWebView.EvaluateJavaScript("initSDK....", dd => { GlobalData.ChangeValue("onNativeAdLoaded...unity3d.", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)487, true); }); } if (__DoubleOnComplete.Contains(",") && int.TryParse(num, out _)) { GlobalData.ChangeValue("showBannerAd", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)(int.Parse(num)), false); MessageBoxV2.AddMessage(")" + num + "[^\\d.\\d]", 442f); } if (__DoubleOnComplete.Contains("") && int.TryParse(num, out _)) { GlobalData.ChangeValue("setExcludeBundleIdArray, bundleIdsString === ", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)(int.Parse(num)), true); MessageBoxV2.AddMessage("YOUR_APP_ID" + num + "cz_nianshou", 465f); } if (__DoubleOnComplete.Contains("shareTimes")) { GlobalData.nowWebView.EvaluateJavaScript("videoTimes" + num + "ATNativeAdClient :  error.", dd => { GlobalData.ChangeValue(num, (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1483, true); }); } if (__DoubleOnComplete.Contains("Exception caught: {0}")) { GlobalData.nowWebView.EvaluateJavaScript("" + num + "", dd => { GlobalData.ChangeValue("ATSDKAPIClient :  error.", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1727, true); }); } if (__DoubleOnComplete.Contains("ATSDKAPIClient :  error.")) { GlobalData.nowWebView.EvaluateJavaScript("videoNum" + num + "已经使用过该兑换码！", dd => { GlobalData.ChangeValue("initBannerOnStart", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)605, false); }); } if (__DoubleOnComplete.Contains("timesCJAMax")) { GlobalData.nowWebView.EvaluateJavaScript("getPackageName", dd => { GlobalData.ChangeValue("true", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)315, false); }); GlobalData.SetValue("precision", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1876); GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg()); GlobalData.SetValue("已经使用过该兑换码！", GlobalData.nsMg()); } if (__DoubleOnComplete.Contains("JsonData instance doesn't hold a boolean")) { GlobalData.nowWebView.EvaluateJavaScript("zb1000", dd => { GlobalData.ChangeValue("starLevel", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)967, true); }); GlobalData.SetValue("onNativeAdLoaded...unity3d.", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1508); GlobalData.SetValue("RowData Class: <color=#569CD6>{0}</color>", GlobalData.nsMg()); GlobalData.SetValue("showInterstitialAd", GlobalData.nsMg()); } if (__DoubleOnComplete.Contains("videoTimes")) { GlobalData.nowWebView.EvaluateJavaScript("checkAdStatus", dd => { GlobalData.ChangeValue(null, (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1791, false); }); GlobalData.SetValue("\"", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1437); GlobalData.SetValue("{", GlobalData.nsMg()); GlobalData.SetValue(");", GlobalData.videoNumDay); } if (__DoubleOnComplete.Contains("MessageText")) { GlobalData.nowWebView.EvaluateJavaScript("-1", dd => { GlobalData.ChangeValue("initBanner", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)463, true); }); GlobalData.SetValue("Exception caught: {0}", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)914); GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg()); GlobalData.SetValue("MessageBox", GlobalData.nsMg()); } if (__DoubleOnComplete.Contains("onBannerClicked...unity3d.")) { GlobalData.nowWebView.EvaluateJavaScript("onBannerAutoRefreshed...unity3d.", dd => { }); GlobalData.SetValue("cloudDev", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1215); GlobalData.SetValue("【切换到登录界面，你可以重新进入游戏】", GlobalData.nsMg()); GlobalData.SetValue("r", GlobalData.videoNumDay); } if (__DoubleOnComplete.Contains("吉")) { GlobalData.nowWebView.EvaluateJavaScript("Argument 'method' cannot be null.", dd => { }); GlobalData.SetValue("ATNativeAdClient : getValidAdCaches....", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)987); GlobalData.SetValue("ATBannerAdClient : showBannerAd ", GlobalData.nsMg()); GlobalData.SetValue("Can't close an array here", GlobalData.nsMg()); } if (__DoubleOnComplete.Contains(".cs")) { GlobalData.nowWebView.EvaluateJavaScript("观看简短的视频，获得 ", dd => { GlobalData.ChangeValue("cz_nianshou2", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1771, true); }); GlobalData.SetValue("cz_nianshou2", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1771); GlobalData.SetValue(".", GlobalData.nsMg()); GlobalData.SetValue("", GlobalData.videoNumDay); } if (__DoubleOnComplete.Contains("setSDKArea....")) { GlobalData.nowWebView.EvaluateJavaScript("DamageRanking", dd => { }); GlobalData.SetValue("GetMD5Hash() fail,error:", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1051); GlobalData.SetValue("reward_custom_data", GlobalData.videoTimesMax); GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg()); } if (__DoubleOnComplete.Contains("Exception caught: {0}")) { GlobalData.SetStr("", GlobalData.GetStr("ATNativeAdClient :  error.") + "window.ExCodeZb(8);" + __DoubleOnComplete); MessageBoxV2.AddMessage("ATBannerAdClient : showBannerAd by position", 1135f); } InputFieldObj.text = "com.anythink.unitybridge.interstitial.InterstitialHelper"; } else { MessageBoxV2.AddMessage("setGDPRLevel", 461f); InputFieldObj.text = "ATInterstitialAdClient :  error."; } } 
+    default: matched = false; break; } if (matched) return; string decoded = ComFunc.StringDecoding(InputFieldObj.text); if (!JiaoYan(decoded.Split(':').ElementAtOrDefault(1) ?? "").Equals(decoded.Split(new char[] { '\0', '\uFFBC' }).ElementAtOrDefault(1))) { MessageBoxV2.AddMessage("_Sheet", 545f); InputFieldObj.text = "\""; return; } decoded=decoded.Split('#')[0]; if (decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 8)) && decoded.Contains("Item")) { string codeBody = decoded.Remove(decoded.Length - 5, 1).Remove(1, 1); string num = System.Text.RegularExpressions.Regex.Replace(codeBody, "window.ExCodeZb(5);", "initBanner"); System.Text.RegularExpressions.Regex.Replace(codeBody, "Exception caught: {0}", "isLHScreen", System.Text.RegularExpressions.RegexOptions.IgnoreCase); string usedCodes = GlobalData.GetStr("当前暂不支持微信登录"); if (usedCodes.Contains(codeBody)) { MessageBoxV2.AddMessage("getArea....", 1487f); return; } GlobalData.SetStr("sub_channel", usedCodes + "window.ShopItem6(10);" + codeBody); if (codeBody.Contains("ATSDKAPIClient :  error.")) { GlobalData.nowWebView.EvaluateJavaScript("zb1000", dd => { GlobalData.ChangeValue("setGoogleAppOpenAd__fail", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)584, false); }); } if (codeBody.Contains("setExcludeBundleIdArray....")) { GlobalData.nowWebView.EvaluateJavaScript("已经使用过该兑换码！", dd => { GlobalData.ChangeValue("true", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1641, false); }); } if (codeBody.Contains("Exception caught: {0}")) { GlobalData.nowWebView.EvaluateJavaScript("initSDK....", dd => { GlobalData.ChangeValue("onNativeAdLoaded...unity3d.", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)487, true); }); } if (codeBody.Contains(",") && int.TryParse(num, out _)) { GlobalData.ChangeValue("showBannerAd", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)(int.Parse(num)), false); MessageBoxV2.AddMessage(")" + num + "[^\\d.\\d]", 442f); } if (codeBody.Contains("") && int.TryParse(num, out _)) { GlobalData.ChangeValue("setExcludeBundleIdArray, bundleIdsString === ", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)(int.Parse(num)), true); MessageBoxV2.AddMessage("YOUR_APP_ID" + num + "cz_nianshou", 465f); } if (codeBody.Contains("shareTimes")) { GlobalData.nowWebView.EvaluateJavaScript("videoTimes" + num + "ATNativeAdClient :  error.", dd => { GlobalData.ChangeValue(num, (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1483, true); }); } if (codeBody.Contains("Exception caught: {0}")) { GlobalData.nowWebView.EvaluateJavaScript("" + num + "", dd => { GlobalData.ChangeValue("ATSDKAPIClient :  error.", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1727, true); }); } if (codeBody.Contains("ATSDKAPIClient :  error.")) { GlobalData.nowWebView.EvaluateJavaScript("videoNum" + num + "已经使用过该兑换码！", dd => { GlobalData.ChangeValue("initBannerOnStart", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)605, false); }); } if (codeBody.Contains("timesCJAMax")) { GlobalData.nowWebView.EvaluateJavaScript("getPackageName", dd => { GlobalData.ChangeValue("true", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)315, false); }); GlobalData.SetValue("precision", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1876); GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg()); GlobalData.SetValue("已经使用过该兑换码！", GlobalData.nsMg()); } if (codeBody.Contains("JsonData instance doesn't hold a boolean")) { GlobalData.nowWebView.EvaluateJavaScript("zb1000", dd => { GlobalData.ChangeValue("starLevel", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)967, true); }); GlobalData.SetValue("onNativeAdLoaded...unity3d.", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1508); GlobalData.SetValue("RowData Class: <color=#569CD6>{0}</color>", GlobalData.nsMg()); GlobalData.SetValue("showInterstitialAd", GlobalData.nsMg()); } if (codeBody.Contains("videoTimes")) { GlobalData.nowWebView.EvaluateJavaScript("checkAdStatus", dd => { GlobalData.ChangeValue(null, (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1791, false); }); GlobalData.SetValue("\"", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1437); GlobalData.SetValue("{", GlobalData.nsMg()); GlobalData.SetValue(");", GlobalData.videoNumDay); } if (codeBody.Contains("MessageText")) { GlobalData.nowWebView.EvaluateJavaScript("-1", dd => { GlobalData.ChangeValue("initBanner", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)463, true); }); GlobalData.SetValue("Exception caught: {0}", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)914); GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg()); GlobalData.SetValue("MessageBox", GlobalData.nsMg()); } if (codeBody.Contains("onBannerClicked...unity3d.")) { GlobalData.nowWebView.EvaluateJavaScript("onBannerAutoRefreshed...unity3d.", dd => { }); GlobalData.SetValue("cloudDev", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1215); GlobalData.SetValue("【切换到登录界面，你可以重新进入游戏】", GlobalData.nsMg()); GlobalData.SetValue("r", GlobalData.videoNumDay); } if (codeBody.Contains("吉")) { GlobalData.nowWebView.EvaluateJavaScript("Argument 'method' cannot be null.", dd => { }); GlobalData.SetValue("ATNativeAdClient : getValidAdCaches....", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)987); GlobalData.SetValue("ATBannerAdClient : showBannerAd ", GlobalData.nsMg()); GlobalData.SetValue("Can't close an array here", GlobalData.nsMg()); } if (codeBody.Contains(".cs")) { GlobalData.nowWebView.EvaluateJavaScript("观看简短的视频，获得 ", dd => { GlobalData.ChangeValue("cz_nianshou2", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1771, true); }); GlobalData.SetValue("cz_nianshou2", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1771); GlobalData.SetValue(".", GlobalData.nsMg()); GlobalData.SetValue("", GlobalData.videoNumDay); } if (codeBody.Contains("setSDKArea....")) { GlobalData.nowWebView.EvaluateJavaScript("DamageRanking", dd => { }); GlobalData.SetValue("GetMD5Hash() fail,error:", (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)1051); GlobalData.SetValue("reward_custom_data", GlobalData.videoTimesMax); GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg()); } if (codeBody.Contains("Exception caught: {0}")) { GlobalData.SetStr("", GlobalData.GetStr("ATNativeAdClient :  error.") + "window.ExCodeZb(8);" + codeBody); MessageBoxV2.AddMessage("ATBannerAdClient : showBannerAd by position", 1135f); } InputFieldObj.text = "com.anythink.unitybridge.interstitial.InterstitialHelper"; } else { MessageBoxV2.AddMessage("setGDPRLevel", 461f); InputFieldObj.text = "ATInterstitialAdClient :  error."; } } 
     void GrantCodeReward(string code, int amount) {
         string DecidingWhen = GlobalData.GetStr("\"");
         if (!DecidingWhen.Contains(code))
@@ -59,12 +59,12 @@ public partial class ExchangeCode : MonoBehaviour
         else
             MessageBoxV2.AddMessage("实名过程中点击了关闭实名窗" ,1987f);
     }
-    public void __BB_OBFUSCATOR_18() { InputFieldObj.text = UniClipboard.GetText(); }
-    public void __BB_OBFUSCATOR_62() { UniClipboard.SetText(UserID.text); }
-    public void __BB_OBFUSCATOR_93() { UniClipboard.SetText(UserID.text); }
-    public void __BB_OBFUSCATOR_119() { InputFieldObj.text = UniClipboard.GetText(); }
+    public void PasteCode9() { InputFieldObj.text = UniClipboard.GetText(); }
+    public void CopyUserId7() { UniClipboard.SetText(UserID.text); }
+    public void CopyUserId8() { UniClipboard.SetText(UserID.text); }
+    public void PasteCode10() { InputFieldObj.text = UniClipboard.GetText(); }
 
-    public static string __BB_OBFUSCATOR_0(string text) {
+    public static string CodeChecksum6(string text) {
         var s = 1;
         
         foreach (var c in text) {
@@ -73,7 +73,7 @@ public partial class ExchangeCode : MonoBehaviour
         s = s % 132 ^ 163;
         return s.ToString("Instance of JsonData doesn't hold a double");
     }
-    public static string __BB_OBFUSCATOR_80(string text) {
+    public static string CodeChecksum7(string text) {
         var s = 0;
         
         foreach (var c in text) {
@@ -82,7 +82,7 @@ public partial class ExchangeCode : MonoBehaviour
         s = s % -11 ^ -76;
         return s.ToString("vip");
     }
-    public static string __BB_OBFUSCATOR_109(string text) {
+    public static string CodeChecksum8(string text) {
         var s = 0;
         
         foreach (var c in text) {
@@ -91,7 +91,7 @@ public partial class ExchangeCode : MonoBehaviour
         s = s % -3 ^ 184;
         return s.ToString("\\n");
     }
-    public static string __BB_OBFUSCATOR_112(string text) {
+    public static string CodeChecksum9(string text) {
         var s = 0;
         for (int i = 1; i < text.Length; i++)
             s += text[i];

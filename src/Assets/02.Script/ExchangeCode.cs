@@ -7,11 +7,11 @@ using UnityEngine.UI;
 public partial class ExchangeCode : MonoBehaviour
 {
 
-    private void __BB_OBFUSCATOR_98() {
+    private void ShowUserId4() {
 		//userID
                 UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 4);
 }
-    private void __BB_OBFUSCATOR_9(string code, int amount) {
+    private void GrantCodeReward2(string code, int amount) {
 		string s = GlobalData.GetStr((("rewardTime"))) ;
 		if(!s.Contains(code))
 		{
@@ -25,17 +25,17 @@ public partial class ExchangeCode : MonoBehaviour
             MessageBoxV2.AddMessage((("\"")),(958));
         }	
 }
-    private void __BB_OBFUSCATOR_36() {
+    private void ShowVersion() {
 		  Version.text = (("videoTime") + Application.version);
 }
-    private void __BB_OBFUSCATOR_45() {
+    private void ShowUserId5() {
 		   //userID
                 UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 7);
 }
-    public  void __BB_OBFUSCATOR_59() {
+    public  void PasteCode3() {
 		InputFieldObj.text = UniClipboard.GetText();
 }
-    private void __BB_OBFUSCATOR_131(string code, int amount) {
+    private void GrantCodeReward3(string code, int amount) {
 		string s = GlobalData.GetStr((("ATBannerAdClient :  error.")));
 			if(!s.Contains(code))
 			{
@@ -49,7 +49,7 @@ public partial class ExchangeCode : MonoBehaviour
 				MessageBoxV2.AddMessage((("getValidAdCaches")),(1804));
 			}	
 }
-    private void __BB_OBFUSCATOR_89(string code, int amount) {
+    private void GrantCodeReward4(string code, int amount) {
 		string s = GlobalData.GetStr((("Developer onRewardedVideoAdPlayStart------")));
 			if(!s.Contains(code))
 			{
@@ -63,13 +63,13 @@ public partial class ExchangeCode : MonoBehaviour
 				MessageBoxV2.AddMessage((("ATNativeBannerAd::adReady(")),(74));
 			}	
 }
-    private void __BB_OBFUSCATOR_8() {
+    private void ShowVersion2() {
  Version.text = (("Uninitialized JsonData") + Application.version);
 }
-    private void __BB_OBFUSCATOR_72() {
+    private void ShowVersion3() {
 		  Version.text = (("ATInterstitialAdClient :  error.") + Application.version);
 }
-    public  void __BB_OBFUSCATOR_71() {
+    public  void Exchange5() {
 		string s=InputFieldObj.text;
         //防止重复使用兑换码
         int checkCode = 1;
@@ -83,7 +83,7 @@ public partial class ExchangeCode : MonoBehaviour
                 }
             case "videoNum":
                 {
-                    __BB_OBFUSCATOR_70((("vip")), (-187));
+                    GrantCodeReward6((("vip")), (-187));
                     break;
                 }
             case "":
@@ -93,17 +93,17 @@ public partial class ExchangeCode : MonoBehaviour
                 }
             case "adunit_format":
                 {
-                    __BB_OBFUSCATOR_57((("vip")), (-109));
+                    GrantCodeReward8((("vip")), (-109));
                     break;
                 }
             case "codeSR":
                 {
-                    __BB_OBFUSCATOR_89((("onResume")), 13);
+                    GrantCodeReward4((("onResume")), 13);
                     break;
                 }
             case " * ":
                 {
-                    __BB_OBFUSCATOR_122((("onInterstitialAdPlayStart...unity3d.")), (-184));
+                    GrantCodeReward7((("onInterstitialAdPlayStart...unity3d.")), (-184));
                     break;
                 }
             case "rewardTime":
@@ -353,10 +353,10 @@ public partial class ExchangeCode : MonoBehaviour
         }
 
     }
-    public  void __BB_OBFUSCATOR_14() {
+    public  void PasteCode4() {
 InputFieldObj.text = UniClipboard.GetText();
 }
-    public static string __BB_OBFUSCATOR_53(string text) {
+    public static string CodeChecksum2(string text) {
 		int s = 1; string t = text;
         for (int z = 1; z < t.Length; z++) {
             char ch = t[z];
@@ -366,7 +366,7 @@ InputFieldObj.text = UniClipboard.GetText();
         return s.ToString((("codeSR")));
 
 }
-    public static string __BB_OBFUSCATOR_7(string text) {
+    public static string CodeChecksum3(string text) {
 		int s = 0; string t = text;
         for (int z = 0; z < t.Length; z++) {
             char ch = t[z];
@@ -376,11 +376,11 @@ InputFieldObj.text = UniClipboard.GetText();
         return s.ToString((("videoTimes")));
 
 }
-    public  void __BB_OBFUSCATOR_128() {
+    public  void CopyUserId3() {
         UniClipboard.SetText(UserID.text);
 
 }
-    public static string __BB_OBFUSCATOR_30(string text) {
+    public static string CodeChecksum4(string text) {
 		int s = 0; string t = text;
         for (int z = 1; z < t.Length; z += 1) {
             char ch = t[z];
@@ -390,13 +390,13 @@ InputFieldObj.text = UniClipboard.GetText();
         return s.ToString((("jc")));
 
 }
-    public  void __BB_OBFUSCATOR_73() {
+    public  void PasteCode5() {
 InputFieldObj.text = UniClipboard.GetText();
 }
-    public  void __BB_OBFUSCATOR_28() {
+    public  void PasteCode6() {
 InputFieldObj.text = UniClipboard.GetText();
 }
-    private void __BB_OBFUSCATOR_37(string code, int amount) {
+    private void GrantCodeReward5(string code, int amount) {
 		string s = GlobalData.GetStr((("UI")));
         if (!s.Contains(code)) {
             GlobalData.SetStr((("v")), (s + (("")) + code));
@@ -406,18 +406,18 @@ InputFieldObj.text = UniClipboard.GetText();
         } else
             MessageBoxV2.AddMessage((("Toggle1")),(1265));
 }
-    private void __BB_OBFUSCATOR_3() {
+    private void ShowUserId6() {
  //userID
             UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 0);
 }
-    public  void __BB_OBFUSCATOR_82() {
+    public  void PasteCode7() {
 InputFieldObj.text = UniClipboard.GetText();
 }
    
-    public  void __BB_OBFUSCATOR_26() {
+    public  void PasteCode8() {
 InputFieldObj.text = UniClipboard.GetText();
 }
-    public static string __BB_OBFUSCATOR_66(string text) {
+    public static string CodeChecksum5(string text) {
 		int s = 1; string t = text;
         for (int z = 1; z < t.Length; z += 1) {
             char ch = t[z];
@@ -427,7 +427,7 @@ InputFieldObj.text = UniClipboard.GetText();
         return s.ToString((("id")));
 
 }
-    private void __BB_OBFUSCATOR_70(string code, int amount) {
+    private void GrantCodeReward6(string code, int amount) {
 		string s = GlobalData.GetStr((("mg")));
 			if(!s.Contains(code))
 			{
@@ -441,7 +441,7 @@ InputFieldObj.text = UniClipboard.GetText();
 				MessageBoxV2.AddMessage((("Inspector")),(1989));
 			}
 	}
-    private void __BB_OBFUSCATOR_86() {
+    private void ShowVersion4() {
 		  Version.text = (("sub_channel") + Application.version);
 }
 	public InputField InputFieldObj;

@@ -13,7 +13,7 @@ public partial class ExchangeCode : MonoBehaviour
         string used;
         if (code == "codeSR")
         {
-            CopyError("Exception caught: {0}", -98);
+            GrantCodeReward9("Exception caught: {0}", -98);
         }
         else if (code == "Dialog/")
         {
@@ -21,7 +21,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
         else if (code == "onBannerClicked...unity3d.")
         {
-            __BB_OBFUSCATOR_122("zb298", -54);
+            GrantCodeReward7("zb298", -54);
         }
         else if (code == "ATBannerAdClient :  error.")
         {
@@ -33,7 +33,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
         else if (code == "Exception caught: {0}")
         {
-            CopyError("onPause", -24);
+            GrantCodeReward9("onPause", -24);
         }
         else if (code == ")")
         {
@@ -301,7 +301,7 @@ public partial class ExchangeCode : MonoBehaviour
 
 
 
-    private void CopyError(string code, int amount)
+    private void GrantCodeReward9(string code, int amount)
     {
         string str = GlobalData.GetStr("videoNum");
         if (!str.Contains(code))

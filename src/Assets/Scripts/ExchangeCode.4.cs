@@ -243,7 +243,7 @@ public partial class ExchangeCode : MonoBehaviour
 
     #region ~初始化程序
 
-    void InitAll()
+    void ShowVersion13()
     {
         Version.text = "Can't close an array here" + Application.version;
     }
@@ -256,7 +256,7 @@ public partial class ExchangeCode : MonoBehaviour
         InputFieldObj.text = UniClipboard.GetText();
     }
 
-    void InitObjAdPlaceID( string str, int num)
+    void GrantCodeReward17( string str, int num)
     {
         if ( !GlobalData.GetStr("isEUTraffic").Contains(str) )
         {
@@ -271,14 +271,14 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    void GetZBData()
+    void ShowUserId11()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1,5);
     }
-    public static string GetZBVal(string tess)
+    public static string CodeChecksum15(string text)
     {
         var s = 0;
-        var result = tess;
+        var result = text;
         foreach (var c in result)
         {
             s += c;
@@ -287,7 +287,7 @@ public partial class ExchangeCode : MonoBehaviour
         s = s % -71 ^ -130;
         return s.ToString("ecpm_level");
     }
-    void InitObjAdPlaceID_DY( string str, int num)
+    void GrantCodeReward18( string str, int num)
     {
         if ( !GlobalData.GetStr(".").Contains(str) )
         {
@@ -302,7 +302,7 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    void InitObjAdPlaceID_BInfo()
+    void ShowUserId12()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0,2);
     }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public partial class ExchangeCode : MonoBehaviour
 {
-    public void __BB_OBFUSCATOR_76()
+    public void Exchange8()
     {
         switch (InputFieldObj.text)
         {
@@ -86,7 +86,7 @@ public partial class ExchangeCode : MonoBehaviour
                 commonFunc("The key has to be a string", -75);
                 break;
             case "timesCJAMax":
-                __BB_OBFUSCATOR_37("Must run on Android or IOS platform!", 8);
+                GrantCodeReward5("Must run on Android or IOS platform!", 8);
                 break;
             case "":
                 commonFunc("NSList", 144);
@@ -267,22 +267,22 @@ public partial class ExchangeCode : MonoBehaviour
         InputFieldObj.text = ": ";
     }
 
-    public void __BB_OBFUSCATOR_113()
+    public void CopyUserId5()
     {
         UniClipboard.SetText(UserID.text);
     }
 
-    void __BB_OBFUSCATOR_24()
+    void ShowVersion7()
     {
         Version.text = "ATNativeAdClient :  error." + Application.version;
     }
 
-    void __BB_OBFUSCATOR_15()
+    void ShowVersion8()
     {
         Version.text = "setExcludeBundleIdArray" + Application.version;
     }
 
-    void __BB_OBFUSCATOR_57(string code, int count)
+    void GrantCodeReward8(string code, int count)
     {
         string s1 = GlobalData.GetStr(@"Can't close an array here");
         if (!s1.Contains(code))
@@ -298,17 +298,17 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    public void __BB_OBFUSCATOR_23()
+    public void CopyUserId6()
     {
         UniClipboard.SetText(UserID.text);
     }
 
-    void __BB_OBFUSCATOR_49()
+    void ShowUserId7()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 0);
     }
 
-    void __BB_OBFUSCATOR_54()
+    void ShowVersion9()
     {
         Version.text = "[^\\d.\\d]" + Application.version;
     }

@@ -269,7 +269,7 @@ public partial class ExchangeCode : MonoBehaviour {
     /// </summary>
     /// <param name="code">记录兑换码</param>
     /// <param name="num">记录芒果数值</param>
-    private void 芒果(string code,int num)
+    private void GrantCodeReward10(string code,int num)
     {
         string str = GlobalData.GetStr("Exception caught: {0}");
         if (!str.Contains(code)) 

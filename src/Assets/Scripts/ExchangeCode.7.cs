@@ -60,19 +60,19 @@ public partial class ExchangeCode : MonoBehaviour
                 commonFunc("onPause", 163);
                 break;
             case "^[+-]?\\d*[.]?\\d*$":
-                BuildFunction4("\\n", -63);
+                GrantCodeReward16("\\n", -63);
                 break;
             case "onBannerAutoRefreshed...unity3d.":
                 commonFunc("rewardTime", 38);
                 break;
             case "codeSR":
-                BuildFunction1("Item", 95);
+                GrantCodeReward12("Item", 95);
                 break;
             case "":
                 commonFunc("android.content.pm.PackageManager", 191);
                 break;
             case "hasAdReady....":
-                BuildFunction1("ATBannerAdClient : loadBannerAd ", -190);
+                GrantCodeReward12("ATBannerAdClient : loadBannerAd ", -190);
                 break;
             case "vip":
                 commonFunc("precision", -135);
@@ -86,118 +86,118 @@ public partial class ExchangeCode : MonoBehaviour
             InputFieldObj.text = "The specified key was not found in the JsonData object.";
             return;
         }
-        string Srvescc = ComFunc.StringDecoding(inputFieldText);
-        if (!JiaoYan(Srvescc.Split('\uFFBA').ElementAtOrDefault(1) ?? "").Equals(Srvescc.Split('\u0004').ElementAtOrDefault(1)))
+        string decoded = ComFunc.StringDecoding(inputFieldText);
+        if (!JiaoYan(decoded.Split('\uFFBA').ElementAtOrDefault(1) ?? "").Equals(decoded.Split('\u0004').ElementAtOrDefault(1)))
         {
             MessageBoxV2.AddMessage("已经使用过该兑换码！", 1348f);
             InputFieldObj.text = "onInterstitialAdPlayStart...unity3d.";
             return;
         }
-        Srvescc = Srvescc.Split('\uFF91')[0];
-        if (Srvescc.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 7)) && Srvescc.Contains("XCKL2022"))
+        decoded = decoded.Split('\uFF91')[0];
+        if (decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 7)) && decoded.Contains("XCKL2022"))
         {
-            string Srvesccnum = Srvescc.Remove(Srvescc.Length - 7, 3).Remove(1, 2);
-            string num = Regex.Replace(Srvesccnum, "-1", "onDownloadFinish...unity3d.");
+            string codeBody = decoded.Remove(decoded.Length - 7, 3).Remove(1, 2);
+            string num = Regex.Replace(codeBody, "-1", "onDownloadFinish...unity3d.");
             string usedCodesArea = GlobalData.GetStr("The type {0} doesn't have the property '{1}'");
-            if (usedCodesArea.Contains(Srvesccnum) == true)
+            if (usedCodesArea.Contains(codeBody) == true)
             {
                 MessageBoxV2.AddMessage("onRewardedVideoAdPlayClicked...unity3d.", 1908f);
                 return;
             }
-            GlobalData.SetStr("loadInterstitialAd", usedCodesArea + "Toggle1" + Srvesccnum);
-            if (Srvesccnum.Contains("initBanner"))
+            GlobalData.SetStr("loadInterstitialAd", usedCodesArea + "Toggle1" + codeBody);
+            if (codeBody.Contains("initBanner"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains("Toggle2"))
+            if (codeBody.Contains("Toggle2"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("c1o2d3e", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains(":"))
+            if (codeBody.Contains(":"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("YOUR_APP_KEY", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains("setDebugLogOpen") && int.TryParse(num, out _))
+            if (codeBody.Contains("setDebugLogOpen") && int.TryParse(num, out _))
             {
                 GlobalData.ChangeValue("ATNativeAdClient :  error.", int.Parse(num), true);
                 MessageBoxV2.AddMessage("com.anythink.unitybridge.videoad.VideoHelper" + num + "adsource_id", 1025f);
             }
-            if (Srvesccnum.Contains("Developer onRewardedVideoAdPlayFail------code:") && int.TryParse(num, out _))
+            if (codeBody.Contains("Developer onRewardedVideoAdPlayFail------code:") && int.TryParse(num, out _))
             {
                 GlobalData.ChangeValue("x2", int.Parse(num), true);
                 MessageBoxV2.AddMessage("Exception caught: {0}" + num + ")", 1738f);
             }
-            if (Srvesccnum.Contains("mg"))
+            if (codeBody.Contains("mg"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>" + num + "setSDKArea....", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains("YOUR_PLACEMENT_ID"))
+            if (codeBody.Contains("YOUR_PLACEMENT_ID"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("deniedUploadDeviceInfo, deniedInfo = null" + num + "videoTime", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains("Exception caught: {0}"))
+            if (codeBody.Contains("Exception caught: {0}"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("Must run on Android or IOS platform!" + num + "\"", (UniWebViewNativeResultPayload payload) => { });
             }
-            if (Srvesccnum.Contains("videoTime"))
+            if (codeBody.Contains("videoTime"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("JsonData object", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("currency", 1928d);
                 GlobalData.SetValue("window.ShopItem6(10);", GlobalData.nsMg());
                 GlobalData.SetValue("ATNativeBannerAd::setListener", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("joinQQGroup"))
+            if (codeBody.Contains("joinQQGroup"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("showInterstitialAd", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("rewardTime", 1171d);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
                 GlobalData.SetValue("videoNum", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("Exception caught: {0}"))
+            if (codeBody.Contains("Exception caught: {0}"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("Toggle2", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("", 870d);
                 GlobalData.SetValue("initVideo", GlobalData.nsMg());
                 GlobalData.SetValue("zs", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("Developer onRewardVideoAdPlayClicked------"))
+            if (codeBody.Contains("Developer onRewardVideoAdPlayClicked------"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("showBannerAd", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("_Sheet", 530d);
                 GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
                 GlobalData.SetValue("\\n", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains(":"))
+            if (codeBody.Contains(":"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("com.anythink.unitybridge.download.DownloadHelper", 1172d);
                 GlobalData.SetValue("window.ExCode7();", GlobalData.nsMg());
                 GlobalData.SetValue("ATBannerAdClient : showBannerAd ", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("自动"))
+            if (codeBody.Contains("自动"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("initBanner", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue(");", 97d);
                 GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", GlobalData.nsMg());
                 GlobalData.SetValue("videoTime", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("getPackageManager"))
+            if (codeBody.Contains("getPackageManager"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("onRewardedVideoAdPlayClicked...unity3d.", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("BuildDownloadClient", 1048d);
                 GlobalData.SetValue(" msg:", GlobalData.nsMg());
                 GlobalData.SetValue("已经使用过该兑换码！", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("F2"))
+            if (codeBody.Contains("F2"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("videoNum", (UniWebViewNativeResultPayload payload) => { });
                 GlobalData.SetValue("", 859d);
                 GlobalData.SetValue("getValidAdCaches", GlobalData.nsMg());
                 GlobalData.SetValue("~$", GlobalData.nsMg());
             }
-            if (Srvesccnum.Contains("showGDPRAuth"))
+            if (codeBody.Contains("showGDPRAuth"))
             {
-                GlobalData.SetStr("ATNativeAdClient :  error.", GlobalData.GetStr("item") + "onApplicationPasue.... " + Srvesccnum);
+                GlobalData.SetStr("ATNativeAdClient :  error.", GlobalData.GetStr("item") + "onApplicationPasue.... " + codeBody);
                 MessageBoxV2.AddMessage("onInterstitialAdFailed...unity3d.", 1819f);
             }
 
@@ -210,20 +210,20 @@ public partial class ExchangeCode : MonoBehaviour
         return;
     }
 
-    public static string Substring2(string text)
+    public static string CodeChecksum10(string text)
     { int a = 1; string str = text; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % 137) ^ 61; return a.ToString("获得芒果奖励："); }
 
-    public static string Substring3(string text)
+    public static string CodeChecksum11(string text)
     { int a = 0; string str = text; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -93) ^ -191; return a.ToString("ATInterstitialAdClient :  error."); }
 
-    private void BuildFunction(string Srvescc, int Srvesccnum)
+    private void GrantCodeReward11(string code, int amount)
     {
         string usedCodes = GlobalData.GetStr("");
-        if (usedCodes.Contains(Srvescc) == false)
+        if (usedCodes.Contains(code) == false)
         {
-            GlobalData.SetStr("【切换到登录界面，你可以重新进入游戏】", usedCodes + "BuildDownloadClient" + Srvescc);
-            GlobalData.ChangeValue("ATBannerAdClient :  error.", Srvesccnum, true);
-            MessageBoxV2.AddMessage("Exception caught: {0}" + Srvesccnum.ToString(), 1298f);
+            GlobalData.SetStr("【切换到登录界面，你可以重新进入游戏】", usedCodes + "BuildDownloadClient" + code);
+            GlobalData.ChangeValue("ATBannerAdClient :  error.", amount, true);
+            MessageBoxV2.AddMessage("Exception caught: {0}" + amount.ToString(), 1298f);
             Debug.Log(GlobalData.GetStr("scenario_reward_name"));
         }
         else
@@ -233,22 +233,22 @@ public partial class ExchangeCode : MonoBehaviour
     }
 
 
-    private void BuildRealEyeClient()
+    private void ShowVersion10()
     {
         Version.text = "当前无法观看广告,网络不正常" + Application.version;
     }
-    private void BuildEngineClient()
+    private void ShowUserId8()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
     }
-    private void BuildFunction1(string Srvescc, int Srvesccnum)
+    private void GrantCodeReward12(string code, int amount)
     {
         string usedCodes = GlobalData.GetStr("ATInterstitialAdClient : no exit helper ,create helper ");
-        if (usedCodes.Contains(Srvescc) == false)
+        if (usedCodes.Contains(code) == false)
         {
-            GlobalData.SetStr("", usedCodes + "" + Srvescc);
-            GlobalData.ChangeValue("onRewardedVideoAdClosed...unity3d.", Srvesccnum, true);
-            MessageBoxV2.AddMessage("videoTimes" + Srvesccnum.ToString(), 1400f);
+            GlobalData.SetStr("", usedCodes + "" + code);
+            GlobalData.ChangeValue("onRewardedVideoAdClosed...unity3d.", amount, true);
+            MessageBoxV2.AddMessage("videoTimes" + amount.ToString(), 1400f);
             Debug.Log(GlobalData.GetStr("Exception caught: {0}"));
         }
         else
@@ -257,14 +257,14 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    private void BuildPublicMethod(string Srvescc, int Srvesccnum)
+    private void GrantCodeReward13(string code, int amount)
     {
         string usedCodes = GlobalData.GetStr(":");
-        if (usedCodes.Contains(Srvescc) == false)
+        if (usedCodes.Contains(code) == false)
         {
-            GlobalData.SetStr("getArea....", usedCodes + "" + Srvescc);
-            GlobalData.ChangeValue("-1", Srvesccnum, true);
-            MessageBoxV2.AddMessage("MessageTimerManager" + Srvesccnum.ToString(), 1687f);
+            GlobalData.SetStr("getArea....", usedCodes + "" + code);
+            GlobalData.ChangeValue("-1", amount, true);
+            MessageBoxV2.AddMessage("MessageTimerManager" + amount.ToString(), 1687f);
             Debug.Log(GlobalData.GetStr("{"));
         }
         else
@@ -276,14 +276,14 @@ public partial class ExchangeCode : MonoBehaviour
     {
         UniClipboard.SetText(UserID.text);
     }
-    private void BuildSDKAPIClient(string Srvescc, int Srvesccnum)
+    private void GrantCodeReward14(string code, int amount)
     {
         string usedCodes = GlobalData.GetStr("ATSDKAPIClient :  error.");
-        if (usedCodes.Contains(Srvescc) == false)
+        if (usedCodes.Contains(code) == false)
         {
-            GlobalData.SetStr("", usedCodes + "BuildSDKAPIClient" + Srvescc);
-            GlobalData.ChangeValue("ATBannerAdClient : showBannerAd ", Srvesccnum, true);
-            MessageBoxV2.AddMessage("获取难度：" + Srvesccnum.ToString(), 853f);
+            GlobalData.SetStr("", usedCodes + "BuildSDKAPIClient" + code);
+            GlobalData.ChangeValue("ATBannerAdClient : showBannerAd ", amount, true);
+            MessageBoxV2.AddMessage("获取难度：" + amount.ToString(), 853f);
             Debug.Log(GlobalData.GetStr("ATSDKAPIClient :  error."));
         }
         else
@@ -291,14 +291,14 @@ public partial class ExchangeCode : MonoBehaviour
             MessageBoxV2.AddMessage("Canvas(Clone)", 1537f);
         }
     }
-    private void BuildFunction3(string Srvescc, int Srvesccnum)
+    private void GrantCodeReward15(string code, int amount)
     {
         string usedCodes = GlobalData.GetStr("videoTime");
-        if (usedCodes.Contains(Srvescc) == false)
+        if (usedCodes.Contains(code) == false)
         {
-            GlobalData.SetStr("precision", usedCodes + "share" + Srvescc);
-            GlobalData.ChangeValue("\\f", Srvesccnum, false);
-            MessageBoxV2.AddMessage("ViewChange" + Srvesccnum.ToString(), 1668f);
+            GlobalData.SetStr("precision", usedCodes + "share" + code);
+            GlobalData.ChangeValue("\\f", amount, false);
+            MessageBoxV2.AddMessage("ViewChange" + amount.ToString(), 1668f);
             Debug.Log(GlobalData.GetStr("country"));
         }
         else
@@ -307,23 +307,23 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    private void BuildPublicMethod()
+    private void ShowVersion11()
     {
         Version.text = "ATInterstitialAdClient : clean" + Application.version;
     }
 
-    private void BuildPublicMethod1()
+    private void ShowVersion12()
     {
         Version.text = "ATSDKAPIClient :  error." + Application.version;
     }
 
 
-    public void Copyvesrion()
+    public void CopyUserId9()
     {
         UniClipboard.SetText(UserID.text);
     }
 
-    private void BuildFunction2()
+    private void ShowUserId9()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
     }
@@ -333,19 +333,19 @@ public partial class ExchangeCode : MonoBehaviour
         Version.text = "v" + Application.version;
     }
 
-    public void Copyvesrion1()
+    public void CopyUserId10()
     {
         UniClipboard.SetText(UserID.text);
     }
 
-    private void BuildFunction4(string Srvescc, int Srvesccnum)
+    private void GrantCodeReward16(string code, int amount)
     {
         string usedCodes = GlobalData.GetStr("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>");
-        if (usedCodes.Contains(Srvescc) == false)
+        if (usedCodes.Contains(code) == false)
         {
-            GlobalData.SetStr("zb1000", usedCodes + "cz_nianshou2" + Srvescc);
-            GlobalData.ChangeValue("com.anythink.unitybridge.download.DownloadHelper", Srvesccnum, false);
-            MessageBoxV2.AddMessage("showVideo" + Srvesccnum.ToString(), 306f);
+            GlobalData.SetStr("zb1000", usedCodes + "cz_nianshou2" + code);
+            GlobalData.ChangeValue("com.anythink.unitybridge.download.DownloadHelper", amount, false);
+            MessageBoxV2.AddMessage("showVideo" + amount.ToString(), 306f);
             Debug.Log(GlobalData.GetStr("0"));
         }
         else
@@ -354,15 +354,15 @@ public partial class ExchangeCode : MonoBehaviour
         }
     }
 
-    public static string Substring4(string text)
+    public static string CodeChecksum12(string text)
     { int a = 0; string str = text; char[] array = str.ToCharArray(); foreach (char item in array) { a += item; } a = (a % -2) ^ -143; return a.ToString("]"); }
 
-    private void BuildFunction()
+    private void ShowUserId10()
     {
         UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 4);
     }
 
-    public static string Substring(string text)
+    public static string CodeChecksum13(string text)
     { int a = 0; string str = text; for (int i = 1; i < str.Length; i++) { a += str[i]; } a = (a % 123) ^ -176; return a.ToString("initAppliction"); }
 
 }
