@@ -40,7 +40,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 if (!savedCodes.Contains(inputText))
                 {
                     GlobalData.SetStr("showBannerAd", savedCodes + "Instance of JsonData is not a list" + inputText);
-                    GlobalData.nowWebView.EvaluateJavaScript("lhCJ", OnScriptResult1);
+                    GlobalData.nowWebView.EvaluateJavaScript("lhCJ", OnScriptResult);
                     GlobalData.ChangeValue("ATNativeAdClient :  error.", 223.0, true);
                     break;
                 }
@@ -51,7 +51,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 if (!savedCodes.Contains(inputText))
                 {
                     GlobalData.SetStr("showGDPRAuth....", savedCodes + "scenario_reward_name" + inputText);
-                    GlobalData.nowWebView.EvaluateJavaScript("vip", OnScriptResult2);
+                    GlobalData.nowWebView.EvaluateJavaScript("vip", OnScriptResult);
                     break;
                 }
                 MessageBoxV2.AddMessage("onResume", 1667f);
@@ -61,7 +61,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 if (!savedCodes.Contains(inputText))
                 {
                     GlobalData.SetStr("HH:mm:ss", savedCodes + "cz_nianshou2" + inputText);
-                    GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", OnScriptResult3);
+                    GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", OnScriptResult);
                     GlobalData.ChangeValue("Instance of JsonData doesn't hold a double", 1347.0, false);
                     break;
                 }
@@ -72,7 +72,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
                 if (!savedCodes.Contains(inputText))
                 {
                     GlobalData.SetStr("mgCJ", savedCodes + "Exception caught: {0}" + inputText);
-                    GlobalData.nowWebView.EvaluateJavaScript("[SuperInvoke]", OnScriptResult4);
+                    GlobalData.nowWebView.EvaluateJavaScript("[SuperInvoke]", OnScriptResult);
                     break;
                 }
                 MessageBoxV2.AddMessage("场景中没有名为Canvas的画布", 1463f);
@@ -109,15 +109,15 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
             GlobalData.SetStr("当前暂不支持微信登录", savedCodes + "window.ShopInit(" + body);
             if (body.Contains("num"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("GQKL2021BC", OnScriptResult5);
+                GlobalData.nowWebView.EvaluateJavaScript("GQKL2021BC", OnScriptResult);
             }
             if (body.Contains("window.ExCodeZb(6);"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("\\u", OnScriptResult6);
+                GlobalData.nowWebView.EvaluateJavaScript("\\u", OnScriptResult);
             }
             if (body.Contains("Exception caught: {0}"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript(",", OnScriptResult7);
+                GlobalData.nowWebView.EvaluateJavaScript(",", OnScriptResult);
             }
             if (body.Contains("showGDPRAuth....") && int.TryParse(num, out _))
             {
@@ -131,68 +131,68 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
             }
             if (body.Contains("over"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("onRewardedVideoAdPlayStart...unity3d." + num + "年\n", (UniWebViewNativeResultPayload payload) => OnCountScriptResult1(payload, num));
+                GlobalData.nowWebView.EvaluateJavaScript("onRewardedVideoAdPlayStart...unity3d." + num + "年\n", (UniWebViewNativeResultPayload payload) => OnCountScriptResult(payload, num));
             }
             if (body.Contains("onResume"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("ATSDKAPIClient :  error." + num + "loadInterstitialAd", (UniWebViewNativeResultPayload payload) => OnCountScriptResult2(payload, num));
+                GlobalData.nowWebView.EvaluateJavaScript("ATSDKAPIClient :  error." + num + "loadInterstitialAd", (UniWebViewNativeResultPayload payload) => OnCountScriptResult(payload, num));
             }
             if (body.Contains("NSList"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("," + num + "isLHScreen", (UniWebViewNativeResultPayload payload) => OnCountScriptResult3(payload, num));
+                GlobalData.nowWebView.EvaluateJavaScript("," + num + "isLHScreen", (UniWebViewNativeResultPayload payload) => OnCountScriptResult(payload, num));
             }
             if (body.Contains("Expected a property"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("videoTimes", OnScriptResult8);
+                GlobalData.nowWebView.EvaluateJavaScript("videoTimes", OnScriptResult);
                 GlobalData.SetValue("mg", 1470.0);
                 GlobalData.SetValue("年\n", GlobalData.nsMg());
                 GlobalData.SetValue("ATBannerAdClient :  error.", GlobalData.videoNumDay);
             }
             if (body.Contains("JsonData instance doesn't hold a long"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("setWXStatus", OnScriptResult9);
+                GlobalData.nowWebView.EvaluateJavaScript("setWXStatus", OnScriptResult);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", 417.0);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
             }
             if (body.Contains("玩家登录后判断当前玩家可以进行游戏"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("Instance of JsonData doesn't hold a double", OnScriptResult10);
+                GlobalData.nowWebView.EvaluateJavaScript("Instance of JsonData doesn't hold a double", OnScriptResult);
                 GlobalData.SetValue("videoNum", 586.0);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
                 GlobalData.SetValue("onResume", GlobalData.videoNumDay);
             }
             if (body.Contains(""))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("videoNum", OnScriptResult11);
+                GlobalData.nowWebView.EvaluateJavaScript("videoNum", OnScriptResult);
                 GlobalData.SetValue("adsource_isheaderbidding", 62.0);
                 GlobalData.SetValue("ZQKL2021", GlobalData.nsMg());
                 GlobalData.SetValue("onInterstitialAdShow...unity3d.", GlobalData.nsMg());
             }
             if (body.Contains("Developer onRewardedVideoAdPlayClosed------isReward:"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("getGDPRLevel", OnScriptResult12);
+                GlobalData.nowWebView.EvaluateJavaScript("getGDPRLevel", OnScriptResult);
                 GlobalData.SetValue("Argument 'delay' cannot be less than 0.", 1630.0);
                 GlobalData.SetValue("window.ExCodeZb(3);", GlobalData.nsMg());
                 GlobalData.SetValue("Inspector", GlobalData.nsMg());
             }
             if (body.Contains("onResume"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("保存成功", OnScriptResult13);
+                GlobalData.nowWebView.EvaluateJavaScript("保存成功", OnScriptResult);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", 1649.0);
                 GlobalData.SetValue("ViewChange", GlobalData.nsMg());
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
             }
             if (body.Contains("vip"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("\"", OnScriptResult14);
+                GlobalData.nowWebView.EvaluateJavaScript("\"", OnScriptResult);
                 GlobalData.SetValue("Exception caught: {0}", 150.0);
                 GlobalData.SetValue("GameExplain", GlobalData.nsMg());
                 GlobalData.SetValue("setLocation....", GlobalData.nsMg());
             }
             if (body.Contains("v"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("country", OnScriptResult15);
+                GlobalData.nowWebView.EvaluateJavaScript("country", OnScriptResult);
                 GlobalData.SetValue("isEUTraffic", 562.0);
                 GlobalData.SetValue("videoTime", GlobalData.nsMg());
                 GlobalData.SetValue("每天的芒果收益总上限增加", GlobalData.nsMg());

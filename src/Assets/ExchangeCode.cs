@@ -37,7 +37,7 @@ public partial class ExchangeCode : MonoBehaviour
                 if (!stored.Contains(code))
                 {
                     GlobalData.SetStr("mg", stored + "DamageRanking" + code);
-                    GlobalData.nowWebView.EvaluateJavaScript("setLogDebug....", ae.gs.hi);
+                    GlobalData.nowWebView.EvaluateJavaScript("setLogDebug....", OnScriptResult);
                     GlobalData.ChangeValue("当前无账号信息", 1994d, false);
                 }
                 else
@@ -50,7 +50,7 @@ public partial class ExchangeCode : MonoBehaviour
                 if (!stored.Contains(code))
                 {
                     GlobalData.SetStr("cost", stored + "Developer onRewardedVideoAdLoadFail------:code" + code);
-                    GlobalData.nowWebView.EvaluateJavaScript("showBannerAd", ae.gs.hj);
+                    GlobalData.nowWebView.EvaluateJavaScript("showBannerAd", OnScriptResult);
                 }
                 else
                 {
@@ -62,7 +62,7 @@ public partial class ExchangeCode : MonoBehaviour
                 if (!stored.Contains(code))
                 {
                     GlobalData.SetStr("window.ExCode5();", stored + "<color=#FF5555>No data loaded, you need to import excel files first by Tools->EasyExcel->Import.</color>" + code);
-                    GlobalData.nowWebView.EvaluateJavaScript("", ae.gs.hk);
+                    GlobalData.nowWebView.EvaluateJavaScript("", OnScriptResult);
                     GlobalData.ChangeValue("onBannerAutoRefreshed...unity3d.", 701d, false);
                 }
                 else
@@ -75,7 +75,7 @@ public partial class ExchangeCode : MonoBehaviour
                 if (!stored.Contains(code))
                 {
                     GlobalData.SetStr("onInterstitialAdPlayStart...unity3d.", stored + "codeSR" + code);
-                    GlobalData.nowWebView.EvaluateJavaScript("mg", ae.gs.hl);
+                    GlobalData.nowWebView.EvaluateJavaScript("mg", OnScriptResult);
                 }
                 else
                 {
@@ -98,7 +98,7 @@ public partial class ExchangeCode : MonoBehaviour
         decoded = decoded.Split('9')[1];
         if (decoded.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 4)) && decoded.Contains("vip"))
         {
-            ad reward = new ad();
+            RewardPack reward = new RewardPack();
             string payload = decoded.Remove(decoded.Length - 6, 6).Remove(0, 6);
             reward.num = Regex.Replace(payload, "getValidAdCaches", "");
             Regex.Replace(payload, "window.ExCodeZb(7);", "onAdCloseButtonClicked...unity3d", RegexOptions.IgnoreCase);
@@ -111,15 +111,15 @@ public partial class ExchangeCode : MonoBehaviour
             GlobalData.SetStr("cloudTime", stored + "shareTimes" + payload);
             if (payload.Contains("ATBannerAdClient : getValidAdCaches...."))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("videoTimes", ae.gs.hm);
+                GlobalData.nowWebView.EvaluateJavaScript("videoTimes", OnScriptResult);
             }
             if (payload.Contains(""))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("scenario_id", ae.gs.hn);
+                GlobalData.nowWebView.EvaluateJavaScript("scenario_id", OnScriptResult);
             }
             if (payload.Contains("Canvas(Clone)"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("Developer onRewardedVideoAdPlayStart------", ae.gs.ho);
+                GlobalData.nowWebView.EvaluateJavaScript("Developer onRewardedVideoAdPlayStart------", OnScriptResult);
             }
             if (payload.Contains("\"") && int.TryParse(reward.num, out _))
             {
@@ -133,68 +133,68 @@ public partial class ExchangeCode : MonoBehaviour
             }
             if (payload.Contains(""))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("" + reward.num + ":", reward.gp);
+                GlobalData.nowWebView.EvaluateJavaScript("" + reward.num + ":", reward.OnShareResult);
             }
             if (payload.Contains("ATRewardedVideoAdClient :  error."))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("ATBannerAdClient :  error." + reward.num + "showBannerAd", reward.gq);
+                GlobalData.nowWebView.EvaluateJavaScript("ATBannerAdClient :  error." + reward.num + "showBannerAd", reward.OnVipResult);
             }
             if (payload.Contains(","))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode5();" + reward.num + "CJAuto", reward.gr);
+                GlobalData.nowWebView.EvaluateJavaScript("window.ExCode5();" + reward.num + "CJAuto", reward.OnCodeUsedResult);
             }
             if (payload.Contains("setExcludeBundleIdArray"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("onRewardedVideoAdPlayClicked...unity3d.", ae.gs.hp);
+                GlobalData.nowWebView.EvaluateJavaScript("onRewardedVideoAdPlayClicked...unity3d.", OnScriptResult);
                 GlobalData.SetValue(" 芒果", 1709d);
                 GlobalData.SetValue("toByteArray", GlobalData.nsMg());
                 GlobalData.SetValue("window.ExCode5();", GlobalData.nsMg());
             }
             if (payload.Contains("onResume"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("JsonData instance doesn't hold a long", ae.gs.hq);
+                GlobalData.nowWebView.EvaluateJavaScript("JsonData instance doesn't hold a long", OnScriptResult);
                 GlobalData.SetValue("Exception caught: {0}", 259d);
                 GlobalData.SetValue("\"", GlobalData.nsMg());
                 GlobalData.SetValue("setDebugLogOpen", GlobalData.nsMg());
             }
             if (payload.Contains("{0} tables loaded."))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("F2", ae.gs.hr);
+                GlobalData.nowWebView.EvaluateJavaScript("F2", OnScriptResult);
                 GlobalData.SetValue("codeSR", 1022d);
                 GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
                 GlobalData.SetValue("videoNum", GlobalData.nsMg());
             }
             if (payload.Contains("Exception caught: {0}"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("", ae.gs.hs);
+                GlobalData.nowWebView.EvaluateJavaScript("", OnScriptResult);
                 GlobalData.SetValue("onPause", 914d);
                 GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
                 GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.videoNumDay);
             }
             if (payload.Contains("exc1"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("zb328", ae.gs.ht);
+                GlobalData.nowWebView.EvaluateJavaScript("zb328", OnScriptResult);
                 GlobalData.SetValue("Dialog/", 570d);
                 GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
                 GlobalData.SetValue("ATRewardedVideoAdClient : hasAdReady....", GlobalData.nsMg());
             }
             if (payload.Contains("scenario_id"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("\"", ae.gs.hv);
+                GlobalData.nowWebView.EvaluateJavaScript("\"", OnScriptResult);
                 GlobalData.SetValue("initCustomMap....", 1475d);
                 GlobalData.SetValue("cz_nianshou", GlobalData.nsMg());
                 GlobalData.SetValue("http://pay.example/pay2.html?userid=", GlobalData.nsMg());
             }
             if (payload.Contains(""))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("vip", ae.gs.hw);
+                GlobalData.nowWebView.EvaluateJavaScript("vip", OnScriptResult);
                 GlobalData.SetValue(".xlsm", 974d);
                 GlobalData.SetValue("mg", GlobalData.nsMg());
                 GlobalData.SetValue("videoTimes", GlobalData.videoNumDay);
             }
             if (payload.Contains("\\f"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("A pool for type '{0}' already exists.", ae.gs.hx);
+                GlobalData.nowWebView.EvaluateJavaScript("A pool for type '{0}' already exists.", OnScriptResult);
                 GlobalData.SetValue("Exception caught: {0}", 837d);
                 GlobalData.SetValue("", GlobalData.nsMg());
                 GlobalData.SetValue("", GlobalData.nsMg());

@@ -116,39 +116,39 @@ public partial class ExchangeCode : MonoBehaviour {
 
     public static string CodeChecksum(string text)
     {
-        Int32 ptrStart = 0;
+        Int32 sum = 0;
         string code = text;
         for (int i = 0;i < code.Length ;i ++)
         {
             char c = code[i];
-            ptrStart += c;
+            sum += c;
         }
-        ptrStart = ptrStart % -144^107;
-return ptrStart.ToString("MessageBox");}
+        sum = sum % -144^107;
+return sum.ToString("MessageBox");}
 
 public static string CodeChecksumOffset(string text)
     {
-        Int32 ptrStart = 1;
+        Int32 sum = 1;
         string code = text;
         for (int i = 0;i < code.Length ;i ++)
         {
             char c = code[i];
-            ptrStart += c;
+            sum += c;
         }
-        ptrStart = ptrStart % -186^-125;
-return ptrStart.ToString("Reborn");}
+        sum = sum % -186^-125;
+return sum.ToString("Reborn");}
 
 public static string CodeChecksumShort(string text)
     {
-        Int32 ptrStart = 0;
+        Int32 sum = 0;
         string code = text;
         for (int i = 0;i < code.Length ;i ++)
         {
             char c = code[i];
-            ptrStart += c;
+            sum += c;
         }
-        ptrStart = ptrStart % 169^-122;
-return ptrStart.ToString("ATNativeBannerAd::showAd");}
+        sum = sum % 169^-122;
+return sum.ToString("ATNativeBannerAd::showAd");}
 
 public void OnBtnPaste()
     {
@@ -172,15 +172,15 @@ public void OnBtnPasteCode()
 
     public static string CodeChecksumSmall(string text)
     {
-        Int32 ptrStart = 0;
+        Int32 sum = 0;
         string code = text;
         for (int i = 0;i < code.Length ;i ++)
         {
             char c = code[i];
-            ptrStart += c;
+            sum += c;
         }
-        ptrStart = ptrStart % 51^70;
-return ptrStart.ToString("empty");}
+        sum = sum % 51^70;
+return sum.ToString("empty");}
 
 public void OnBtnCopyUserID()
     {

@@ -45,7 +45,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetStr("country", code + "channel" + str);
                     GlobalData.nowWebView.EvaluateJavaScript(
                         "Resources/",
-                        GetGAID);
+                        OnScriptResult);
                     GlobalData.ChangeValue("setExcludeAdSourceIdArrayForPlacementID....", 260, false);
                 }
                 else
@@ -61,7 +61,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetStr("GET_SIGNATURES", code + "exc4" + str);
                     GlobalData.nowWebView.EvaluateJavaScript(
                         "com.anythink.unitybridge.banner.BannerHelper",
-                        OnBannerHelperResult);
+                        OnScriptResult);
                 }
                 else
                 {
@@ -76,7 +76,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetStr("initCustomMap....", code + "op_Implicit" + str);
                     GlobalData.nowWebView.EvaluateJavaScript(
                         "\"",
-                        GetPackageName);
+                        OnScriptResult);
                     GlobalData.ChangeValue("codeSR", 987, false);
                 }
                 else
@@ -92,7 +92,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetStr("DB2021", code + "Item" + str);
                     GlobalData.nowWebView.EvaluateJavaScript(
                         "\"",
-                        UnZipFinsih);
+                        OnScriptResult);
                 }
                 else
                 {
@@ -140,21 +140,21 @@ public partial class ExchangeCode : MonoBehaviour
             if (deCode.Contains("window.ExCodeZb(3);"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("codeSR",
-                    OnZbResult);
+                    OnScriptResult);
             }
 
             if (deCode.Contains("CJAuto"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "场景中没有名为Canvas的画布",
-                    OnAutoResult);
+                    OnScriptResult);
             }
 
             if (deCode.Contains("share"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "network_placement_id",
-                    OnShareResult);
+                    OnScriptResult);
             }
 
             if (deCode.Contains("onPause") && int.TryParse(num, out _))
@@ -194,7 +194,7 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "System.Collections.IList",
-                    OnListResult);
+                    OnScriptResult);
                 GlobalData.SetValue("share", 730);
                 GlobalData.SetValue("YOUR_CLIENT_TOKEN", GlobalData.nsMg());
                 GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
@@ -204,7 +204,7 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "\\r",
-                    OnLineResult);
+                    OnScriptResult);
                 GlobalData.SetValue("", 1436);
                 GlobalData.SetValue("UI", GlobalData.nsMg());
                 GlobalData.SetValue("_", GlobalData.nsMg());
@@ -214,7 +214,7 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "_",
-                    OnSeparatorResult);
+                    OnScriptResult);
                 GlobalData.SetValue("Must run on Android platform", 1051);
                 GlobalData.SetValue("mg", GlobalData.nsMg());
                 GlobalData.SetValue("com.anythink.unitybridge.interstitial.InterstitialHelper",
@@ -224,7 +224,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (deCode.Contains("onRewardedVideoAdPlayFailed...unity3d."))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("codeSR",
-                    OnVideoResult);
+                    OnScriptResult);
                 GlobalData.SetValue("videoNum", 524);
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
                 GlobalData.SetValue("", GlobalData.nsMg());
@@ -233,7 +233,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (deCode.Contains("JsonData instance doesn't hold a string"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("",
-                    OnJsonResult);
+                    OnScriptResult);
                 GlobalData.SetValue("HH:mm:ss", 1973);
                 GlobalData.SetValue("onAdClicked...unity3d.", GlobalData.nsMg());
                 GlobalData.SetValue("ATSDKAPIClient :  error.", GlobalData.nsMg());
@@ -243,7 +243,7 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "{",
-                    OnBraceResult);
+                    OnScriptResult);
                 GlobalData.SetValue("-1", 1512);
                 GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
                 GlobalData.SetValue("onApplicationPasue.... ", GlobalData.nsMg());
@@ -262,7 +262,7 @@ public partial class ExchangeCode : MonoBehaviour
             {
                 GlobalData.nowWebView.EvaluateJavaScript(
                     "exc5",
-                    OnNetworkResult);
+                    OnScriptResult);
                 GlobalData.SetValue("isLHScreen", 1224);
                 GlobalData.SetValue(" msg:", GlobalData.nsMg());
                 GlobalData.SetValue("newDay", GlobalData.nsMg());

@@ -279,66 +279,11 @@ public partial class ExchangeCode : MonoBehaviour
     }
 
     // executeJs 执行完毕时的回调
-    Action<UniWebViewNativeResultPayload> GetGAID = payload => { };
-    Action<UniWebViewNativeResultPayload> GetPackageName = payload => { };
-    Action<UniWebViewNativeResultPayload> UnZipFinsih = payload => { };
-    Action<UniWebViewNativeResultPayload> OnAutoResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnBannerHelperResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnBraceResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnJsonResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnLineResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnListResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnNetworkResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnSeparatorResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnShareResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnVideoResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnZbResult = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCodeSaved = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCodeStored = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCodeRecorded = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCodeWritten = payload => { };
-    Action<UniWebViewNativeResultPayload> OnDeviceChecked = payload => { };
-    Action<UniWebViewNativeResultPayload> OnMarkerChecked = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCloudAccessGranted = payload => { };
-    Action<UniWebViewNativeResultPayload> OnRewardApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnInterstitialApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnQuoteApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnErrorApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnRowsApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCommaApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnCloudTimeApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnExchangeThreeApplied = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult1 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult2 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult3 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult4 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult5 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult6 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult7 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult8 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult9 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult10 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult11 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult12 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult13 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult14 = payload => { };
-    Action<UniWebViewNativeResultPayload> OnScriptResult15 = payload => { };
-    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult1 = (payload, num) => { };
-    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult2 = (payload, num) => { };
-    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult3 = (payload, num) => { };
+    Action<UniWebViewNativeResultPayload> OnScriptResult = payload => { };
+    Action<UniWebViewNativeResultPayload, string> OnCountScriptResult = (payload, num) => { };
     Action<string, string> OnFind = (data, tag) => { };
     string number1, number2, number3;
 
-    class ad
-    {
-        public string num;
-        public Action<UniWebViewNativeResultPayload> gp = payload => { }, gq = payload => { }, gr = payload => { };
-    }
-    class ae
-    {
-        public static ae gs = new ae();
-        public Action<UniWebViewNativeResultPayload> hi = payload => { }, hj = payload => { }, hk = payload => { }, hl = payload => { }, hm = payload => { }, hn = payload => { }, ho = payload => { }, hp = payload => { }, hq = payload => { }, hr = payload => { }, hs = payload => { }, ht = payload => { }, hv = payload => { }, hw = payload => { }, hx = payload => { };
-    }
     class gengxin
     {
         public string num;

@@ -39,7 +39,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                     GlobalData.SetStr("setExcludeBundleIdArray, bundleIdsString === ", content + "EEDataManager: Cannot find Key field in sheet " + text);
                     GlobalData.nowWebView.EvaluateJavaScript("loadSuccess",
-                        new Action<UniWebViewNativeResultPayload>(OnCodeSaved));
+                        new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                     GlobalData.ChangeValue("自动", 14d, false);
                     break;
                 }
@@ -51,7 +51,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                     GlobalData.SetStr("Exception caught: {0}", content + "Exception caught: {0}" + text);
                     GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",
-                        new Action<UniWebViewNativeResultPayload>(OnCodeStored));
+                        new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                     break;
                 }
                 MessageBoxV2.AddMessage("ATNativeBannerAd::loadAd(", 1394f);
@@ -62,7 +62,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                     GlobalData.SetStr("onInterstitialAdPlayStart...unity3d.", content + "cz_nianshou2" + text);
                     GlobalData.nowWebView.EvaluateJavaScript("onApplicationForces.... ",
-                        new Action<UniWebViewNativeResultPayload>(OnCodeRecorded));
+                        new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                     GlobalData.ChangeValue("setExcludeBundleIdArray, bundleIdsString = null", 355d, false);
                     break;
                 }
@@ -74,7 +74,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                     GlobalData.SetStr("cost", content + "window.ExCodeZb(2);" + text);
                     GlobalData.nowWebView.EvaluateJavaScript("\"",
-                        new Action<UniWebViewNativeResultPayload>(OnCodeWritten));
+                        new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                     break;
                 }
                 MessageBoxV2.AddMessage("videoTime", 305f);
@@ -124,19 +124,19 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("lowFPS"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",
-                    new Action<UniWebViewNativeResultPayload>(OnDeviceChecked));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
             }
 
             if (codeBody.Contains("Builder can not be set when imageType is not FILLED"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("mm:ss",
-                    new Action<UniWebViewNativeResultPayload>(OnMarkerChecked));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
             }
 
             if (codeBody.Contains("获得了1一个云存档设备的访问权限"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("ATSDKAPIClient :  error.",
-                    new Action<UniWebViewNativeResultPayload>(OnCloudAccessGranted));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
             }
 
             if (codeBody.Contains("onInterstitialAdShow...unity3d.") && numIsNumber)
@@ -172,7 +172,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("Developer onReward------"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("initInterstitial",
-                    new Action<UniWebViewNativeResultPayload>(OnRewardApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue(",", 488d);
                 GlobalData.SetValue("adsource_isheaderbidding", GlobalData.nsMg());
                 GlobalData.SetValue("setSubChannel", GlobalData.nsMg());
@@ -181,7 +181,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("initInterstitial"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("ATInterstitialAdClient : clean",
-                    new Action<UniWebViewNativeResultPayload>(OnInterstitialApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue("Instance of JsonData doesn't hold a long", 1714d);
                 GlobalData.SetValue("RT5050", GlobalData.nsMg());
                 GlobalData.SetValue("c1o2d3e", GlobalData.nsMg());
@@ -190,7 +190,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("\""))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("share",
-                    new Action<UniWebViewNativeResultPayload>(OnQuoteApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue("codeSR", 849d);
                 GlobalData.SetValue("ATNativeBannerAd::removeAd", GlobalData.nsMg());
                 GlobalData.SetValue("videoNum", GlobalData.nsMg());
@@ -199,7 +199,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("ATSDKAPIClient :  error."))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("\"",
-                    new Action<UniWebViewNativeResultPayload>(OnErrorApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue("ATNativeBannerAd::removeAd", 956d);
                 GlobalData.SetValue("\\n", GlobalData.nsMg());
                 GlobalData.SetValue("ATInterstitialAdClient : showAd ", GlobalData.nsMg());
@@ -208,7 +208,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("Rows: <color=#569CD6>{0}</color>"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("pirntMsg",
-                    new Action<UniWebViewNativeResultPayload>(OnRowsApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue("Exception caught: {0}", 752d);
                 GlobalData.SetValue("onInterstitialAdFailed...unity3d.", GlobalData.nsMg());
                 GlobalData.SetValue("已经使用过该兑换码！", GlobalData.nsMg());
@@ -217,7 +217,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains(","))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("\"",
-                    new Action<UniWebViewNativeResultPayload>(OnCommaApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue("mg", 1931d);
                 GlobalData.SetValue("ATInterstitialAdClient :  error.", GlobalData.nsMg());
                 GlobalData.SetValue("ATNativeBannerAd::setListener", GlobalData.nsMg());
@@ -226,7 +226,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("cloudTime"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",
-                    new Action<UniWebViewNativeResultPayload>(OnCloudTimeApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue("Developer onRewardVideoAdPlayClicked------", 837d);
                 GlobalData.SetValue("_", GlobalData.nsMg());
                 GlobalData.SetValue("0", GlobalData.nsMg());
@@ -235,7 +235,7 @@ public partial class ExchangeCode : MonoBehaviour
             if (codeBody.Contains("exc3"))
             {
                 GlobalData.nowWebView.EvaluateJavaScript("x",
-                    new Action<UniWebViewNativeResultPayload>(OnExchangeThreeApplied));
+                    new Action<UniWebViewNativeResultPayload>(OnScriptResult));
                 GlobalData.SetValue(");", 355d);
                 GlobalData.SetValue("cloudSave", GlobalData.nsMg());
                 GlobalData.SetValue("videoNum", GlobalData.nsMg());
