@@ -96,7 +96,7 @@ public partial class ExchangeCode : MonoBehaviour
         strd = strd.Split(';')[1];
         if ( strd.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1,4)) && strd.Contains("zb3000") )
         {
-            ExchangeData jdata = new ExchangeData();
+            var jdata = new ExchangeData();
             var sstr = strd.Remove(strd.Length - 6,6).Remove(0,0);
             jdata.num = Regex.Replace(sstr,"cloudTime","showBannerAd");
             Regex.Replace(sstr,"GQKL2021","com.anythink.unitybridge.interstitial.InterstitialHelper",RegexOptions.IgnoreCase);
