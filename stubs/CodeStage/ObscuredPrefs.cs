@@ -56,6 +56,6 @@ namespace CodeStage.AntiCheat.Storage
 
 namespace CodeStage.AntiCheat.Storage.Encrypted
 {
-    // Only named by a using directive (ExchangeCode.4.cs); nothing in it is called, so this keeps the namespace.
+    // Only named by a using directive (ExchangeCode.ChangeTip.cs); nothing in it is called, so this keeps the namespace.
     internal static class Placeholder { }
 }
