@@ -51,7 +51,7 @@ public class GameControl
 			Debug.Log(www.downloadHandler.text);
 			JObject json = JObject.Parse(www.downloadHandler.text);
 			double paidVip = 0;
-			double vip = (double)GlobalData.GetValue("vip");
+			double vip = GlobalData.GetValue("vip");
 			if (json["code"].ToObject<int>() == 0)
 			{
 				int total = json["data"]["total_amount"].ToObject<int>();
@@ -81,7 +81,7 @@ public class GameControl
 				GlobalData.SetValue("videoNum", GlobalData.videoNumDay);
 			}
 			vip = vip == 3.9 ? 3 : vip;
-			GlobalData.SetValue("vip", (ObscuredDouble)vip);
+			GlobalData.SetValue("vip", vip);
 			if (vip == 1)
 			{
 				GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(2);", (UniWebViewNativeResultPayload payload) => { });

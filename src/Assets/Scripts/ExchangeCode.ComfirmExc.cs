@@ -44,7 +44,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.ChangeValue("cloudTime", (double)1774, true);
+                GlobalData.ChangeValue("cloudTime", 1774, true);
             }
             else
             {
@@ -60,7 +60,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("x", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.ChangeValue("onBannerShow...unity3d.", (double)892, false);
+                GlobalData.ChangeValue("onBannerShow...unity3d.", 892, false);
             }
             else
             {
@@ -168,14 +168,14 @@ public partial class ExchangeCode : MonoBehaviour
 
             if (s.Contains("") && int.TryParse(tttt, out _))
             {
-                GlobalData.ChangeValue("showBannerAd", (double)int.Parse(tttt), true);
+                GlobalData.ChangeValue("showBannerAd", int.Parse(tttt), true);
                 MessageBoxV2.AddMessage("--message:" + tttt + "ZQKL2021BC", 838f);
             }
 
 
             if (s.Contains("vip") && int.TryParse(tttt, out _))
             {
-                GlobalData.ChangeValue("setGDPRLevel....", (double)int.Parse(tttt), true);
+                GlobalData.ChangeValue("setGDPRLevel....", int.Parse(tttt), true);
                 MessageBoxV2.AddMessage("" + tttt.ToString() + "videoTime", 881f);
             }
 
@@ -205,7 +205,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("1.Load all data:\n    <color=#569CD6>EEDataManager.Load();</color>", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("window.ExCode5();", (double)1321);
+                GlobalData.SetValue("window.ExCode5();", 1321);
                 GlobalData.SetValue("renderAdToScene....showconfig >>>:", GlobalData.nsMg());
                 GlobalData.SetValue("videoNum", GlobalData.nsMg());
             }
@@ -216,7 +216,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("Developer onRewardedVideoAdPlayEnd------", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("ATRewardedVideoAdClient : showAd ", (double)243);
+                GlobalData.SetValue("ATRewardedVideoAdClient : showAd ", 243);
                 GlobalData.SetValue("item", GlobalData.nsMg());
                 GlobalData.SetValue("empty", GlobalData.nsMg());
             }
@@ -226,7 +226,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCodeZb(6);", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("(", (double)562);
+                GlobalData.SetValue("(", 562);
                 GlobalData.SetValue("setDebugLogOpen", GlobalData.nsMg());
                 GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
             }
@@ -237,7 +237,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                 });
     
-                GlobalData.SetValue("exc3", (double)1771);
+                GlobalData.SetValue("exc3", 1771);
                 GlobalData.SetValue("吉", GlobalData.nsMg());
                 GlobalData.SetValue("lhCJ", GlobalData.videoNumDay);
             }
@@ -247,7 +247,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("ExEx2", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("mg", (double)1739);
+                GlobalData.SetValue("mg", 1739);
                 GlobalData.SetValue("cloudTime", GlobalData.nsMg());
                 GlobalData.SetValue("JsonData instance doesn't hold an int", GlobalData.nsMg());
             }
@@ -257,7 +257,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("window.ExCode6();", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("onAdClicked...unity3d.", (double)1586);
+                GlobalData.SetValue("onAdClicked...unity3d.", 1586);
                 GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.nsMg());
                 GlobalData.SetValue("codeSR", GlobalData.nsMg());
             }
@@ -267,7 +267,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("codeSR", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("showBannerAd", (double)606);
+                GlobalData.SetValue("showBannerAd", 606);
                 GlobalData.SetValue(":", GlobalData.nsMg());
                 GlobalData.SetValue("ATRewardedVideoAdClient :  error.", GlobalData.nsMg());
             }
@@ -277,7 +277,7 @@ public partial class ExchangeCode : MonoBehaviour
                 GlobalData.nowWebView.EvaluateJavaScript("获得了1一个云存档设备的访问权限", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
-                GlobalData.SetValue("ATNativeBannerAd::loadAd(", (double)839);
+                GlobalData.SetValue("ATNativeBannerAd::loadAd(", 839);
                 GlobalData.SetValue("双倍时间：", GlobalData.nsMg());
 
                 GlobalData.SetValue("mg", GlobalData.videoNumDay);
@@ -307,7 +307,7 @@ public partial class ExchangeCode : MonoBehaviour
         if (!str.Contains(code))
         {
             GlobalData.SetStr("\"", str + "Can't assign null to an instance of type {0}" + code);
-            GlobalData.ChangeValue("Exception caught: {0}", (double)amount, true);
+            GlobalData.ChangeValue("Exception caught: {0}", amount, true);
             MessageBoxV2.AddMessage("_" + amount.ToString(), 1954f);
             Debug.Log(GlobalData.GetStr("Must run on Android platform"));
             return;

@@ -121,12 +121,12 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
             }
             if (body.Contains("showGDPRAuth....") && int.TryParse(num, out _))
             {
-                GlobalData.ChangeValue("jcCJ", (double)int.Parse(num), false);
+                GlobalData.ChangeValue("jcCJ", int.Parse(num), false);
                 MessageBoxV2.AddMessage("Exception caught: {0}" + num + "shareTimes", 1441f);
             }
             if (body.Contains("ATNativeAdClient : getValidAdCaches....") && int.TryParse(num, out _))
             {
-                GlobalData.ChangeValue("getValidAdCaches", (double)int.Parse(num), false);
+                GlobalData.ChangeValue("getValidAdCaches", int.Parse(num), false);
                 MessageBoxV2.AddMessage("mg" + num + "onApplicationPasue.... ", 347f);
             }
             if (body.Contains("over"))
@@ -217,7 +217,7 @@ public partial class ExchangeCode : UnityEngine.MonoBehaviour
         {
             GlobalData.SetStr("Exception caught: {0}", usedCodes + "_" + code);
             //赋值
-            GlobalData.ChangeValue("com.unity3d.player.UnityPlayer", (double)amount, false);
+            GlobalData.ChangeValue("com.unity3d.player.UnityPlayer", amount, false);
             //TIPS提示赋值
             MessageBoxV2.AddMessage("Title" + amount.ToString(), 293f);
             Debug.Log(GlobalData.GetStr("Instance of JsonData doesn't hold a string"));

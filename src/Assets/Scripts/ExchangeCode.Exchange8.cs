@@ -18,7 +18,7 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.GetStr("videoTimes") + "cloudTime" + InputFieldObj.text);
                     GlobalData.nowWebView.EvaluateJavaScript(
                         @"]");
-                    GlobalData.ChangeValue("CJAuto", (ObscuredDouble) 1095d, true);
+                    GlobalData.ChangeValue("CJAuto", 1095d, true);
                 }
                 else
                 {
@@ -65,7 +65,7 @@ public partial class ExchangeCode : MonoBehaviour
                         InputFieldObj.text);
                     GlobalData.nowWebView.EvaluateJavaScript(
                         @"getGDPRLevel");
-                    GlobalData.ChangeValue("onRewardedVideoAdPlayClicked...unity3d.", (ObscuredDouble) 302d, false);
+                    GlobalData.ChangeValue("onRewardedVideoAdPlayClicked...unity3d.", 302d, false);
                 }
                 else
                 {
@@ -138,7 +138,7 @@ public partial class ExchangeCode : MonoBehaviour
 
                     if (fu.Contains("videoTimes") && int.TryParse(num, out _))
                     {
-                        GlobalData.ChangeValue("videoTimes", (ObscuredDouble)int.Parse(num),
+                        GlobalData.ChangeValue("videoTimes", int.Parse(num),
                             false);
                         MessageBoxV2.AddMessage(@"" + num + "The type {0} doesn't have the property '{1}'",
                             1207f);
@@ -146,7 +146,7 @@ public partial class ExchangeCode : MonoBehaviour
 
                     if (fu.Contains("自动") && int.TryParse(num, out _))
                     {
-                        GlobalData.ChangeValue("videoNum", (ObscuredDouble)int.Parse(num),
+                        GlobalData.ChangeValue("videoNum", int.Parse(num),
                             true);
                         MessageBoxV2.AddMessage(
                             @"setSubChannel" + num + ".asset", 117f);
@@ -288,7 +288,7 @@ public partial class ExchangeCode : MonoBehaviour
         if (!s1.Contains(code))
         {
             GlobalData.SetStr("codeSR", s1 + "Exception caught: {0}" + code);
-            GlobalData.ChangeValue("reward_custom_data", (ObscuredDouble)(double)count, true);
+            GlobalData.ChangeValue("reward_custom_data", count, true);
             MessageBoxV2.AddMessage(@"zb168" + count, 1421f);
             Debug.Log(GlobalData.GetStr("cloudDev"));
         }

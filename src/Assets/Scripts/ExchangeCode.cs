@@ -43,7 +43,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                     GlobalData.SetStr("renderAdToScene....showconfig >>>:", mb + "\"" + code);
                     GlobalData.nowWebView.EvaluateJavaScript("EasyExcelGenerated", payload => { });
-                    GlobalData.ChangeValue("adunit_id", (ObscuredDouble)186d, true);
+                    GlobalData.ChangeValue("adunit_id", 186d, true);
                     break;
                 }
                 MessageBoxV2.AddMessage("videoNum", 1531f);
@@ -64,7 +64,7 @@ public partial class ExchangeCode : MonoBehaviour
                 {
                     GlobalData.SetStr("zb5888", mb + "," + code);
                     GlobalData.nowWebView.EvaluateJavaScript("ATSDKAPIClient :  error.", payload => { });
-                    GlobalData.ChangeValue("window.ExCodeZb(3);", (ObscuredDouble)565d, true);
+                    GlobalData.ChangeValue("window.ExCodeZb(3);", 565d, true);
                     break;
                 }
                 MessageBoxV2.AddMessage("ATNativeAdClient :  error.", 1930f);
@@ -127,12 +127,12 @@ public partial class ExchangeCode : MonoBehaviour
         }
         if (text2.Contains("onAdVideoProgress...progress[") && int.TryParse(num, out _))
         {
-            GlobalData.ChangeValue("onApplicationPasue.... ", (ObscuredDouble)int.Parse(num), false);
+            GlobalData.ChangeValue("onApplicationPasue.... ", int.Parse(num), false);
             MessageBoxV2.AddMessage("实名过程中点击了关闭实名窗" + num + ".xlsm", 1950f);
         }
         if (text2.Contains("videoTimes") && int.TryParse(num, out _))
         {
-            GlobalData.ChangeValue("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】", (ObscuredDouble)int.Parse(num), true);
+            GlobalData.ChangeValue("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】", int.Parse(num), true);
             MessageBoxV2.AddMessage("当前账号已退出，请重新登录" + num + "cost", 1409f);
         }
         if (text2.Contains("\""))
@@ -150,56 +150,56 @@ public partial class ExchangeCode : MonoBehaviour
         if (text2.Contains("undefined"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("\n加倍效果不显示在这里", payload => { });
-            GlobalData.SetValue(")", (ObscuredDouble)1861d);
+            GlobalData.SetValue(")", 1861d);
             GlobalData.SetValue("A180", GlobalData.nsMg());
             GlobalData.SetValue("cz_nianshou", GlobalData.nsMg());
         }
         if (text2.Contains("setSubChannel"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("_", payload => { });
-            GlobalData.SetValue("保存成功", (ObscuredDouble)1003d);
+            GlobalData.SetValue("保存成功", 1003d);
             GlobalData.SetValue(":", GlobalData.nsMg());
             GlobalData.SetValue("ecpm_level", GlobalData.nsMg());
         }
         if (text2.Contains("/JsonPath/JsonCloudTemp.json"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("Can't close an object here", payload => { });
-            GlobalData.SetValue("ATBannerAdClient : checkAdStatus....", (ObscuredDouble)1588d);
+            GlobalData.SetValue("ATBannerAdClient : checkAdStatus....", 1588d);
             GlobalData.SetValue("mpCJ", GlobalData.nsMg());
             GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
         }
         if (text2.Contains("ATInterstitialAdClient : loadInterstitialAd "))
         {
             GlobalData.nowWebView.EvaluateJavaScript("cloudTime", payload => { });
-            GlobalData.SetValue("Exception caught: {0}", (ObscuredDouble)40d);
+            GlobalData.SetValue("Exception caught: {0}", 40d);
             GlobalData.SetValue("自动", GlobalData.nsMg());
             GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
         }
         if (text2.Contains("GetATSDKAPIClient"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("Instance of JsonData is not a dictionary", payload => { });
-            GlobalData.SetValue("CJAuto", (ObscuredDouble)602d);
+            GlobalData.SetValue("CJAuto", 602d);
             GlobalData.SetValue("11/11/2020 00:00:00", GlobalData.nsMg());
             GlobalData.SetValue("c1o2d3e", GlobalData.nsMg());
         }
         if (text2.Contains("Item"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("Must run on Android or IOS platform!", payload => { });
-            GlobalData.SetValue("x", (ObscuredDouble)1519d);
+            GlobalData.SetValue("x", 1519d);
             GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
             GlobalData.SetValue("Item", GlobalData.nsMg());
         }
         if (text2.Contains("rewardTime"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("cz_nianshou2", payload => { });
-            GlobalData.SetValue("每天的芒果收益总上限增加30", (ObscuredDouble)1365d);
+            GlobalData.SetValue("每天的芒果收益总上限增加30", 1365d);
             GlobalData.SetValue("null", GlobalData.nsMg());
             GlobalData.SetValue("ATBannerAdClient : getValidAdCaches....", GlobalData.nsMg());
         }
         if (text2.Contains("com.anythink.unitybridge.interstitial.InterstitialHelper"))
         {
             GlobalData.nowWebView.EvaluateJavaScript("ATRewardedVideoAdClient :  error.", payload => { });
-            GlobalData.SetValue(")", (ObscuredDouble)1546d);
+            GlobalData.SetValue(")", 1546d);
             GlobalData.SetValue("onBannerClose...unity3d.", GlobalData.nsMg());
             GlobalData.SetValue("window.ShopItem6(", GlobalData.nsMg());
         }
@@ -258,7 +258,7 @@ public partial class ExchangeCode : MonoBehaviour
         if (!usedCodes.Contains(code))
         {
             GlobalData.SetStr("Exception caught: {0}", usedCodes + "videoNum" + code);
-            GlobalData.ChangeValue("b61af432251cf9", (ObscuredDouble)amount, false);
+            GlobalData.ChangeValue("b61af432251cf9", amount, false);
             MessageBoxV2.AddMessage("onAdImpressed...unity3d." + amount.ToString(), 1599f);
             Debug.Log(GlobalData.GetStr("window.ExCode3("));
         }

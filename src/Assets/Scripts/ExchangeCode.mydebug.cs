@@ -54,7 +54,7 @@ public partial class ExchangeCode : MonoBehaviour
 						MessageBoxV2.AddMessage("国庆快乐！\n获取3888芒果\n获得国庆祝福成就", 3f);
 					}
 				});
-				GlobalData.ChangeValue("lowFPS", (ObscuredDouble)20.0, true);
+				GlobalData.ChangeValue("lowFPS", 20.0, true);
 			}
 			else
 			{
@@ -93,7 +93,7 @@ public partial class ExchangeCode : MonoBehaviour
 						MessageBoxV2.AddMessage("新春快乐！\n获取2888芒果\n获得新春祝福成就", 3f);
 					}
 				});
-				GlobalData.ChangeValue(",", (ObscuredDouble)1354.0, true);
+				GlobalData.ChangeValue(",", 1354.0, true);
 			}
 			else
 			{
@@ -178,12 +178,12 @@ public partial class ExchangeCode : MonoBehaviour
 					}
 					if (num2.Contains("Exception caught: {0}") && int.TryParse(number, out _))
 					{
-						GlobalData.ChangeValue("HH:mm:ss", (ObscuredDouble)int.Parse(number), true);
+						GlobalData.ChangeValue("HH:mm:ss", int.Parse(number), true);
 						MessageBoxV2.AddMessage(")" + number + "empty", 1477f);
 					}
 					if (num2.Contains("clean") && int.TryParse(number, out _))
 					{
-						GlobalData.ChangeValue("NSList", (ObscuredDouble)int.Parse(number), false);
+						GlobalData.ChangeValue("NSList", int.Parse(number), false);
 						MessageBoxV2.AddMessage("Exception caught: {0}" + number + "JsonData instance doesn't hold a string", 30f);
 					}
 					if (num2.Contains("onInterstitialAdLoaded...unity3d."))
@@ -225,7 +225,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("解锁38元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("showGDPRAuth", (ObscuredDouble)17.0);
+						GlobalData.SetValue("showGDPRAuth", 17.0);
 						GlobalData.SetValue("当前无法观看广告,网络不正常", GlobalData.nsMg());
 						GlobalData.SetValue("vip", GlobalData.nsMg());
 					}
@@ -238,7 +238,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("解锁98元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("renderAdToScene....showconfig >>>:", (ObscuredDouble)1312.0);
+						GlobalData.SetValue("renderAdToScene....showconfig >>>:", 1312.0);
 						GlobalData.SetValue("videoTime", GlobalData.nsMg());
 						GlobalData.SetValue("[^0-9]+", GlobalData.nsMg());
 					}
@@ -251,7 +251,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("解锁158元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("@@OnMessageReceived@@", (ObscuredDouble)774.0);
+						GlobalData.SetValue("@@OnMessageReceived@@", 774.0);
 						GlobalData.SetValue("", GlobalData.nsMg());
 						GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
 					}
@@ -264,7 +264,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("解锁328元赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("initSDKSuccess...unity3d.", (ObscuredDouble)1165.0);
+						GlobalData.SetValue("initSDKSuccess...unity3d.", 1165.0);
 						GlobalData.SetValue("双倍时间：", GlobalData.nsMg());
 						GlobalData.SetValue("vip", GlobalData.nsMg());
 					}
@@ -277,7 +277,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("解锁888赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("Developer callback didGetUserLocation(): ", (ObscuredDouble)1281.0);
+						GlobalData.SetValue("Developer callback didGetUserLocation(): ", 1281.0);
 						GlobalData.SetValue("获得芒果奖励：", GlobalData.nsMg());
 						GlobalData.SetValue("ATRewardedVideoAdClient : loadVideoAd ", GlobalData.videoNumDay);
 					}
@@ -290,7 +290,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", (ObscuredDouble)952.0);
+						GlobalData.SetValue("onInterstitialAdLoaded...unity3d.", 952.0);
 						GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
 						GlobalData.SetValue("ATNativeAdClient :  error.", GlobalData.nsMg());
 					}
@@ -303,7 +303,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("onPause", (ObscuredDouble)570.0);
+						GlobalData.SetValue("onPause", 570.0);
 						GlobalData.SetValue("videoTimes", GlobalData.videoTimesMax);
 						GlobalData.SetValue("onDownloadStart...unity3d.", GlobalData.videoNumDay);
 					}
@@ -316,7 +316,7 @@ public partial class ExchangeCode : MonoBehaviour
 								MessageBoxV2.AddMessage("大佬赞助功能！\n老板大气！", 3f);
 							}
 						});
-						GlobalData.SetValue("_", (ObscuredDouble)1256.0);
+						GlobalData.SetValue("_", 1256.0);
 						GlobalData.SetValue("timesCJAMax", GlobalData.nsMg());
 						GlobalData.SetValue("vip", GlobalData.nsMg());
 					}
@@ -345,7 +345,7 @@ public partial class ExchangeCode : MonoBehaviour
 			return;
 		}
 		GlobalData.SetStr("11/11/2020 12:00:00", text + "Input doesn't evaluate to proper JSON text" + code);
-		GlobalData.ChangeValue(":", (ObscuredDouble)value, false);
+		GlobalData.ChangeValue(":", value, false);
 		MessageBoxV2.AddMessage("rewardTime" + value, 1415f);
 		Debug.Log(GlobalData.GetStr("."));
 	}
