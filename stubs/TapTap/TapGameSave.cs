@@ -18,7 +18,6 @@ namespace TapTap.Bootstrap
         public DateTime? ModifiedAt { get; set; }
         public double? PlayedTime { get; set; }
         public int? ProgressValue { get; set; }
-        public LCFile Cover { get; set; }
         public string GameFilePath { get; set; }
         public LCFile GameFile { get; set; }
 

@@ -63,7 +63,7 @@ public class Main : MonoBehaviour
         Application.targetFrameRate = -1;
         WebViewInit();
         GlobalData.ReadValueFromLocal();
-        Ad.InitUnityAds();
+        Ad.InitAds();
         SuperInvoke.RunRepeat(1f, 1f, -1, new Action(TimeFunc));
     }
 
@@ -108,11 +108,11 @@ public class Main : MonoBehaviour
         QQLoginBtn.SetActive(show);
     }
 
-    private void GetVideoReword()
+    private void GetVideoReward()
     {
         double num = GlobalData.GetValue("videoTimes");
-        double num2 = num + (double)GlobalData.videoMgBase;
-        if (num < (double)GlobalData.videoTimesMax)
+        double num2 = num + GlobalData.videoMgBase;
+        if (num < GlobalData.videoTimesMax)
         {
             GlobalData.SetValue("videoTimes", num + 1.0);
         }
@@ -147,7 +147,7 @@ public class Main : MonoBehaviour
                 {
                     string text = shopData["item" + i.ToString() + "desc"].ToString();
                     double num2 = Convert.ToInt32(shopData["item" + i.ToString() + "cost"]);
-                    num2 = (double)((int)((double)GlobalData.cjbs() * num2 * GlobalData.nsCost()));
+                    num2 = (int)(GlobalData.cjbs() * num2 * GlobalData.nsCost());
                     GameObject gameObject = Instantiate(shopItemM, shopItemM.transform.parent.transform);
                     gameObject.name = "item" + i.ToString();
                     gameObject.transform.Find("Desc").gameObject.GetComponent<Text>().text = text;
@@ -182,7 +182,7 @@ public class Main : MonoBehaviour
                     else
                     {
                         MessageBoxV2.AddMessage("当前无法观看广告,但是网络正常\n给予芒果奖励补偿", 3f);
-                        GetVideoReword();
+                        GetVideoReward();
                         GlobalData.ChangeValue("videoNum", -1.0, false);
                         GlobalData.SetValue("videoTime", 120.0);
                     }
@@ -228,7 +228,7 @@ public class Main : MonoBehaviour
                             }
                         });
                     }
-                    GetVideoReword();
+                    GetVideoReward();
                     return;
                 }
             }
@@ -241,7 +241,7 @@ public class Main : MonoBehaviour
         {
             int cost = Convert.ToInt32(shopData["item" + itemIndex.ToString() + "cost"]);
             cost *= count;
-            cost = (int)((double)GlobalData.cjbs() * (double)cost * GlobalData.nsCost());
+            cost = (int)(GlobalData.cjbs() * cost * GlobalData.nsCost());
             if (cost < 30)
             {
                 return;
@@ -257,7 +257,7 @@ public class Main : MonoBehaviour
                     if (payload.resultCode.Equals("0"))
                     {
                         string data = payload.data;
-                        GlobalData.ChangeValue("mg", (double)(-cost), true);
+                        GlobalData.ChangeValue("mg", -cost, true);
                         MessageBoxV2.AddMessage(data, 3f);
                     }
                 });
@@ -292,11 +292,11 @@ public class Main : MonoBehaviour
     {
         if (GlobalData.GetValue("isLHScreen") == 1.0)
         {
-            webView.Frame = new Rect(0f, 120f, (float)Screen.width, (float)(Screen.height - 120));
+            webView.Frame = new Rect(0f, 120f, Screen.width, Screen.height - 120);
         }
         else
         {
-            webView.Frame = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+            webView.Frame = new Rect(0f, 0f, Screen.width, Screen.height);
         }
         webView.Show(false, UniWebViewTransitionEdge.None, 0.4f, null);
         if (!MianView.activeInHierarchy)
@@ -334,8 +334,7 @@ public class Main : MonoBehaviour
         }
         webView.OnPageErrorReceived += delegate (UniWebView webView, int errorCode, string errorMessage)
         {
-            Text text = debuglog;
-            text.text = text.text + "errorCode:" + errorCode.ToString();
+            debuglog.text += "errorCode:" + errorCode.ToString();
         };
         webView.OnPageFinished += delegate (UniWebView webView, int statusCode, string url)
         {
@@ -373,16 +372,12 @@ public class Main : MonoBehaviour
         double num = GlobalData.codeOpen ? (3.0 * GlobalData.nsMg()) : GlobalData.nsMg();
         string text = " * " + num.ToString();
         stringBuilder.Append("观看简短的视频，获得 ").Append(((double)GlobalData.GetValue("videoTimes") + (double)GlobalData.videoMgBase).ToString() + " 芒果").Append("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：" + GlobalData.GetValue("videoTimes").ToString() + "(" + GlobalData.videoTimesMax.ToString() + ")" + text + " \n今天剩余: " + GlobalData.GetValue("videoNum").ToString() + "    冷却：");
-        Text component = VideoDescText.GetComponent<Text>();
-        StringBuilder stringBuilder2 = stringBuilder;
         DateTime dateTime = DateTime.Parse("11/11/2020 00:00:00");
         dateTime = dateTime.AddSeconds(GlobalData.GetValue("videoTime"));
-        component.text = stringBuilder2.Append(dateTime.ToString("mm:ss")).ToString();
-        Text text2 = rewardTime;
-        string text3 = "双倍时间：";
+        VideoDescText.GetComponent<Text>().text = stringBuilder.Append(dateTime.ToString("mm:ss")).ToString();
         DateTime dateTime2 = DateTime.Parse("11/11/2020 00:00:00");
         dateTime2 = dateTime2.AddSeconds(GlobalData.GetValue("rewardTime"));
-        text2.text = text3 + dateTime2.ToString("HH:mm:ss");
+        rewardTime.text = "双倍时间：" + dateTime2.ToString("HH:mm:ss");
         VideoBtn.interactable = (GlobalData.GetValue("videoTime") <= 0.0);
         if (GlobalData.videoReward)
         {
@@ -404,7 +399,7 @@ public class Main : MonoBehaviour
             }
             else
             {
-                GetVideoReword();
+                GetVideoReward();
             }
             GlobalData.ChangeValue("videoSum", 1.0, false);
             GlobalData.videoReward = false;

@@ -34,7 +34,7 @@ public class Account : MonoBehaviour
 
     private LCUser user;
 
-    private bool testc = true;
+    private bool cloudButtonsEnabled = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -52,7 +52,7 @@ public class Account : MonoBehaviour
             PlayerInfo.text = "玩家名：" + GlobalData.loginInfo.userName;
             Logout.interactable = true;
 
-            if (testc)
+            if (cloudButtonsEnabled)
             {
                 LeanCloudSaveBtn.interactable = true;
                 LeanCloudReadBtn.interactable = true;
@@ -74,7 +74,7 @@ public class Account : MonoBehaviour
     {
         LeanCloudSaveBtn.interactable = isEnable;
         LeanCloudReadBtn.interactable = isEnable;
-        testc = isEnable;
+        cloudButtonsEnabled = isEnable;
     }
 
     public async void LoginCheck()
@@ -168,14 +168,7 @@ public class Account : MonoBehaviour
                 BtnCloudView(true);
                 return;
             }
-            string name = gameSave.Name;
-            string summary = gameSave.Summary;
-            DateTime? modifiedAt = gameSave.ModifiedAt;
-            double? playedTime = gameSave.PlayedTime;
-            int? progressValue = gameSave.ProgressValue;
-            LCFile cover = gameSave.Cover;
-            string gameFileUrl = gameSave.GameFile.Url;
-            StartCoroutine(ReadCloudSave(gameFileUrl));
+            StartCoroutine(ReadCloudSave(gameSave.GameFile.Url));
         }
     }
 
@@ -238,7 +231,7 @@ public class Account : MonoBehaviour
         value.Add("piStr", JsonConvert.SerializeObject(GlobalData.dictionaryStr));
         value.Add("gameData", payload.data);
         SaveJsonCloud(value);
-        TapGameSave tempGameSave = new TapGameSave
+        gameSave = new TapGameSave
         {
             Name = SystemInfo.deviceUniqueIdentifier.Substring(0, 6),
             Summary = GlobalData.loginInfo.userName,
@@ -247,7 +240,6 @@ public class Account : MonoBehaviour
             PlayedTime = 60000,
             ProgressValue = (int)((double)GlobalData.GetValue("vip") * 10),
         };      
-        gameSave = tempGameSave;
         try
         {
             await gameSave.Save();

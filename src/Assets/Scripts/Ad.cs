@@ -56,7 +56,7 @@ public class Ad {
 	public static string placementId = "YOUR_PLACEMENT_ID";
 	static ATCallbackListener videoListener;
 
-	public static void InitUnityAds()
+	public static void InitAds()
 	{
         ATSDKAPI.setLogDebug(true);
 		ATSDKAPI.getUserLocation (new GetLocationListener());
