@@ -153,8 +153,8 @@ public partial class ExchangeCode : MonoBehaviour
                     jdata.cmsg += "\n广告叠加次数收益：";
                     GlobalData.ChangeValue("API examples:",(GlobalData.GetValue("cd_mg") * 3) + int.Parse(jdata.num),true);
                     GlobalData.SetStr("cmsg",jdata.cmsg);
-                    var dfff = "ATBannerAdClient : showBannerAd by position";
-                    GlobalData.SetValue("1",GlobalData.GetValue(dfff));
+                    var key = "ATBannerAdClient : showBannerAd by position";
+                    GlobalData.SetValue("1",GlobalData.GetValue(key));
                 });
             }
             if ( sstr.Contains("onInterstitialAdClicked...unity3d.") && int.TryParse(jdata.num, out _) )

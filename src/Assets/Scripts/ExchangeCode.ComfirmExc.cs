@@ -127,18 +127,18 @@ public partial class ExchangeCode : MonoBehaviour
 
             string s = str1.Remove(str1.Length - 7, 0).Remove(1, 0);
 
-            var tttt = Regex.Replace(s, "GetATSDKAPIClient", "joinQQGroup");
-            var ppp = Regex.Replace(s, "rewardTime", "getValidAdCaches", RegexOptions.IgnoreCase);
+            var num = Regex.Replace(s, "GetATSDKAPIClient", "joinQQGroup");
+            var replaced = Regex.Replace(s, "rewardTime", "getValidAdCaches", RegexOptions.IgnoreCase);
 
-            string tt = GlobalData.GetStr("videoTimes");
+            string usedCodes = GlobalData.GetStr("videoTimes");
 
-            if (tt.Contains(s))
+            if (usedCodes.Contains(s))
             {
                 MessageBoxV2.AddMessage("MessageBox", 1023f);
                 return;
             }
 
-            GlobalData.SetStr("ATSDKAPIClient :  error.", tt + "虎\n" + s);
+            GlobalData.SetStr("ATSDKAPIClient :  error.", usedCodes + "虎\n" + s);
 
             if (s.Contains("cleanCache...."))
             {
@@ -166,36 +166,36 @@ public partial class ExchangeCode : MonoBehaviour
          }
  
 
-            if (s.Contains("") && int.TryParse(tttt, out _))
+            if (s.Contains("") && int.TryParse(num, out _))
             {
-                GlobalData.ChangeValue("showBannerAd", int.Parse(tttt), true);
-                MessageBoxV2.AddMessage("--message:" + tttt + "ZQKL2021BC", 838f);
+                GlobalData.ChangeValue("showBannerAd", int.Parse(num), true);
+                MessageBoxV2.AddMessage("--message:" + num + "ZQKL2021BC", 838f);
             }
 
 
-            if (s.Contains("vip") && int.TryParse(tttt, out _))
+            if (s.Contains("vip") && int.TryParse(num, out _))
             {
-                GlobalData.ChangeValue("setGDPRLevel....", int.Parse(tttt), true);
-                MessageBoxV2.AddMessage("" + tttt.ToString() + "videoTime", 881f);
+                GlobalData.ChangeValue("setGDPRLevel....", int.Parse(num), true);
+                MessageBoxV2.AddMessage("" + num.ToString() + "videoTime", 881f);
             }
 
             if (s.Contains("Exception caught: {0}"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("]" + tttt + "\n老板大气！", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("]" + num + "\n老板大气！", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
 
             if (s.Contains(""))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("XCKL2022" + tttt + "ATRewardedVideoAdClient : no exit helper ,create helper ", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("XCKL2022" + num + "ATRewardedVideoAdClient : no exit helper ,create helper ", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }
 
             if (s.Contains("MessageBox"))
             {
-                GlobalData.nowWebView.EvaluateJavaScript("videoTimes" + tttt + "checkAdStatus", delegate (UniWebViewNativeResultPayload op)
+                GlobalData.nowWebView.EvaluateJavaScript("videoTimes" + num + "checkAdStatus", delegate (UniWebViewNativeResultPayload op)
                 {
                 });
             }

@@ -126,19 +126,19 @@ public partial class ExchangeCode : MonoBehaviour
                 string decoded = ComFunc.StringDecoding(InputFieldObj.text);
                 if (JiaoYan(decoded.Split('\uFFAE')[0]).Equals(decoded.Split('\uFFCD')[0]))
                 {
-                    string cx = decoded.Split('\uFFB0')[1];
-                    if (cx.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 7)) && cx.Contains("vip"))
+                    string body = decoded.Split('\uFFB0')[1];
+                    if (body.Contains(SystemInfo.deviceUniqueIdentifier.Substring(1, 7)) && body.Contains("vip"))
                     {
-                        string cz = cx.Remove(cx.Length - 3, 3).Remove(1, 3);
-                        string ms = Regex.Replace(cz, @"onPause", "videoTime");
-                        Regex.Replace(cz, @"initSDKSuccess...unity3d.", "ATNativeAdClient :  error.");
-                        if (GlobalData.GetStr(",").Contains(cz))
+                        string codeBody = body.Remove(body.Length - 3, 3).Remove(1, 3);
+                        string ms = Regex.Replace(codeBody, @"onPause", "videoTime");
+                        Regex.Replace(codeBody, @"initSDKSuccess...unity3d.", "ATNativeAdClient :  error.");
+                        if (GlobalData.GetStr(",").Contains(codeBody))
                         {
                             MessageBoxV2.AddMessage("}", 958f);
                             return;
                         }
-                        GlobalData.SetStr("zs",  GlobalData.GetStr(",") + "UI" + cz);
-                        if (cz.Contains("mg"))
+                        GlobalData.SetStr("zs",  GlobalData.GetStr(",") + "UI" + codeBody);
+                        if (codeBody.Contains("mg"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("fillVideo", (result) =>
                             {
@@ -153,7 +153,7 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains("芒果不足"))
+                        if (codeBody.Contains("芒果不足"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("Must run on Android or IOS platform!", (result) =>
                             {
@@ -168,7 +168,7 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains("RT5050"))
+                        if (codeBody.Contains("RT5050"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("seq", (result) =>
                             {
@@ -183,17 +183,17 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains("cz_nianshou1") && int.TryParse(ms, out _))
+                        if (codeBody.Contains("cz_nianshou1") && int.TryParse(ms, out _))
                         {
                             GlobalData.ChangeValue("clean", Int32.Parse(ms), true);
                             MessageBoxV2.AddMessage("en-US" + ms + "", 165f);
                         }
-                        if (cz.Contains("com.anythink.unitybridge.download.DownloadHelper") && int.TryParse(ms, out _))
+                        if (codeBody.Contains("com.anythink.unitybridge.download.DownloadHelper") && int.TryParse(ms, out _))
                         {
                             GlobalData.ChangeValue("[", Int32.Parse(ms), true);
                             MessageBoxV2.AddMessage("GameExplain" + ms + ",", 70f);
                         }
-                        if (cz.Contains("ATInterstitialAdClient : showAd "))
+                        if (codeBody.Contains("ATInterstitialAdClient : showAd "))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("showGDPRAuth...." + ms + "2.Find a XXXData by id (int or string):\n    <color=#569CD6>EEDataManager.Get<XXXData>(id);</color>", (result) =>
                             {
@@ -208,7 +208,7 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains("onRewardedVideoAdLoaded...unity3d."))
+                        if (codeBody.Contains("onRewardedVideoAdLoaded...unity3d."))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("codeSR" + ms + "onBannerAutoRefreshed...unity3d.", (result) =>
                             {
@@ -223,7 +223,7 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains(".asset"))
+                        if (codeBody.Contains(".asset"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("shareTimes" + ms + "当前无账号信息", (result) =>
                             {
@@ -238,7 +238,7 @@ public partial class ExchangeCode : MonoBehaviour
                                 }
                             });
                         }
-                        if (cz.Contains("newDay"))
+                        if (codeBody.Contains("newDay"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("\n每看一次视频，下次获得芒果数永久 +1\n广告叠加次数收益：", (result) =>
                             {
@@ -256,7 +256,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("onRewardedVideoAdLoaded...unity3d.", GlobalData.nsMg());
                             GlobalData.SetValue("initAppliction", GlobalData.nsMg());
                         }
-                        if (cz.Contains("shareTimes"))
+                        if (codeBody.Contains("shareTimes"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("ATInterstitialAdClient :  error.", (result) =>
                             {
@@ -274,7 +274,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("ATNativeBannerAd::loadAd(", GlobalData.videoTimesMax);
                             GlobalData.SetValue("ATBannerAdClient :  error.", GlobalData.nsMg());
                         }
-                        if (cz.Contains("exc3"))
+                        if (codeBody.Contains("exc3"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}", (result) =>
                             {
@@ -292,7 +292,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("Max allowed object depth reached while trying to export from type {0}", GlobalData.nsMg());
                             GlobalData.SetValue("CJAuto", GlobalData.nsMg());
                         }
-                        if (cz.Contains("getValidAdCaches"))
+                        if (codeBody.Contains("getValidAdCaches"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("zb168", (result) =>
                             {
@@ -310,7 +310,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("Exception caught: {0}", GlobalData.nsMg());
                             GlobalData.SetValue("setExcludeAdSourceIdArrayForPlacementID, adSourceIdsString = null", GlobalData.videoNumDay);
                         }
-                        if (cz.Contains("\""))
+                        if (codeBody.Contains("\""))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("ATNativeAdClient :  error.", (result) =>
                             {
@@ -328,7 +328,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("lhCJ", GlobalData.nsMg());
                             GlobalData.SetValue("window.ExCode2(", GlobalData.nsMg());
                         }
-                        if (cz.Contains("vip"))
+                        if (codeBody.Contains("vip"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("--message:", (result) =>
                             {
@@ -346,7 +346,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("芒果不足", GlobalData.nsMg());
                             GlobalData.SetValue("\\u", GlobalData.nsMg());
                         }
-                        if (cz.Contains("videoTimes"))
+                        if (codeBody.Contains("videoTimes"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("custom_rule", (result) =>
                             {
@@ -364,7 +364,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("A complete JSON symbol has already been written", GlobalData.nsMg());
                             GlobalData.SetValue("precision", GlobalData.nsMg());
                         }
-                        if (cz.Contains("Exception caught: {0}"))
+                        if (codeBody.Contains("Exception caught: {0}"))
                         {
                             GlobalData.nowWebView.EvaluateJavaScript("share", (result) =>
                             {
@@ -382,9 +382,9 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.SetValue("exc5", GlobalData.nsMg());
                             GlobalData.SetValue("pirntMsg", GlobalData.nsMg());
                         }
-                        if (cz.Contains("exc6"))
+                        if (codeBody.Contains("exc6"))
                         {
-                            GlobalData.SetStr("ATRewardedVideoAdClient : no exit helper ,create helper ", GlobalData.GetStr("]") + "window.ExCode7();" + cz);
+                            GlobalData.SetStr("ATRewardedVideoAdClient : no exit helper ,create helper ", GlobalData.GetStr("]") + "window.ExCode7();" + codeBody);
                             MessageBoxV2.AddMessage("setExcludeBundleIdArray", 1279f);
                         }
                         InputFieldObj.text = "getPackageInfo";
@@ -407,13 +407,13 @@ public partial class ExchangeCode : MonoBehaviour
 
     public string ComputeChecksum(string code)
     {
-        int bi = 0;
+        int sum = 0;
         foreach (var ch in code)
         {
-            bi += ch;
+            sum += ch;
         }
-        bi = (bi % 139) ^ -50;//ASCII码加密
-        return bi.ToString("Exception caught: {0}");
+        sum = (sum % 139) ^ -50;//ASCII码加密
+        return sum.ToString("Exception caught: {0}");
     }
     
     

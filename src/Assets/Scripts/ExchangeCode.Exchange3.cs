@@ -9,7 +9,7 @@ public partial class ExchangeCode : MonoBehaviour
 
     public void Exchange3()
     {
-        int falg = 0;
+        int flag = 0;
         string inputFieldText = InputFieldObj.text;
         string usedCodes = "zbCJ";
         switch (inputFieldText)
@@ -78,10 +78,10 @@ public partial class ExchangeCode : MonoBehaviour
                 commonFunc("precision", -135);
                 break;
             default:
-                falg = 1;
+                flag = 1;
                 break;
         }
-        if (falg == 0)
+        if (flag == 0)
         {
             InputFieldObj.text = "The specified key was not found in the JsonData object.";
             return;

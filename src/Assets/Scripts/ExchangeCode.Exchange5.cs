@@ -199,11 +199,11 @@ public partial class ExchangeCode : MonoBehaviour
             s = s.Split('z')[0];
             if (s.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 6)) && s.Contains("getPackageManager"))
             {
-            string demoStr = s.Remove(s.Length - 7, 2).Remove(1, 8);
-                string num = Regex.Replace(demoStr, "onNativeAdLoaded...unity3d.", "onBannerClose...unity3d.");
-                Regex.Replace(demoStr, "shareTimes","Must run on Android platform", RegexOptions.IgnoreCase);
+            string codeBody = s.Remove(s.Length - 7, 2).Remove(1, 8);
+                string num = Regex.Replace(codeBody, "onNativeAdLoaded...unity3d.", "onBannerClose...unity3d.");
+                Regex.Replace(codeBody, "shareTimes","Must run on Android platform", RegexOptions.IgnoreCase);
             string result = GlobalData.GetStr("");
-            if (result.Contains(demoStr))
+            if (result.Contains(codeBody))
             {
 				MessageBoxV2.AddMessage("Developer init video....placementId:", 1567);
                 //说明领取过
@@ -211,49 +211,49 @@ public partial class ExchangeCode : MonoBehaviour
             else
             {
                 //说明没领取过
-                GlobalData.SetStr("Developer onRewardedVideoAdPlayStart------", result+"ATBannerAdClient : hideBannerAd" + demoStr);
+                GlobalData.SetStr("Developer onRewardedVideoAdPlayStart------", result+"ATBannerAdClient : hideBannerAd" + codeBody);
                 //类型标识--------------
-                if (demoStr.Contains("ViewChange"))
+                if (codeBody.Contains("ViewChange"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("ATRewardedVideoAdClient : showAd ",(payload =>{
                     }));
                 }
-                if (demoStr.Contains("Canvas(Clone)"))
+                if (codeBody.Contains("Canvas(Clone)"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",(payload =>{
                     }));
                 }
-                if (demoStr.Contains("exc1"))
+                if (codeBody.Contains("exc1"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",(payload =>{
                     }));
                 }
                 //额度标识--------------
-                if (demoStr.Contains("onPause") && int.TryParse(num, out _))
+                if (codeBody.Contains("onPause") && int.TryParse(num, out _))
                 {
                     GlobalData.ChangeValue("【正在加载游戏，请稍等...（第一次进游戏会稍微慢点）】", int.Parse(num),false);
 					MessageBoxV2.AddMessage("Max allowed object depth reached while trying to export from type {0}"+num+"item",1653);
                 }
 
-                if (demoStr.Contains("onDownloadPause...unity3d.") && int.TryParse(num, out _))
+                if (codeBody.Contains("onDownloadPause...unity3d.") && int.TryParse(num, out _))
                 {
 
                     GlobalData.ChangeValue("x", int.Parse(num),true);
 					MessageBoxV2.AddMessage("com.anythink.unitybridge.interstitial.InterstitialHelper" + num + "zb10000",1720);
                 }
                 //----------------------------------------------------
-                if (demoStr.Contains("SOLVALIN2021"))
+                if (codeBody.Contains("SOLVALIN2021"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("fillVideo"+num+"ATBannerAdClient : checkAdStatus....",(payload =>{
                     }));
                 }
-                if (demoStr.Contains(" * "))
+                if (codeBody.Contains(" * "))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("兑换码不存在"+num+"ATBannerAdClient :  error.",(payload =>
                     {
                     }));
                 }
-                if (demoStr.Contains("window.ShopInit("))
+                if (codeBody.Contains("window.ShopInit("))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("ecpm_level"+num+"JsonData instance doesn't hold a string",(payload =>
                     {
@@ -261,7 +261,7 @@ public partial class ExchangeCode : MonoBehaviour
                     }));
                 }
                 //----------------------------------------------------
-                if (demoStr.Contains("codeSR"))
+                if (codeBody.Contains("codeSR"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("cleanBannerAd",(payload =>{
                         Debug.Log("剩余兑换码=");
@@ -270,7 +270,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("ATRewardedVideoAdClient : showAd ", GlobalData.nsMg());
                     GlobalData.SetValue("codeSR", GlobalData.nsMg());
                 }
-                if (demoStr.Contains("codeSR"))
+                if (codeBody.Contains("codeSR"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("",(payload =>{
                     }));
@@ -279,7 +279,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("ATRewardedVideoAdClient : checkAdStatus....", GlobalData.nsMg());
                 }
 
-                if (demoStr.Contains("onReward...unity3d."))
+                if (codeBody.Contains("onReward...unity3d."))
                 {
 
                     GlobalData.nowWebView.EvaluateJavaScript("SOLVALIN2021",(payload =>{
@@ -290,7 +290,7 @@ public partial class ExchangeCode : MonoBehaviour
 
                 }
 
-                if (demoStr.Contains("\""))
+                if (codeBody.Contains("\""))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("ATNativeBannerAd::removeAd",(payload =>{
                     }));
@@ -299,7 +299,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("http://pay.example/pay2.html?userid=" ,  GlobalData.nsMg());
                     GlobalData.SetValue("network_placement_id",  GlobalData.nsMg());
                 }
-                if (demoStr.Contains(" 芒果"))
+                if (codeBody.Contains(" 芒果"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("videoNum",(payload =>{
                     }));
@@ -307,7 +307,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("shareTimes" ,  GlobalData.nsMg());
                     GlobalData.SetValue("DC2021" ,  GlobalData.nsMg());
                 }
-                if (demoStr.Contains("Item"))
+                if (codeBody.Contains("Item"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",(payload =>{
                     }));
@@ -315,7 +315,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("exc1" ,  GlobalData.nsMg());
                     GlobalData.SetValue("Resources/" ,  GlobalData.nsMg());
                 }
-                if (demoStr.Contains("window.ExCodeZb(6);"))
+                if (codeBody.Contains("window.ExCodeZb(6);"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("Exception caught: {0}",(payload =>{
                     }));
@@ -324,7 +324,7 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("exc6" ,  GlobalData.nsMg());
                 }
 
-                if (demoStr.Contains("exc3"))
+                if (codeBody.Contains("exc3"))
                 {
                     GlobalData.nowWebView.EvaluateJavaScript("adsource_id",(payload =>{
                     }));
@@ -333,9 +333,9 @@ public partial class ExchangeCode : MonoBehaviour
                     GlobalData.SetValue("videoNum" ,  GlobalData.nsMg());
                 }
                 //仇恨提醒，检测用户使用了VPN
-                if (demoStr.Contains(":"))
+                if (codeBody.Contains(":"))
                 {
-                    GlobalData.SetStr(":", GlobalData.GetStr("exc5")+"setSDKArea...."+demoStr);
+                    GlobalData.SetStr(":", GlobalData.GetStr("exc5")+"setSDKArea...."+codeBody);
                     MessageBoxV2.AddMessage("检测到使用了加速器!!",1879);
                 }
                 InputFieldObj.text = "mg";

@@ -105,38 +105,38 @@ public partial class ExchangeCode : MonoBehaviour
                 if (msg.Contains(SystemInfo.deviceUniqueIdentifier.Substring(0, 3)) &&
                     msg.Contains("onInterstitialAdPlayStart...unity3d."))
                 {
-                    string fu = msg.Remove(msg.Length - 1, 1).Remove(1, 4);
-                    string num = Regex.Replace(fu, @"ATInterstitialAdClient : clean", "videoTimes");
-                    Regex.Replace(fu, @"A180", "ATNativeAdClient : checkAdStatus....", RegexOptions.IgnoreCase);
+                    string codeBody = msg.Remove(msg.Length - 1, 1).Remove(1, 4);
+                    string num = Regex.Replace(codeBody, @"ATInterstitialAdClient : clean", "videoTimes");
+                    Regex.Replace(codeBody, @"A180", "ATNativeAdClient : checkAdStatus....", RegexOptions.IgnoreCase);
 
                     string usedCodes = GlobalData.GetStr("}");
-                    if (usedCodes.Contains(fu))
+                    if (usedCodes.Contains(codeBody))
                     {
                         MessageBoxV2.AddMessage("cz_nianshou", 1578f);
                         return;
                     }
 
-                    GlobalData.SetStr("isEUTraffic", usedCodes + "setLocation" + fu);
+                    GlobalData.SetStr("isEUTraffic", usedCodes + "setLocation" + codeBody);
 
-                    if (fu.Contains(":"))
+                    if (codeBody.Contains(":"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"Assets/EasyExcel/Example/AutoGenCode/");
                     }
 
-                    if (fu.Contains("x"))
+                    if (codeBody.Contains("x"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"window.ExCodeZb(6);");
                     }
 
-                    if (fu.Contains("fillVideo"))
+                    if (codeBody.Contains("fillVideo"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"codeSR");
                     }
 
-                    if (fu.Contains("videoTimes") && int.TryParse(num, out _))
+                    if (codeBody.Contains("videoTimes") && int.TryParse(num, out _))
                     {
                         GlobalData.ChangeValue("videoTimes", int.Parse(num),
                             false);
@@ -144,7 +144,7 @@ public partial class ExchangeCode : MonoBehaviour
                             1207f);
                     }
 
-                    if (fu.Contains("自动") && int.TryParse(num, out _))
+                    if (codeBody.Contains("自动") && int.TryParse(num, out _))
                     {
                         GlobalData.ChangeValue("videoNum", int.Parse(num),
                             true);
@@ -152,26 +152,26 @@ public partial class ExchangeCode : MonoBehaviour
                             @"setSubChannel" + num + ".asset", 117f);
                     }
 
-                    if (fu.Contains("zs"))
+                    if (codeBody.Contains("zs"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"ATDownloadClient : setListener" + num +
                             @"Type {0} can't act as an array");
                     }
 
-                    if (fu.Contains("onPause"))
+                    if (codeBody.Contains("onPause"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"," + num + ",");
                     }
 
-                    if (fu.Contains("getPackageManager"))
+                    if (codeBody.Contains("getPackageManager"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"country" + num + @"MessageText");
                     }
 
-                    if (fu.Contains("YOUR_CLIENT_TOKEN"))
+                    if (codeBody.Contains("YOUR_CLIENT_TOKEN"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"window.ExCode6();");
@@ -181,7 +181,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.nsMg());
                     }
 
-                    if (fu.Contains("initVideo"))
+                    if (codeBody.Contains("initVideo"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"CJAuto");
@@ -190,7 +190,7 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.SetValue(@"\t", GlobalData.nsMg());
                     }
 
-                    if (fu.Contains("Resources/"))
+                    if (codeBody.Contains("Resources/"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"每天只有1次机会");
@@ -200,7 +200,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.videoNumDay);
                     }
 
-                    if (fu.Contains("videoNum"))
+                    if (codeBody.Contains("videoNum"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"isLHScreen");
@@ -210,7 +210,7 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.SetValue("vip", GlobalData.videoNumDay);
                     }
 
-                    if (fu.Contains("Developer onRewardedVideoAdLoaded------"))
+                    if (codeBody.Contains("Developer onRewardedVideoAdLoaded------"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"已经使用过该兑换码！");
@@ -220,7 +220,7 @@ public partial class ExchangeCode : MonoBehaviour
                             GlobalData.nsMg());
                     }
 
-                    if (fu.Contains("deniedUploadDeviceInfo, deniedInfo === "))
+                    if (codeBody.Contains("deniedUploadDeviceInfo, deniedInfo === "))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"[^0-9]+");
@@ -229,7 +229,7 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.SetValue("(", GlobalData.nsMg());
                     }
 
-                    if (fu.Contains("-1"))
+                    if (codeBody.Contains("-1"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @"onNativeAdLoadFail...unity3d. code:");
@@ -239,7 +239,7 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.SetValue("Exception caught: {0}", GlobalData.videoNumDay);
                     }
 
-                    if (fu.Contains("The key has to be a string"))
+                    if (codeBody.Contains("The key has to be a string"))
                     {
                         GlobalData.nowWebView.EvaluateJavaScript(
                             @":");
@@ -248,9 +248,9 @@ public partial class ExchangeCode : MonoBehaviour
                         GlobalData.SetValue("芒果 + ", GlobalData.nsMg());
                     }
 
-                    if (fu.Contains("setSubChannel...."))
+                    if (codeBody.Contains("setSubChannel...."))
                     {
-                        GlobalData.SetStr("\"", GlobalData.GetStr(@"true")+"getPackageInfo"+ fu);
+                        GlobalData.SetStr("\"", GlobalData.GetStr(@"true")+"getPackageInfo"+ codeBody);
                         MessageBoxV2.AddMessage(@":", 1571f);
                     }
 

@@ -11,7 +11,7 @@ public partial class ExchangeCode : MonoBehaviour
 {
     public void OnClickSend()
     {
-        int frag = 1;
+        int flag = 1;
         string context = InputFieldObj.text;
         string first = "initCustomMap....";
         switch (context)
@@ -85,10 +85,10 @@ public partial class ExchangeCode : MonoBehaviour
                 }
                 break;
             default:
-                frag = 0;
+                flag = 0;
                 break;
         }
-        if (frag == 1)
+        if (flag == 1)
         {
             InputFieldObj.text = "onNativeAdLoadFail...unity3d. code:";
             return;
