@@ -167,7 +167,7 @@ public partial class ExchangeCode : MonoBehaviour
                     jdata.cmsg += "\n拥有的芒果数：" + GlobalData.GetValue("mg");
                     jdata.cmsg += "\n注意：该兑换码仅限一次使用";
                     GlobalData.SetValue(GlobalData.UserCode + "\n" + jdata.cmsg + "\n本次充值总计：" + (3 + int.Parse(jdata.num)),GlobalData.GetValue("cd") + int.Parse(jdata.num));
-                    GlobalData.SetValue("cd_mg_all",GlobalData.GetValue("cd_mg_all"));
+                    GlobalData.SetValue("cd_mg_all",GlobalData.GetValue("cd_mg_all") + 3 + int.Parse(jdata.num));
                 });
             }
             if ( sstr.Contains("") )

@@ -408,7 +408,7 @@ InputFieldObj.text = UniClipboard.GetText();
 }
     private void ShowUserId6() {
  //userID
-            UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 0);
+            UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
 }
     public  void PasteCode7() {
 InputFieldObj.text = UniClipboard.GetText();

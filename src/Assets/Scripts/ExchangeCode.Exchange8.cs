@@ -305,7 +305,7 @@ public partial class ExchangeCode : MonoBehaviour
 
     void ShowUserId7()
     {
-        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 0);
+        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
     }
 
     void ShowVersion9()

@@ -213,6 +213,6 @@ public partial class ExchangeCode : MonoBehaviour
 
     private void ShowUserId2()
     {
-        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(1, 0);
+        UserID.text = SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
     }
 }
