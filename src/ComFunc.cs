@@ -54,7 +54,7 @@ public class ComFunc
         }
 
         // 从百度获取，国内的厂商都是国服，服务器国内访问要快很多
-        UnityWebRequest webRequest = UnityWebRequest.Head("https://www.baidu.com");
+        using UnityWebRequest webRequest = UnityWebRequest.Head("https://www.baidu.com");
         yield return webRequest.SendWebRequest();
         if (webRequest.result == UnityWebRequest.Result.ConnectionError || webRequest.result == UnityWebRequest.Result.ProtocolError)
         {
@@ -91,7 +91,7 @@ public class ComFunc
     #region 获取离线收益
     public static IEnumerator GetOfflineReward()
     {
-        UnityWebRequest webRequest = UnityWebRequest.Head("https://www.baidu.com");
+        using UnityWebRequest webRequest = UnityWebRequest.Head("https://www.baidu.com");
         yield return webRequest.SendWebRequest();
         if (webRequest.result == UnityWebRequest.Result.ConnectionError || webRequest.result == UnityWebRequest.Result.ProtocolError)
         {

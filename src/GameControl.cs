@@ -40,7 +40,7 @@ public class GameControl
     public static IEnumerator VipCheck()
     {
 		string url = GlobalData.url + "/paymentInfo?userID=" + SystemInfo.deviceUniqueIdentifier.Substring(0, 6) + "&product=1002&password=YOUR_PAYMENT_PASSWORD";
-		UnityWebRequest www = UnityWebRequest.Get(url);
+		using UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
 		if (www.result == UnityWebRequest.Result.ProtocolError || www.result == UnityWebRequest.Result.ConnectionError)
 		{

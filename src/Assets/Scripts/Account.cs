@@ -174,7 +174,7 @@ public class Account : MonoBehaviour
 
     private IEnumerator ReadCloudSave(string gameFileUrl)
     {
-        UnityWebRequest request = new UnityWebRequest(gameFileUrl);
+        using UnityWebRequest request = new UnityWebRequest(gameFileUrl);
         DownloadHandlerBuffer download = new DownloadHandlerBuffer();
         request.downloadHandler = download;
         yield return request.SendWebRequest();

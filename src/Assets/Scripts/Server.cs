@@ -48,7 +48,7 @@ public class Server
         string path = GlobalData.loginDataUrl + "?unionid=" + unionid;
         path += "&dataType=login";
         //构造一个Get请求
-        UnityWebRequest post = UnityWebRequest.Get(path);
+        using UnityWebRequest post = UnityWebRequest.Get(path);
         //等待请求完成
         yield return post.SendWebRequest();
         //判断这个响应如果结果为错误或者协议错误

@@ -9,7 +9,7 @@ public class SetUpControl : MonoBehaviour
     /// </summary>
     public IEnumerator VersionCheck()
     {
-        UnityWebRequest www = UnityWebRequest.Get(GlobalData.url + "/version");
+        using UnityWebRequest www = UnityWebRequest.Get(GlobalData.url + "/version");
         yield return www.SendWebRequest();
         if (www.result != UnityWebRequest.Result.Success)
         {
