@@ -86,19 +86,20 @@ public class MessageBoxV2
     {
         GameObject messageObject = Object.Instantiate(Resources.Load<GameObject>("MessageText"), messageBox.transform);
         messageObject.transform.localPosition = Vector3.zero;
-        messageList.Add(messageObject.GetComponent<Animator>());
-        MessageTimer.Register(PlayDestroyAnim, duration);
+        Animator animator = messageObject.GetComponent<Animator>();
+        messageList.Add(animator);
+        MessageTimer.Register(() => PlayDestroyAnim(animator), duration);
         return messageObject.transform.GetChild(0).GetChild(0).GetComponent<Text>();
     }
 
     /// <summary>
-    /// 播放销毁动画
+    /// 播放销毁动画（画布已销毁时只移出列表）
     /// </summary>
-    public static void PlayDestroyAnim()
+    public static void PlayDestroyAnim(Animator animator)
     {
-        Animator animator = messageList[0];
-        animator.SetTrigger("destroy");
         messageList.Remove(animator);
+        if (!animator) return;
+        animator.SetTrigger("destroy");
         GameObject.Destroy(animator.gameObject, 0.5f);
     }
 }

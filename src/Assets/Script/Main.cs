@@ -339,7 +339,7 @@ public class Main : MonoBehaviour
         webView.OnPageFinished += delegate (UniWebView webView, int statusCode, string url)
         {
             pageFinishedCount++;
-            if (pageFinishedCount >= 2)
+            if (pageFinishedCount == 2)
             {
                 GameInit();
                 ProgressView.SetActive(false);

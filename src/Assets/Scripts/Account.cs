@@ -123,6 +123,11 @@ public class Account : MonoBehaviour
                     MessageBoxV2.AddMessage("账号登录失败，请重新登录", 3f);
                 }
             }
+            if (tapException == null || tapException.code != 80002)
+            {
+                MessageBoxV2.AddMessage("账号登录失败，请重新登录", 3f);
+            }
+            BtnCloudView(true);
         }
     }
 
