@@ -118,15 +118,8 @@ public class Account : MonoBehaviour
             if (tapException != null)
             {
                 Debug.Log($"encounter exception:{tapException.code} message:{tapException.message}");
-                if (tapException.code == 80002)
-                {
-                    MessageBoxV2.AddMessage("账号登录失败，请重新登录", 3f);
-                }
             }
-            if (tapException == null || tapException.code != 80002)
-            {
-                MessageBoxV2.AddMessage("账号登录失败，请重新登录", 3f);
-            }
+            MessageBoxV2.AddMessage("账号登录失败，请重新登录", 3f);
             BtnCloudView(true);
         }
     }
